@@ -1,0 +1,17 @@
+using System;
+
+using SQLite;
+
+namespace Telrador.Common.Models.Nutrients
+{
+    public partial class NutrientType
+    {
+        /// <summary>
+        /// Lookup row with a short code and a name.
+        /// </summary>
+        public string Abrv { get; set; }
+        [PrimaryKey]
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Telrador.Core.QuestionsAndReasons;
+
+namespace TelriRel.Droid.Fragments
+{
+    internal class Compare : IEqualityComparer<QuestionCategory>
+    {
+        public bool Equals(QuestionCategory x, QuestionCategory y)
+        {
+            if (x.Abrv == y.Abrv)
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        public int GetHashCode(QuestionCategory codeh)
+        {
+            return codeh.Abrv.GetHashCode();
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using Newtonsoft.Json.Serialization;
+using Telrador.Common.Services.Extensions;
+
+namespace Telrador.Common.Services.Resolvers
+{
+    /// <summary>
+    /// Maps property names to lower-separated form using the given character. The constructor is
+    /// protected, so only subclasses supply the separator.
+    /// </summary>
+    public class DeliminatorSeparatedPropertyNamesContractResolver : DefaultContractResolver
+    {
+        readonly string _separator;
+
+        protected DeliminatorSeparatedPropertyNamesContractResolver(char separator)
+        {
+            _separator = separator.ToString();
+        }
+
+        protected override string ResolvePropertyName(string propertyName)
+        {
+            return propertyName.ToSnakeCase(_separator);
+        }
+    }
+
+    /// <summary>
+    /// Despite its name, this produces the same underscore-separated names as
+    /// SnakeCasePropertyNamesContractResolver.
+    /// </summary>
+    public class PascalCasePropertyNamesContractResolver : DefaultContractResolver
+    {
+        protected override string ResolvePropertyName(string propertyName)
+        {
+            return propertyName.ToSnakeCase("_");
+        }
+    }
+
+    public class SnakeCasePropertyNamesContractResolver : DeliminatorSeparatedPropertyNamesContractResolver
+    {
+        public SnakeCasePropertyNamesContractResolver() : base('_')
+        {
+        }
+    }
+}
