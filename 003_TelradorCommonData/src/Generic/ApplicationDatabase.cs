@@ -117,7 +117,7 @@ namespace Telrador.Common.Data.Generic
 			return SaveAsync(item);
 		}
 
-		private async Task<CreateTablesResult> CreateTableAsync()
+		private async Task<CreateTableResult?> CreateTableAsync()
 		{
 			return _database == null ? null : await _database.CreateTableAsync<T>();
 		}

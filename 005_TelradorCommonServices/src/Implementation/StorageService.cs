@@ -85,7 +85,7 @@ namespace Telrador.Common.Services.Implementation
                 type == MediaType.Audio ? audioFolder +"/"+ key :
                 type == MediaType.Article ? articleFolder +"/"+ key :
                 type == MediaType.WebArticle ? webArticleFolder +"/"+ key :
-                type == MediaType.eBook ? ebookFolder +"/"+ key : "";
+                type == MediaType.EBook ? ebookFolder +"/"+ key : "";
 
 
                 var uploadRequest = new TransferUtilityUploadRequest()

@@ -115,7 +115,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<bool> ChangePasswordAsync(ChangePasswordBindingDTO dto)
 		{
-			var result = await CustomPostAsync<ChangePasswordBindingDTO, ChangePasswordBindingDTO, string>(dto, dto.Email, "changepassword", skipBearer: false);
+			var result = await CustomPostAsync<ChangePasswordBindingDTO, ChangePasswordBindingDTO, string>(dto, dto.Email, "changepassword", withAuth: false);
 			return result != null;
 		}
 
@@ -197,7 +197,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<bool> CheckUserByEmailAsync(string email)
 		{
-			var result = await RequestCustomEndpointWithoutDeserializeAsync<string>(email, "exists", skipBearer: false);
+			var result = await RequestCustomEndpointWithoutDeserializeAsync<string>(email, "exists", withAuth: false);
 			// Existence is judged only from the HTTP status code, not from the response body.
 			return result != null && result.IsSuccessStatusCode;
 		}
@@ -290,7 +290,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<List<Question>> GetAllQuestionsAsync()
 		{
-			var result = await RequestCustomEndpoint<List<Question>>(Guid.Empty, "getQuestions", skipBearer: false);
+			var result = await RequestCustomEndpoint<List<Question>>(Guid.Empty, "getQuestions", withAuth: false);
 			return result;
 		}
 
@@ -374,7 +374,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<string> GetPasswordResetCodeAsync(string email)
 		{
-			return await RequestCustomEndpoint<string, string>(email, "resetPassword", skipBearer: false);
+			return await RequestCustomEndpoint<string, string>(email, "resetPassword", withAuth: false);
 		}
 
 		public async Task<List<UserPhasePhoto>> GetPhasePhotosAsync()
@@ -595,7 +595,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<List<DietPhase>> StoreAllDietPhasesAsync()
 		{
-			var allDietPhases = await RequestCustomEndpoint<List<DietPhase>>(Guid.Empty, "allDietPhases", skipBearer: false);
+			var allDietPhases = await RequestCustomEndpoint<List<DietPhase>>(Guid.Empty, "allDietPhases", withAuth: false);
 
 			// Local phases are rewritten only if clearing succeeded. The server list is returned
 			// either way.
@@ -682,7 +682,7 @@ namespace Telrador.Common.Services.Implementation
 					Id = Guid.NewGuid(),
 					ReferenceId = item,
 					IsExercise = true,
-					Type = FilterType.BODY_ZONE,
+					Type = FilterType.BodyZone,
 				};
 
 				result = await _filtersRepo.AddAsync(filter);
@@ -695,7 +695,7 @@ namespace Telrador.Common.Services.Implementation
 					Id = Guid.NewGuid(),
 					ReferenceId = item,
 					IsExercise = true,
-					Type = FilterType.EXERCISE_FUNCTION,
+					Type = FilterType.Function,
 				};
 
 				result = await _filtersRepo.AddAsync(filter);
@@ -708,7 +708,7 @@ namespace Telrador.Common.Services.Implementation
 					Id = Guid.NewGuid(),
 					Intensity = item,
 					IsExercise = true,
-					Type = FilterType.INTENSITY,
+					Type = FilterType.Intensity,
 				};
 
 				result = await _filtersRepo.AddAsync(filter);
@@ -721,7 +721,7 @@ namespace Telrador.Common.Services.Implementation
 					Id = Guid.NewGuid(),
 					ReferenceId = item,
 					IsExercise = true,
-					Type = FilterType.PHASE,
+					Type = FilterType.DietPhase,
 				};
 
 				result = await _filtersRepo.AddAsync(filter);
@@ -750,7 +750,7 @@ namespace Telrador.Common.Services.Implementation
 					Id = Guid.NewGuid(),
 					MessageType = item,
 					IsMotivation = true,
-					Type = FilterType.MOTIVATION,
+					Type = FilterType.MessageType,
 				};
 
 				result = await _filtersRepo.AddAsync(filter);
@@ -778,7 +778,7 @@ namespace Telrador.Common.Services.Implementation
 					Id = Guid.NewGuid(),
 					ReferenceId = item,
 					IsRecipe = true,
-					Type = FilterType.TYPE,
+					Type = FilterType.RecipeType,
 				};
 
 				result = await _filtersRepo.AddAsync(filter);
@@ -789,7 +789,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<bool> StoreTelradorReasonsAsync()
 		{
-			var result = await RequestCustomEndpoint<List<TelradorReason>>(Guid.Empty, "getReasons", skipBearer: false);
+			var result = await RequestCustomEndpoint<List<TelradorReason>>(Guid.Empty, "getReasons", withAuth: false);
 			var existing = await _telradorReasonsRepo.DeleteAllAsync(null);
 			var store = await _telradorReasonsRepo.AddMultipleAsync(result);
 			// Both the clear and the store must succeed for the method to return true.
