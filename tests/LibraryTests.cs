@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Telrador.Common.Data.Config;
+using Telrador.Common.Data.Context;
+using Telrador.Common.Data.Helpers;
+using Telrador.Common.Models.Users;
+using Telrador.Common.Services.Implementation;
+using Xunit;
+
+namespace TelriRel.Tests
+{
+	public class LibraryTests
+	{
+		/// <summary>
+		/// The connection and its path are process-wide, so every test shares one database file.
+		/// </summary>
+		public static async Task<ApplicationDbContext> LocalDatabaseAsync()
+		{
+			var path = Path.Combine(Path.GetTempPath(), "telrirel-tests-" + Environment.ProcessId + ".db3");
+			SettingsHelper.SetResolveDatabasePathFunction(() => path);
+			var context = new ApplicationDbContext();
+			await context.CreateTablesAsync(typeof(User));
+			await Task.Delay(200);
+			return context;
+		}
+
+		[Fact]
+		public void ShortGuidRoundTripsAndAcceptsTheCanonicalForm()
+		{
+			var guid = Guid.Parse("ca755344-374f-4426-a8a8-8288bac75650");
+			Assert.Equal("RFN1yk83JkSoqIKIusdWUA", guid.ToShortGuid());
+			Assert.Equal(guid, "RFN1yk83JkSoqIKIusdWUA".ToGuid());
+			Assert.Equal(guid, "ca755344-374f-4426-a8a8-8288bac75650".ToGuid());
+			Assert.Equal("AAAAAAAAAAAAAAAAAAAAAA", Guid.Empty.ToShortGuid());
+		}
+
+		[Theory]
+		[InlineData(1534f, "g", "1.5 kg")]
+		[InlineData(0.5f, "g", "500.0 mg")]
+		[InlineData(0f, "", "0.0 ")]
+		public void MetricPrefixScalesAndTruncates(float value, string unit, string expected)
+		{
+			Assert.Equal(expected, value.WithMetricPrefix(unit).Replace(',', '.'));
+		}
+
+		[Fact]
+		public async Task RepositoryAddsUpdatesFindsAndDeletes()
+		{
+			var repo = (await LocalDatabaseAsync()).GetDb<NewsletterUser>();
+			var item = new NewsletterUser { Email = "a@example.org" };
+			Assert.True(await repo.AddAsync(item));
+			Assert.NotEqual(Guid.Empty, item.Id);
+
+			item.Email = "b@example.org";
+			Assert.True(await repo.UpdateAsync(item));
+			Assert.Equal("b@example.org", (await repo.GetByIdAsync(item.Id)).Email);
+			Assert.Single(await repo.GetAllAsync(), w => w.Id == item.Id);
+
+			Assert.True(await repo.DeleteAllAsync());
+			Assert.Empty(await repo.GetAllAsync());
+		}
+
+		[Fact]
+		public async Task BearerTokenExpiry()
+		{
+			var service = new CouponService(await LocalDatabaseAsync());
+			Assert.False(await service.IsBearerTokenExpiredAsync(new OAuthToken { DateReceived = DateTimeOffset.Now, ExpiresIn = "3600" }));
+			Assert.True(await service.IsBearerTokenExpiredAsync(new OAuthToken { DateReceived = DateTimeOffset.Now.AddHours(-2), ExpiresIn = "3600" }));
+			await service.DestroyBearerTokenAsync();
+			Assert.True(await service.IsBearerTokenExpiredAsync());
+		}
+	}
+}
