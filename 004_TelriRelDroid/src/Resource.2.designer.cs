@@ -551,6 +551,222 @@ namespace TelriRel.Droid {
 			// aapt resource value: 0x7f0d00b3
 			public const int support_simple_spinner_dropdown_item = 2131558579;
 			
+			// aapt resource value: 0x7f0d00b4
+			public const int activity_edit_questionnaire_answers = 2131558580;
+			
+			// aapt resource value: 0x7f0d00b5
+			public const int activity_edit_users_allergies = 2131558581;
+			
+			// aapt resource value: 0x7f0d00b6
+			public const int activity_forceupdate = 2131558582;
+			
+			// aapt resource value: 0x7f0d00b7
+			public const int activity_forgot_password_code = 2131558583;
+			
+			// aapt resource value: 0x7f0d00b8
+			public const int activity_nutrition_details = 2131558584;
+			
+			// aapt resource value: 0x7f0d00b9
+			public const int activity_nutrition_ingredient_details = 2131558585;
+			
+			// aapt resource value: 0x7f0d00ba
+			public const int activity_password_changed = 2131558586;
+			
+			// aapt resource value: 0x7f0d00bb
+			public const int activity_phase_photo_details = 2131558587;
+			
+			// aapt resource value: 0x7f0d00bc
+			public const int activity_profile_edit_current_phase = 2131558588;
+			
+			// aapt resource value: 0x7f0d00bd
+			public const int activity_profile_edit_current_phase_day = 2131558589;
+			
+			// aapt resource value: 0x7f0d00be
+			public const int activity_section = 2131558590;
+			
+			// aapt resource value: 0x7f0d00bf
+			public const int activity_settings = 2131558591;
+			
+			// aapt resource value: 0x7f0d00c0
+			public const int activity_workout_details = 2131558592;
+			
+			// aapt resource value: 0x7f0d00c1
+			public const int content_card = 2131558593;
+			
+			// aapt resource value: 0x7f0d00c2
+			public const int daily_product_plan_button = 2131558594;
+			
+			// aapt resource value: 0x7f0d00c3
+			public const int details_motivation = 2131558595;
+			
+			// aapt resource value: 0x7f0d00c4
+			public const int empty_item = 2131558596;
+			
+			// aapt resource value: 0x7f0d00c5
+			public const int error_check_connection = 2131558597;
+			
+			// aapt resource value: 0x7f0d00c6
+			public const int error_pop_up = 2131558598;
+			
+			// aapt resource value: 0x7f0d00c7
+			public const int fragment_motivational_messages_today = 2131558599;
+			
+			// aapt resource value: 0x7f0d00c8
+			public const int fragment_nutrition_favorites = 2131558600;
+			
+			// aapt resource value: 0x7f0d00c9
+			public const int fragment_products_list = 2131558601;
+			
+			// aapt resource value: 0x7f0d00ca
+			public const int fragment_product_composition_individual = 2131558602;
+			
+			// aapt resource value: 0x7f0d00cb
+			public const int fragment_profile_item_circle_select = 2131558603;
+			
+			// aapt resource value: 0x7f0d00cc
+			public const int fragment_profile_overview = 2131558604;
+			
+			// aapt resource value: 0x7f0d00cd
+			public const int fragment_profile_progress = 2131558605;
+			
+			// aapt resource value: 0x7f0d00ce
+			public const int fragment_questionnaire_empty = 2131558606;
+			
+			// aapt resource value: 0x7f0d00cf
+			public const int fragment_supplement_todays_plan = 2131558607;
+			
+			// aapt resource value: 0x7f0d00d0
+			public const int fragment_workout_exercises = 2131558608;
+			
+			// aapt resource value: 0x7f0d00d1
+			public const int fragment_your_motivation_favorites = 2131558609;
+			
+			// aapt resource value: 0x7f0d00d2
+			public const int home_section_progress = 2131558610;
+			
+			// aapt resource value: 0x7f0d00d3
+			public const int item_edit_profile_section_list = 2131558611;
+			
+			// aapt resource value: 0x7f0d00d4
+			public const int item_exercise = 2131558612;
+			
+			// aapt resource value: 0x7f0d00d5
+			public const int item_generic_with_checkbox = 2131558613;
+			
+			// aapt resource value: 0x7f0d00d6
+			public const int item_ingredient = 2131558614;
+			
+			// aapt resource value: 0x7f0d00d7
+			public const int item_phase_data = 2131558615;
+			
+			// aapt resource value: 0x7f0d00d8
+			public const int item_phase_data_no_photo = 2131558616;
+			
+			// aapt resource value: 0x7f0d00d9
+			public const int item_phase_photo = 2131558617;
+			
+			// aapt resource value: 0x7f0d00da
+			public const int item_phase_photos = 2131558618;
+			
+			// aapt resource value: 0x7f0d00db
+			public const int item_process = 2131558619;
+			
+			// aapt resource value: 0x7f0d00dc
+			public const int item_supplement = 2131558620;
+			
+			// aapt resource value: 0x7f0d00dd
+			public const int item_todays_product = 2131558621;
+			
+			// aapt resource value: 0x7f0d00de
+			public const int list_item_allergy = 2131558622;
+			
+			// aapt resource value: 0x7f0d00df
+			public const int list_item_reason = 2131558623;
+			
+			// aapt resource value: 0x7f0d00e0
+			public const int list_item_user_goal = 2131558624;
+			
+			// aapt resource value: 0x7f0d00e1
+			public const int menu = 2131558625;
+			
+			// aapt resource value: 0x7f0d00e2
+			public const int menu_button = 2131558626;
+			
+			// aapt resource value: 0x7f0d00e3
+			public const int modal = 2131558627;
+			
+			// aapt resource value: 0x7f0d00e4
+			public const int modal_confirm_secondary = 2131558628;
+			
+			// aapt resource value: 0x7f0d00e5
+			public const int NextWorkoutExercise = 2131558629;
+			
+			// aapt resource value: 0x7f0d00e6
+			public const int next_question = 2131558630;
+			
+			// aapt resource value: 0x7f0d00e7
+			public const int NutritionElementDetailsList = 2131558631;
+			
+			// aapt resource value: 0x7f0d00e8
+			public const int NutritionTodaysPlanFragment = 2131558632;
+			
+			// aapt resource value: 0x7f0d00e9
+			public const int product_plan_get_telrador = 2131558633;
+			
+			// aapt resource value: 0x7f0d00ea
+			public const int profile_edit_activityfactor = 2131558634;
+			
+			// aapt resource value: 0x7f0d00eb
+			public const int profile_edit_current_weight_layout = 2131558635;
+			
+			// aapt resource value: 0x7f0d00ec
+			public const int profile_edit_general_info_layout = 2131558636;
+			
+			// aapt resource value: 0x7f0d00ed
+			public const int profile_setup_success_layout = 2131558637;
+			
+			// aapt resource value: 0x7f0d00ee
+			public const int questionnaire = 2131558638;
+			
+			// aapt resource value: 0x7f0d00ef
+			public const int quote_card = 2131558639;
+			
+			// aapt resource value: 0x7f0d00f0
+			public const int sign_in = 2131558640;
+			
+			// aapt resource value: 0x7f0d00f1
+			public const int simple_card_item = 2131558641;
+			
+			// aapt resource value: 0x7f0d00f2
+			public const int simple_card_item_no_image = 2131558642;
+			
+			// aapt resource value: 0x7f0d00f3
+			public const int simple_item = 2131558643;
+			
+			// aapt resource value: 0x7f0d00f4
+			public const int simple_item_icon = 2131558644;
+			
+			// aapt resource value: 0x7f0d00f5
+			public const int spinner_item = 2131558645;
+			
+			// aapt resource value: 0x7f0d00f6
+			public const int start_program_section = 2131558646;
+			
+			// aapt resource value: 0x7f0d00f7
+			public const int task_avatar = 2131558647;
+			
+			// aapt resource value: 0x7f0d00f8
+			public const int telrador_reasons = 2131558648;
+			
+			// aapt resource value: 0x7f0d00f9
+			public const int video_thumbnail = 2131558649;
+			
+			// aapt resource value: 0x7f0d00fa
+			public const int WorkoutTodaysPlanFragment = 2131558650;
+			
+			// aapt resource value: 0x7f0d00fb
+			public const int workout_idea_item = 2131558651;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -563,6 +779,12 @@ namespace TelriRel.Droid {
 			
 			// aapt resource value: 0x7f0f0000
 			public const int icon = 2131689472;
+			
+			// aapt resource value: 0x7f0f0001
+			public const int checkmark_active = 2131689473;
+			
+			// aapt resource value: 0x7f0f0002
+			public const int checkmark_inactive = 2131689474;
 			
 			static Mipmap() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1237,6 +1237,204 @@ namespace TelriRel.Droid {
 			// aapt resource value: 0x7f11019a
 			public const int workout_name = 2131820954;
 			
+			// aapt resource value: 0x7f11019b
+			public const int activity_missing = 2131820955;
+			
+			// aapt resource value: 0x7f11019c
+			public const int activity_sport_1 = 2131820956;
+			
+			// aapt resource value: 0x7f11019d
+			public const int activity_sport_2 = 2131820957;
+			
+			// aapt resource value: 0x7f11019e
+			public const int activity_sport_3 = 2131820958;
+			
+			// aapt resource value: 0x7f11019f
+			public const int activity_sport_4 = 2131820959;
+			
+			// aapt resource value: 0x7f1101a0
+			public const int activity_sport_5 = 2131820960;
+			
+			// aapt resource value: 0x7f1101a1
+			public const int activity_work_1 = 2131820961;
+			
+			// aapt resource value: 0x7f1101a2
+			public const int activity_work_2 = 2131820962;
+			
+			// aapt resource value: 0x7f1101a3
+			public const int activity_work_3 = 2131820963;
+			
+			// aapt resource value: 0x7f1101a4
+			public const int activity_work_4 = 2131820964;
+			
+			// aapt resource value: 0x7f1101a5
+			public const int activity_work_5 = 2131820965;
+			
+			// aapt resource value: 0x7f1101a6
+			public const int allergies = 2131820966;
+			
+			// aapt resource value: 0x7f1101a7
+			public const int date = 2131820967;
+			
+			// aapt resource value: 0x7f1101a8
+			public const int day_counter = 2131820968;
+			
+			// aapt resource value: 0x7f1101a9
+			public const int delete = 2131820969;
+			
+			// aapt resource value: 0x7f1101aa
+			public const int delete_user_confirm_heading = 2131820970;
+			
+			// aapt resource value: 0x7f1101ab
+			public const int delete_user_modal_deleteButtonText = 2131820971;
+			
+			// aapt resource value: 0x7f1101ac
+			public const int delete_user_modal_notDeleteButtonText = 2131820972;
+			
+			// aapt resource value: 0x7f1101ad
+			public const int delete_user_modal_subline = 2131820973;
+			
+			// aapt resource value: 0x7f1101ae
+			public const int favorite_added_toast_message = 2131820974;
+			
+			// aapt resource value: 0x7f1101af
+			public const int favorite_recipes_empty_text = 2131820975;
+			
+			// aapt resource value: 0x7f1101b0
+			public const int favorite_removed_toast_message = 2131820976;
+			
+			// aapt resource value: 0x7f1101b1
+			public const int female = 2131820977;
+			
+			// aapt resource value: 0x7f1101b2
+			public const int har_ikke_brug_for_endnu = 2131820978;
+			
+			// aapt resource value: 0x7f1101b3
+			public const int high_activity = 2131820979;
+			
+			// aapt resource value: 0x7f1101b4
+			public const int high_activity_sport = 2131820980;
+			
+			// aapt resource value: 0x7f1101b5
+			public const int intensity = 2131820981;
+			
+			// aapt resource value: 0x7f1101b6
+			public const int labour = 2131820982;
+			
+			// aapt resource value: 0x7f1101b7
+			public const int last_workout = 2131820983;
+			
+			// aapt resource value: 0x7f1101b8
+			public const int low_activity = 2131820984;
+			
+			// aapt resource value: 0x7f1101b9
+			public const int low_activity_sport = 2131820985;
+			
+			// aapt resource value: 0x7f1101ba
+			public const int male = 2131820986;
+			
+			// aapt resource value: 0x7f1101bb
+			public const int menu_imprint = 2131820987;
+			
+			// aapt resource value: 0x7f1101bc
+			public const int menu_log_out = 2131820988;
+			
+			// aapt resource value: 0x7f1101bd
+			public const int menu_my_progress = 2131820989;
+			
+			// aapt resource value: 0x7f1101be
+			public const int menu_my_settings = 2131820990;
+			
+			// aapt resource value: 0x7f1101bf
+			public const int menu_my_supplements = 2131820991;
+			
+			// aapt resource value: 0x7f1101c0
+			public const int menu_terms_of_service = 2131820992;
+			
+			// aapt resource value: 0x7f1101c1
+			public const int message_profile_activityfactor_empty = 2131820993;
+			
+			// aapt resource value: 0x7f1101c2
+			public const int modal_delete_worm_content = 2131820994;
+			
+			// aapt resource value: 0x7f1101c3
+			public const int modal_delete_worm_title = 2131820995;
+			
+			// aapt resource value: 0x7f1101c4
+			public const int moderate_activity = 2131820996;
+			
+			// aapt resource value: 0x7f1101c5
+			public const int moderate_activity_sport = 2131820997;
+			
+			// aapt resource value: 0x7f1101c6
+			public const int none = 2131820998;
+			
+			// aapt resource value: 0x7f1101c7
+			public const int normal_activity = 2131820999;
+			
+			// aapt resource value: 0x7f1101c8
+			public const int normal_activity_sport = 2131821000;
+			
+			// aapt resource value: 0x7f1101c9
+			public const int notifications_savingInfo = 2131821001;
+			
+			// aapt resource value: 0x7f1101ca
+			public const int no_allergies = 2131821002;
+			
+			// aapt resource value: 0x7f1101cb
+			public const int no_photo_description = 2131821003;
+			
+			// aapt resource value: 0x7f1101cc
+			public const int optional = 2131821004;
+			
+			// aapt resource value: 0x7f1101cd
+			public const int profile_general_validation_target_notFilled = 2131821005;
+			
+			// aapt resource value: 0x7f1101ce
+			public const int profile_status_intro_sport = 2131821006;
+			
+			// aapt resource value: 0x7f1101cf
+			public const int quote_card_source = 2131821007;
+			
+			// aapt resource value: 0x7f1101d0
+			public const int recently_marked_favorites_empty_text = 2131821008;
+			
+			// aapt resource value: 0x7f1101d1
+			public const int register_input_validation_empty = 2131821009;
+			
+			// aapt resource value: 0x7f1101d2
+			public const int select_gender_man = 2131821010;
+			
+			// aapt resource value: 0x7f1101d3
+			public const int select_gender_woman = 2131821011;
+			
+			// aapt resource value: 0x7f1101d4
+			public const int validation_date_of_birth_tooyoung = 2131821012;
+			
+			// aapt resource value: 0x7f1101d5
+			public const int validation_target_invalid = 2131821013;
+			
+			// aapt resource value: 0x7f1101d6
+			public const int very_high_activity = 2131821014;
+			
+			// aapt resource value: 0x7f1101d7
+			public const int very_high_activity_high_activity_sport = 2131821015;
+			
+			// aapt resource value: 0x7f1101d8
+			public const int workout = 2131821016;
+			
+			// aapt resource value: 0x7f1101d9
+			public const int button_no = 2131821017;
+			
+			// aapt resource value: 0x7f1101da
+			public const int button_yes = 2131821018;
+			
+			// aapt resource value: 0x7f1101db
+			public const int settings_inspiration_reminder = 2131821019;
+			
+			// aapt resource value: 0x7f1101dc
+			public const int settings_workout_reminder = 2131821020;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -3,6 +3,159 @@
 namespace TelriRel.Droid {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
     public partial class Resource {
+        public partial class Animation {
+            
+            // aapt resource value: 0x7f010000
+            public const int leftCardTransition = 2130771968;
+            
+            // aapt resource value: 0x7f010001
+            public const int rightCardTransition = 2130771969;
+            
+            private Animation() {
+            }
+        }
+        
+        public partial class Dimension {
+            
+            // aapt resource value: 0x7f070000
+            public const int profile_picture_wideview_height = 2131165184;
+            
+            private Dimension() {
+            }
+        }
+        
+        public partial class Drawable {
+            
+            // aapt resource value: 0x7f080000
+            public const int Button_Active = 2131230720;
+            
+            // aapt resource value: 0x7f080001
+            public const int Button_Normal = 2131230721;
+            
+            // aapt resource value: 0x7f080002
+            public const int default_profile_picture = 2131230722;
+            
+            // aapt resource value: 0x7f080003
+            public const int default_user_photo = 2131230723;
+            
+            // aapt resource value: 0x7f080004
+            public const int icon_action_not_selected = 2131230724;
+            
+            // aapt resource value: 0x7f080005
+            public const int icon_action_selected = 2131230725;
+            
+            // aapt resource value: 0x7f080006
+            public const int ic_account_circle_gray = 2131230726;
+            
+            // aapt resource value: 0x7f080007
+            public const int ic_daily_capsule = 2131230727;
+            
+            // aapt resource value: 0x7f080008
+            public const int ic_daily_capsule_active = 2131230728;
+            
+            // aapt resource value: 0x7f080009
+            public const int ic_daily_crystal = 2131230729;
+            
+            // aapt resource value: 0x7f08000a
+            public const int ic_daily_crystals_active = 2131230730;
+            
+            // aapt resource value: 0x7f08000b
+            public const int ic_daily_globule = 2131230731;
+            
+            // aapt resource value: 0x7f08000c
+            public const int ic_daily_globule_active = 2131230732;
+            
+            // aapt resource value: 0x7f08000d
+            public const int ic_daily_liquid = 2131230733;
+            
+            // aapt resource value: 0x7f08000e
+            public const int ic_daily_liquid_active = 2131230734;
+            
+            // aapt resource value: 0x7f08000f
+            public const int ic_daily_oil = 2131230735;
+            
+            // aapt resource value: 0x7f080010
+            public const int ic_daily_oil_active = 2131230736;
+            
+            // aapt resource value: 0x7f080011
+            public const int ic_daily_powder = 2131230737;
+            
+            // aapt resource value: 0x7f080012
+            public const int ic_daily_powder_active = 2131230738;
+            
+            // aapt resource value: 0x7f080013
+            public const int ic_daily_strip = 2131230739;
+            
+            // aapt resource value: 0x7f080014
+            public const int ic_daily_strip_active = 2131230740;
+            
+            // aapt resource value: 0x7f080015
+            public const int ic_landing_review = 2131230741;
+            
+            // aapt resource value: 0x7f080016
+            public const int ic_menu_log_out = 2131230742;
+            
+            // aapt resource value: 0x7f080017
+            public const int ic_menu_my_supplements = 2131230743;
+            
+            // aapt resource value: 0x7f080018
+            public const int ic_menu_progress = 2131230744;
+            
+            // aapt resource value: 0x7f080019
+            public const int ic_rating_star_2 = 2131230745;
+            
+            // aapt resource value: 0x7f08001a
+            public const int ic_rating_star_3 = 2131230746;
+            
+            // aapt resource value: 0x7f08001b
+            public const int ic_rating_star_4 = 2131230747;
+            
+            // aapt resource value: 0x7f08001c
+            public const int ic_rating_star_5 = 2131230748;
+            
+            // aapt resource value: 0x7f08001d
+            public const int ic_rating_star_6 = 2131230749;
+            
+            // aapt resource value: 0x7f08001e
+            public const int ic_rating_star_active_1 = 2131230750;
+            
+            // aapt resource value: 0x7f08001f
+            public const int ic_rating_star_active_2 = 2131230751;
+            
+            // aapt resource value: 0x7f080020
+            public const int ic_rating_star_active_3 = 2131230752;
+            
+            // aapt resource value: 0x7f080021
+            public const int ic_rating_star_active_4 = 2131230753;
+            
+            // aapt resource value: 0x7f080022
+            public const int ic_rating_star_active_5 = 2131230754;
+            
+            // aapt resource value: 0x7f080023
+            public const int ic_star_active = 2131230755;
+            
+            // aapt resource value: 0x7f080024
+            public const int ic_star_gold = 2131230756;
+            
+            // aapt resource value: 0x7f080025
+            public const int radio_button_checked = 2131230757;
+            
+            // aapt resource value: 0x7f080026
+            public const int radio_button_unchecked = 2131230758;
+            
+            // aapt resource value: 0x7f080027
+            public const int seigno_avatar_small = 2131230759;
+            
+            // aapt resource value: 0x7f080028
+            public const int setting = 2131230760;
+            
+            // aapt resource value: 0x7f080029
+            public const int video_screen = 2131230761;
+            
+            private Drawable() {
+            }
+        }
+        
         public partial class Id {
             // aapt resource value: 0x7f0a0001
             public const int AccountSubheading = 2131361793;
@@ -1761,6 +1914,1017 @@ namespace TelriRel.Droid {
             
             // aapt resource value: 0x7f0a0133
             public const int ZonesLayout = 2131362099;
+            
+            // aapt resource value: 0x7f0a024a
+            public const int actionImage = 2131362378;
+            
+            // aapt resource value: 0x7f0a024b
+            public const int actionLayout = 2131362379;
+            
+            // aapt resource value: 0x7f0a024c
+            public const int actionSelected = 2131362380;
+            
+            // aapt resource value: 0x7f0a024d
+            public const int actionTitle = 2131362381;
+            
+            // aapt resource value: 0x7f0a024e
+            public const int action_icon = 2131362382;
+            
+            // aapt resource value: 0x7f0a024f
+            public const int activity_factor_title = 2131362383;
+            
+            // aapt resource value: 0x7f0a0250
+            public const int AllergiesBtn = 2131362384;
+            
+            // aapt resource value: 0x7f0a0251
+            public const int AllergiesInputWrapper = 2131362385;
+            
+            // aapt resource value: 0x7f0a0252
+            public const int allergies_layout = 2131362386;
+            
+            // aapt resource value: 0x7f0a0253
+            public const int allergies_title = 2131362387;
+            
+            // aapt resource value: 0x7f0a0254
+            public const int allPhotosButton = 2131362388;
+            
+            // aapt resource value: 0x7f0a0255
+            public const int author = 2131362389;
+            
+            // aapt resource value: 0x7f0a0256
+            public const int avatar_picture = 2131362390;
+            
+            // aapt resource value: 0x7f0a0257
+            public const int backButton = 2131362391;
+            
+            // aapt resource value: 0x7f0a0258
+            public const int back_button = 2131362392;
+            
+            // aapt resource value: 0x7f0a0259
+            public const int bottom_navigation = 2131362393;
+            
+            // aapt resource value: 0x7f0a025a
+            public const int BreafastHeading = 2131362394;
+            
+            // aapt resource value: 0x7f0a025b
+            public const int BreakfastInfo = 2131362395;
+            
+            // aapt resource value: 0x7f0a025c
+            public const int btnModalAccept = 2131362396;
+            
+            // aapt resource value: 0x7f0a025d
+            public const int btnModalRefuse = 2131362397;
+            
+            // aapt resource value: 0x7f0a025e
+            public const int btn_update = 2131362398;
+            
+            // aapt resource value: 0x7f0a025f
+            public const int calculatedKCAL = 2131362399;
+            
+            // aapt resource value: 0x7f0a0260
+            public const int cancelButton = 2131362400;
+            
+            // aapt resource value: 0x7f0a0261
+            public const int cardView = 2131362401;
+            
+            // aapt resource value: 0x7f0a0262
+            public const int changeWeightHistoryButton = 2131362402;
+            
+            // aapt resource value: 0x7f0a0263
+            public const int change_set_button = 2131362403;
+            
+            // aapt resource value: 0x7f0a0264
+            public const int checkbox_wrap = 2131362404;
+            
+            // aapt resource value: 0x7f0a0265
+            public const int close_button = 2131362405;
+            
+            // aapt resource value: 0x7f0a0266
+            public const int code_field = 2131362406;
+            
+            // aapt resource value: 0x7f0a0267
+            public const int code_message = 2131362407;
+            
+            // aapt resource value: 0x7f0a0268
+            public const int compositionMacroLayout = 2131362408;
+            
+            // aapt resource value: 0x7f0a0269
+            public const int Composition_Layout = 2131362409;
+            
+            // aapt resource value: 0x7f0a026a
+            public const int Composition_SummaryHead = 2131362410;
+            
+            // aapt resource value: 0x7f0a026b
+            public const int contentText = 2131362411;
+            
+            // aapt resource value: 0x7f0a026c
+            public const int content_card_button = 2131362412;
+            
+            // aapt resource value: 0x7f0a026d
+            public const int content_card_icon = 2131362413;
+            
+            // aapt resource value: 0x7f0a026e
+            public const int content_source = 2131362414;
+            
+            // aapt resource value: 0x7f0a026f
+            public const int content_text = 2131362415;
+            
+            // aapt resource value: 0x7f0a0270
+            public const int content_title = 2131362416;
+            
+            // aapt resource value: 0x7f0a0271
+            public const int continueButton = 2131362417;
+            
+            // aapt resource value: 0x7f0a0272
+            public const int counter = 2131362418;
+            
+            // aapt resource value: 0x7f0a0273
+            public const int CurrentMonthWokrout = 2131362419;
+            
+            // aapt resource value: 0x7f0a0274
+            public const int currentPhaseValue = 2131362420;
+            
+            // aapt resource value: 0x7f0a0275
+            public const int daily_product_plan_layout = 2131362421;
+            
+            // aapt resource value: 0x7f0a0276
+            public const int daily_usage = 2131362422;
+            
+            // aapt resource value: 0x7f0a0277
+            public const int dateTaken = 2131362423;
+            
+            // aapt resource value: 0x7f0a0278
+            public const int days = 2131362424;
+            
+            // aapt resource value: 0x7f0a0279
+            public const int details_top_rate_button = 2131362425;
+            
+            // aapt resource value: 0x7f0a027a
+            public const int DinnerHeading = 2131362426;
+            
+            // aapt resource value: 0x7f0a027b
+            public const int DinnerInfo = 2131362427;
+            
+            // aapt resource value: 0x7f0a027c
+            public const int discard = 2131362428;
+            
+            // aapt resource value: 0x7f0a027d
+            public const int DiscardAlergensCard = 2131362429;
+            
+            // aapt resource value: 0x7f0a027e
+            public const int discardButton = 2131362430;
+            
+            // aapt resource value: 0x7f0a027f
+            public const int DrillImage = 2131362431;
+            
+            // aapt resource value: 0x7f0a0280
+            public const int DrillName = 2131362432;
+            
+            // aapt resource value: 0x7f0a0281
+            public const int edit_activity_factor_button = 2131362433;
+            
+            // aapt resource value: 0x7f0a0282
+            public const int edit_allergies_button = 2131362434;
+            
+            // aapt resource value: 0x7f0a0283
+            public const int edit_avatar = 2131362435;
+            
+            // aapt resource value: 0x7f0a0284
+            public const int edit_email_button = 2131362436;
+            
+            // aapt resource value: 0x7f0a0285
+            public const int edit_general_info = 2131362437;
+            
+            // aapt resource value: 0x7f0a0286
+            public const int edit_goals_button = 2131362438;
+            
+            // aapt resource value: 0x7f0a0287
+            public const int edit_phase_button = 2131362439;
+            
+            // aapt resource value: 0x7f0a0288
+            public const int edit_reasons_button = 2131362440;
+            
+            // aapt resource value: 0x7f0a0289
+            public const int email = 2131362441;
+            
+            // aapt resource value: 0x7f0a028a
+            public const int emailMessage = 2131362442;
+            
+            // aapt resource value: 0x7f0a028b
+            public const int empty_section_icon = 2131362443;
+            
+            // aapt resource value: 0x7f0a028c
+            public const int empty_section_title = 2131362444;
+            
+            // aapt resource value: 0x7f0a028d
+            public const int errorMessage0 = 2131362445;
+            
+            // aapt resource value: 0x7f0a028e
+            public const int exercises_image = 2131362446;
+            
+            // aapt resource value: 0x7f0a028f
+            public const int exercises_scroll_holder = 2131362447;
+            
+            // aapt resource value: 0x7f0a0290
+            public const int favorite_button = 2131362448;
+            
+            // aapt resource value: 0x7f0a0291
+            public const int filter_button = 2131362449;
+            
+            // aapt resource value: 0x7f0a0292
+            public const int forgotPasswordButton = 2131362450;
+            
+            // aapt resource value: 0x7f0a0293
+            public const int fragment_container = 2131362451;
+            
+            // aapt resource value: 0x7f0a0294
+            public const int general_info_title = 2131362452;
+            
+            // aapt resource value: 0x7f0a0295
+            public const int get_telrador_products_button = 2131362453;
+            
+            // aapt resource value: 0x7f0a0296
+            public const int get_telrador_products_title = 2131362454;
+            
+            // aapt resource value: 0x7f0a0297
+            public const int goals_layout = 2131362455;
+            
+            // aapt resource value: 0x7f0a0298
+            public const int goals_title = 2131362456;
+            
+            // aapt resource value: 0x7f0a0299
+            public const int group_arrow = 2131362457;
+            
+            // aapt resource value: 0x7f0a029a
+            public const int headerField = 2131362458;
+            
+            // aapt resource value: 0x7f0a029b
+            public const int heading = 2131362459;
+            
+            // aapt resource value: 0x7f0a029c
+            public const int Heading1 = 2131362460;
+            
+            // aapt resource value: 0x7f0a029d
+            public const int heading_image = 2131362461;
+            
+            // aapt resource value: 0x7f0a029e
+            public const int hip = 2131362462;
+            
+            // aapt resource value: 0x7f0a029f
+            public const int hipSection = 2131362463;
+            
+            // aapt resource value: 0x7f0a02a0
+            public const int hipTarget = 2131362464;
+            
+            // aapt resource value: 0x7f0a02a1
+            public const int hip_goal_text = 2131362465;
+            
+            // aapt resource value: 0x7f0a02a2
+            public const int hip_layout = 2131362466;
+            
+            // aapt resource value: 0x7f0a02a3
+            public const int hip_profile = 2131362467;
+            
+            // aapt resource value: 0x7f0a02a4
+            public const int homePageButton = 2131362468;
+            
+            // aapt resource value: 0x7f0a02a5
+            public const int imageViewSettingsBackArrow = 2131362469;
+            
+            // aapt resource value: 0x7f0a02a6
+            public const int image_item = 2131362470;
+            
+            // aapt resource value: 0x7f0a02a7
+            public const int image_success = 2131362471;
+            
+            // aapt resource value: 0x7f0a02a8
+            public const int image_text_view_text = 2131362472;
+            
+            // aapt resource value: 0x7f0a02a9
+            public const int info_button = 2131362473;
+            
+            // aapt resource value: 0x7f0a02aa
+            public const int ingredientName = 2131362474;
+            
+            // aapt resource value: 0x7f0a02ab
+            public const int IntensityValue = 2131362475;
+            
+            // aapt resource value: 0x7f0a02ac
+            public const int itemLayout = 2131362476;
+            
+            // aapt resource value: 0x7f0a02ad
+            public const int item_layout = 2131362477;
+            
+            // aapt resource value: 0x7f0a02ae
+            public const int kcal = 2131362478;
+            
+            // aapt resource value: 0x7f0a02af
+            public const int LastMonthWorkout = 2131362479;
+            
+            // aapt resource value: 0x7f0a02b0
+            public const int layoutModalCheckbox = 2131362480;
+            
+            // aapt resource value: 0x7f0a02b1
+            public const int layoutSettingsInspirationReminder = 2131362481;
+            
+            // aapt resource value: 0x7f0a02b2
+            public const int layoutSettingsWorkoutReminder = 2131362482;
+            
+            // aapt resource value: 0x7f0a02b3
+            public const int layout_equipment = 2131362483;
+            
+            // aapt resource value: 0x7f0a02b4
+            public const int layout_exercises = 2131362484;
+            
+            // aapt resource value: 0x7f0a02b5
+            public const int layout_footer = 2131362485;
+            
+            // aapt resource value: 0x7f0a02b6
+            public const int layout_ingredients = 2131362486;
+            
+            // aapt resource value: 0x7f0a02b7
+            public const int layout_item = 2131362487;
+            
+            // aapt resource value: 0x7f0a02b8
+            public const int layout_main = 2131362488;
+            
+            // aapt resource value: 0x7f0a02b9
+            public const int layout_process = 2131362489;
+            
+            // aapt resource value: 0x7f0a02ba
+            public const int layout_set_actions = 2131362490;
+            
+            // aapt resource value: 0x7f0a02bb
+            public const int linear_layout_allergies = 2131362491;
+            
+            // aapt resource value: 0x7f0a02bc
+            public const int linear_layout_goals = 2131362492;
+            
+            // aapt resource value: 0x7f0a02bd
+            public const int linear_layout_reasons = 2131362493;
+            
+            // aapt resource value: 0x7f0a02be
+            public const int loadingBar = 2131362494;
+            
+            // aapt resource value: 0x7f0a02bf
+            public const int loadingProgressBar = 2131362495;
+            
+            // aapt resource value: 0x7f0a02c0
+            public const int loadingSpinner = 2131362496;
+            
+            // aapt resource value: 0x7f0a02c1
+            public const int LoadingSpinner = 2131362497;
+            
+            // aapt resource value: 0x7f0a02c2
+            public const int loading_spinner = 2131362498;
+            
+            // aapt resource value: 0x7f0a02c3
+            public const int loginSucceedImage = 2131362499;
+            
+            // aapt resource value: 0x7f0a02c4
+            public const int LunchHeading = 2131362500;
+            
+            // aapt resource value: 0x7f0a02c5
+            public const int LunchInfo = 2131362501;
+            
+            // aapt resource value: 0x7f0a02c6
+            public const int macroTitle = 2131362502;
+            
+            // aapt resource value: 0x7f0a02c7
+            public const int macroValue = 2131362503;
+            
+            // aapt resource value: 0x7f0a02c8
+            public const int menuButtonImage = 2131362504;
+            
+            // aapt resource value: 0x7f0a02c9
+            public const int menuButtonText = 2131362505;
+            
+            // aapt resource value: 0x7f0a02ca
+            public const int menuLayout = 2131362506;
+            
+            // aapt resource value: 0x7f0a02cb
+            public const int modalTitle = 2131362507;
+            
+            // aapt resource value: 0x7f0a02cc
+            public const int modalTop = 2131362508;
+            
+            // aapt resource value: 0x7f0a02cd
+            public const int more_button = 2131362509;
+            
+            // aapt resource value: 0x7f0a02ce
+            public const int motivationDetails = 2131362510;
+            
+            // aapt resource value: 0x7f0a02cf
+            public const int motivationLinearLayout = 2131362511;
+            
+            // aapt resource value: 0x7f0a02d0
+            public const int motivation_text = 2131362512;
+            
+            // aapt resource value: 0x7f0a02d1
+            public const int navTrashButton = 2131362513;
+            
+            // aapt resource value: 0x7f0a02d2
+            public const int noButton = 2131362514;
+            
+            // aapt resource value: 0x7f0a02d3
+            public const int note = 2131362515;
+            
+            // aapt resource value: 0x7f0a02d4
+            public const int no_content_label = 2131362516;
+            
+            // aapt resource value: 0x7f0a02d5
+            public const int NutritionFilter = 2131362517;
+            
+            // aapt resource value: 0x7f0a02d6
+            public const int NutritionListWrapper = 2131362518;
+            
+            // aapt resource value: 0x7f0a02d7
+            public const int option = 2131362519;
+            
+            // aapt resource value: 0x7f0a02d8
+            public const int parentLayout = 2131362520;
+            
+            // aapt resource value: 0x7f0a02d9
+            public const int password = 2131362521;
+            
+            // aapt resource value: 0x7f0a02da
+            public const int passwordMessage = 2131362522;
+            
+            // aapt resource value: 0x7f0a02db
+            public const int phaseDateLabel = 2131362523;
+            
+            // aapt resource value: 0x7f0a02dc
+            public const int phaseDayBar = 2131362524;
+            
+            // aapt resource value: 0x7f0a02dd
+            public const int phaseDayLabel = 2131362525;
+            
+            // aapt resource value: 0x7f0a02de
+            public const int phaseDayText = 2131362526;
+            
+            // aapt resource value: 0x7f0a02df
+            public const int phaseDurationLabel = 2131362527;
+            
+            // aapt resource value: 0x7f0a02e0
+            public const int phaseHistoryDataContainer = 2131362528;
+            
+            // aapt resource value: 0x7f0a02e1
+            public const int phaseHistoryLabel = 2131362529;
+            
+            // aapt resource value: 0x7f0a02e2
+            public const int phaseLayout = 2131362530;
+            
+            // aapt resource value: 0x7f0a02e3
+            public const int phaseNameLabel = 2131362531;
+            
+            // aapt resource value: 0x7f0a02e4
+            public const int phasePhotosContainer = 2131362532;
+            
+            // aapt resource value: 0x7f0a02e5
+            public const int phaseProgressBar = 2131362533;
+            
+            // aapt resource value: 0x7f0a02e6
+            public const int phase_datetime = 2131362534;
+            
+            // aapt resource value: 0x7f0a02e7
+            public const int phase_desc = 2131362535;
+            
+            // aapt resource value: 0x7f0a02e8
+            public const int phase_name = 2131362536;
+            
+            // aapt resource value: 0x7f0a02e9
+            public const int phase_photo = 2131362537;
+            
+            // aapt resource value: 0x7f0a02ea
+            public const int phase_photo_label = 2131362538;
+            
+            // aapt resource value: 0x7f0a02eb
+            public const int phase_photo_layout = 2131362539;
+            
+            // aapt resource value: 0x7f0a02ec
+            public const int phase_title = 2131362540;
+            
+            // aapt resource value: 0x7f0a02ed
+            public const int photoDetailsImage = 2131362541;
+            
+            // aapt resource value: 0x7f0a02ee
+            public const int PlusWorkoutButton = 2131362542;
+            
+            // aapt resource value: 0x7f0a02ef
+            public const int products_container = 2131362543;
+            
+            // aapt resource value: 0x7f0a02f0
+            public const int product_image = 2131362544;
+            
+            // aapt resource value: 0x7f0a02f1
+            public const int product_list = 2131362545;
+            
+            // aapt resource value: 0x7f0a02f2
+            public const int product_name = 2131362546;
+            
+            // aapt resource value: 0x7f0a02f3
+            public const int profile = 2131362547;
+            
+            // aapt resource value: 0x7f0a02f4
+            public const int profileAvatar = 2131362548;
+            
+            // aapt resource value: 0x7f0a02f5
+            public const int profileName = 2131362549;
+            
+            // aapt resource value: 0x7f0a02f6
+            public const int profile_activity_factor_sport = 2131362550;
+            
+            // aapt resource value: 0x7f0a02f7
+            public const int profile_activity_factor_work = 2131362551;
+            
+            // aapt resource value: 0x7f0a02f8
+            public const int profile_birth_date = 2131362552;
+            
+            // aapt resource value: 0x7f0a02f9
+            public const int profile_current_phase = 2131362553;
+            
+            // aapt resource value: 0x7f0a02fa
+            public const int profile_current_weight = 2131362554;
+            
+            // aapt resource value: 0x7f0a02fb
+            public const int profile_edit_activity_heading_text = 2131362555;
+            
+            // aapt resource value: 0x7f0a02fc
+            public const int profile_edit_activity_sport_heading_text = 2131362556;
+            
+            // aapt resource value: 0x7f0a02fd
+            public const int profile_edit_activity_sport_help_text = 2131362557;
+            
+            // aapt resource value: 0x7f0a02fe
+            public const int profile_edit_activity_work_heading_text = 2131362558;
+            
+            // aapt resource value: 0x7f0a02ff
+            public const int profile_edit_activity_work_help_text = 2131362559;
+            
+            // aapt resource value: 0x7f0a0300
+            public const int profile_edit_hip_target = 2131362560;
+            
+            // aapt resource value: 0x7f0a0301
+            public const int profile_edit_messageField = 2131362561;
+            
+            // aapt resource value: 0x7f0a0302
+            public const int profile_edit_waist_target = 2131362562;
+            
+            // aapt resource value: 0x7f0a0303
+            public const int profile_full_name = 2131362563;
+            
+            // aapt resource value: 0x7f0a0304
+            public const int profile_gender = 2131362564;
+            
+            // aapt resource value: 0x7f0a0305
+            public const int profile_general_backButton = 2131362565;
+            
+            // aapt resource value: 0x7f0a0306
+            public const int profile_general_info_header = 2131362566;
+            
+            // aapt resource value: 0x7f0a0307
+            public const int profile_general_input_dateOfBirth = 2131362567;
+            
+            // aapt resource value: 0x7f0a0308
+            public const int profile_general_input_gender = 2131362568;
+            
+            // aapt resource value: 0x7f0a0309
+            public const int profile_general_input_height = 2131362569;
+            
+            // aapt resource value: 0x7f0a030a
+            public const int profile_general_input_hip = 2131362570;
+            
+            // aapt resource value: 0x7f0a030b
+            public const int profile_general_input_name = 2131362571;
+            
+            // aapt resource value: 0x7f0a030c
+            public const int profile_general_input_target = 2131362572;
+            
+            // aapt resource value: 0x7f0a030d
+            public const int profile_general_input_waist = 2131362573;
+            
+            // aapt resource value: 0x7f0a030e
+            public const int profile_general_input_weight = 2131362574;
+            
+            // aapt resource value: 0x7f0a030f
+            public const int profile_general_loadingSpinner = 2131362575;
+            
+            // aapt resource value: 0x7f0a0310
+            public const int profile_general_name_header = 2131362576;
+            
+            // aapt resource value: 0x7f0a0311
+            public const int profile_general_saveButton = 2131362577;
+            
+            // aapt resource value: 0x7f0a0312
+            public const int profile_general_validation_dateOfBirth = 2131362578;
+            
+            // aapt resource value: 0x7f0a0313
+            public const int profile_general_validation_gender = 2131362579;
+            
+            // aapt resource value: 0x7f0a0314
+            public const int profile_general_validation_height = 2131362580;
+            
+            // aapt resource value: 0x7f0a0315
+            public const int profile_general_validation_name = 2131362581;
+            
+            // aapt resource value: 0x7f0a0316
+            public const int profile_general_validation_target = 2131362582;
+            
+            // aapt resource value: 0x7f0a0317
+            public const int profile_general_validation_weight = 2131362583;
+            
+            // aapt resource value: 0x7f0a0318
+            public const int profile_goal_weight = 2131362584;
+            
+            // aapt resource value: 0x7f0a0319
+            public const int profile_height = 2131362585;
+            
+            // aapt resource value: 0x7f0a031a
+            public const int profile_percentage = 2131362586;
+            
+            // aapt resource value: 0x7f0a031b
+            public const int profile_weight = 2131362587;
+            
+            // aapt resource value: 0x7f0a031c
+            public const int program_items = 2131362588;
+            
+            // aapt resource value: 0x7f0a031d
+            public const int progress = 2131362589;
+            
+            // aapt resource value: 0x7f0a031e
+            public const int questionLabel = 2131362590;
+            
+            // aapt resource value: 0x7f0a031f
+            public const int quote_card_author = 2131362591;
+            
+            // aapt resource value: 0x7f0a0320
+            public const int quote_card_favorite_button = 2131362592;
+            
+            // aapt resource value: 0x7f0a0321
+            public const int ratings = 2131362593;
+            
+            // aapt resource value: 0x7f0a0322
+            public const int rating_star_1 = 2131362594;
+            
+            // aapt resource value: 0x7f0a0323
+            public const int rating_star_2 = 2131362595;
+            
+            // aapt resource value: 0x7f0a0324
+            public const int rating_star_3 = 2131362596;
+            
+            // aapt resource value: 0x7f0a0325
+            public const int rating_star_4 = 2131362597;
+            
+            // aapt resource value: 0x7f0a0326
+            public const int rating_star_5 = 2131362598;
+            
+            // aapt resource value: 0x7f0a0327
+            public const int reasonsLayout = 2131362599;
+            
+            // aapt resource value: 0x7f0a0328
+            public const int reasons_title = 2131362600;
+            
+            // aapt resource value: 0x7f0a0329
+            public const int recipe_image = 2131362601;
+            
+            // aapt resource value: 0x7f0a032a
+            public const int reminderInspirationTimetInput = 2131362602;
+            
+            // aapt resource value: 0x7f0a032b
+            public const int reminderWorkoutTimetInput = 2131362603;
+            
+            // aapt resource value: 0x7f0a032c
+            public const int removeIcon = 2131362604;
+            
+            // aapt resource value: 0x7f0a032d
+            public const int retry_button = 2131362605;
+            
+            // aapt resource value: 0x7f0a032e
+            public const int rightItem = 2131362606;
+            
+            // aapt resource value: 0x7f0a032f
+            public const int save = 2131362607;
+            
+            // aapt resource value: 0x7f0a0330
+            public const int saveButton = 2131362608;
+            
+            // aapt resource value: 0x7f0a0331
+            public const int saveProfileButton = 2131362609;
+            
+            // aapt resource value: 0x7f0a0332
+            public const int scrollableContentLayout = 2131362610;
+            
+            // aapt resource value: 0x7f0a0333
+            public const int scrollview = 2131362611;
+            
+            // aapt resource value: 0x7f0a0334
+            public const int searchButton = 2131362612;
+            
+            // aapt resource value: 0x7f0a0335
+            public const int searchField = 2131362613;
+            
+            // aapt resource value: 0x7f0a0336
+            public const int search_exercises = 2131362614;
+            
+            // aapt resource value: 0x7f0a0337
+            public const int section_header = 2131362615;
+            
+            // aapt resource value: 0x7f0a0338
+            public const int settingsSwitchInspirationReminder = 2131362616;
+            
+            // aapt resource value: 0x7f0a0339
+            public const int settingsSwitchWorkoutReminder = 2131362617;
+            
+            // aapt resource value: 0x7f0a033a
+            public const int shared_image = 2131362618;
+            
+            // aapt resource value: 0x7f0a033b
+            public const int signInButton = 2131362619;
+            
+            // aapt resource value: 0x7f0a033c
+            public const int signInText = 2131362620;
+            
+            // aapt resource value: 0x7f0a033d
+            public const int simpleItemLayout = 2131362621;
+            
+            // aapt resource value: 0x7f0a033e
+            public const int simple_card_item_bg_image = 2131362622;
+            
+            // aapt resource value: 0x7f0a033f
+            public const int simple_card_item_content = 2131362623;
+            
+            // aapt resource value: 0x7f0a0340
+            public const int simple_card_item_favorite_button = 2131362624;
+            
+            // aapt resource value: 0x7f0a0341
+            public const int simple_item_button = 2131362625;
+            
+            // aapt resource value: 0x7f0a0342
+            public const int simple_item_content = 2131362626;
+            
+            // aapt resource value: 0x7f0a0343
+            public const int sourceButton = 2131362627;
+            
+            // aapt resource value: 0x7f0a0344
+            public const int spinnerLocale = 2131362628;
+            
+            // aapt resource value: 0x7f0a0345
+            public const int splashLogoText = 2131362629;
+            
+            // aapt resource value: 0x7f0a0346
+            public const int sport_activity_seekBar = 2131362630;
+            
+            // aapt resource value: 0x7f0a0347
+            public const int sport_activity_selection_bar_text = 2131362631;
+            
+            // aapt resource value: 0x7f0a0348
+            public const int startWeight = 2131362632;
+            
+            // aapt resource value: 0x7f0a0349
+            public const int startWeightChartTextView = 2131362633;
+            
+            // aapt resource value: 0x7f0a034a
+            public const int startWeightDataChartTextView = 2131362634;
+            
+            // aapt resource value: 0x7f0a034b
+            public const int startWeightDataTextView = 2131362635;
+            
+            // aapt resource value: 0x7f0a034c
+            public const int startWeightSummaryLabel = 2131362636;
+            
+            // aapt resource value: 0x7f0a034d
+            public const int startWeightTextView = 2131362637;
+            
+            // aapt resource value: 0x7f0a034e
+            public const int start_program_button = 2131362638;
+            
+            // aapt resource value: 0x7f0a034f
+            public const int start_workout_button = 2131362639;
+            
+            // aapt resource value: 0x7f0a0350
+            public const int StatisticsTitle = 2131362640;
+            
+            // aapt resource value: 0x7f0a0351
+            public const int stepNumberCircleText = 2131362641;
+            
+            // aapt resource value: 0x7f0a0352
+            public const int structure_avatar_help_text = 2131362642;
+            
+            // aapt resource value: 0x7f0a0353
+            public const int subheaderField = 2131362643;
+            
+            // aapt resource value: 0x7f0a0354
+            public const int subheading = 2131362644;
+            
+            // aapt resource value: 0x7f0a0355
+            public const int subHeading = 2131362645;
+            
+            // aapt resource value: 0x7f0a0356
+            public const int submit = 2131362646;
+            
+            // aapt resource value: 0x7f0a0357
+            public const int subtitle = 2131362647;
+            
+            // aapt resource value: 0x7f0a0358
+            public const int subtitleLabel = 2131362648;
+            
+            // aapt resource value: 0x7f0a0359
+            public const int supplement_button = 2131362649;
+            
+            // aapt resource value: 0x7f0a035a
+            public const int supplement_icon = 2131362650;
+            
+            // aapt resource value: 0x7f0a035b
+            public const int targetWeight = 2131362651;
+            
+            // aapt resource value: 0x7f0a035c
+            public const int targetWeightDataChartTextView = 2131362652;
+            
+            // aapt resource value: 0x7f0a035d
+            public const int targetWeightDataTextView = 2131362653;
+            
+            // aapt resource value: 0x7f0a035e
+            public const int targetWeightSummaryLabel = 2131362654;
+            
+            // aapt resource value: 0x7f0a035f
+            public const int task_capture = 2131362655;
+            
+            // aapt resource value: 0x7f0a0360
+            public const int task_header = 2131362656;
+            
+            // aapt resource value: 0x7f0a0361
+            public const int task_save = 2131362657;
+            
+            // aapt resource value: 0x7f0a0362
+            public const int task_upload = 2131362658;
+            
+            // aapt resource value: 0x7f0a0363
+            public const int textCarbs = 2131362659;
+            
+            // aapt resource value: 0x7f0a0364
+            public const int textFat = 2131362660;
+            
+            // aapt resource value: 0x7f0a0365
+            public const int textLabel = 2131362661;
+            
+            // aapt resource value: 0x7f0a0366
+            public const int textProt = 2131362662;
+            
+            // aapt resource value: 0x7f0a0367
+            public const int textViewModalHeading = 2131362663;
+            
+            // aapt resource value: 0x7f0a0368
+            public const int textViewModalSubline = 2131362664;
+            
+            // aapt resource value: 0x7f0a0369
+            public const int textViewSettingsAccountHeading = 2131362665;
+            
+            // aapt resource value: 0x7f0a036a
+            public const int textViewSettingsChangePassword = 2131362666;
+            
+            // aapt resource value: 0x7f0a036b
+            public const int textViewSettingsDeleteUser = 2131362667;
+            
+            // aapt resource value: 0x7f0a036c
+            public const int textViewSettingsLogout = 2131362668;
+            
+            // aapt resource value: 0x7f0a036d
+            public const int textViewSettingsNoteficationHeading = 2131362669;
+            
+            // aapt resource value: 0x7f0a036e
+            public const int textViewSettingsSettingsHeading = 2131362670;
+            
+            // aapt resource value: 0x7f0a036f
+            public const int textViewSettingsSyncDataHeading = 2131362671;
+            
+            // aapt resource value: 0x7f0a0370
+            public const int text_amount = 2131362672;
+            
+            // aapt resource value: 0x7f0a0371
+            public const int text_count = 2131362673;
+            
+            // aapt resource value: 0x7f0a0372
+            public const int text_description = 2131362674;
+            
+            // aapt resource value: 0x7f0a0373
+            public const int text_equipment = 2131362675;
+            
+            // aapt resource value: 0x7f0a0374
+            public const int text_feedback = 2131362676;
+            
+            // aapt resource value: 0x7f0a0375
+            public const int text_ingredients = 2131362677;
+            
+            // aapt resource value: 0x7f0a0376
+            public const int text_intro = 2131362678;
+            
+            // aapt resource value: 0x7f0a0377
+            public const int text_meals = 2131362679;
+            
+            // aapt resource value: 0x7f0a0378
+            public const int text_name = 2131362680;
+            
+            // aapt resource value: 0x7f0a0379
+            public const int text_processes = 2131362681;
+            
+            // aapt resource value: 0x7f0a037a
+            public const int text_view_category_name = 2131362682;
+            
+            // aapt resource value: 0x7f0a037b
+            public const int text_view_number_id = 2131362683;
+            
+            // aapt resource value: 0x7f0a037c
+            public const int text_view_reason_text = 2131362684;
+            
+            // aapt resource value: 0x7f0a037d
+            public const int TimeValue = 2131362685;
+            
+            // aapt resource value: 0x7f0a037e
+            public const int titleLabel = 2131362686;
+            
+            // aapt resource value: 0x7f0a037f
+            public const int TodayIndex = 2131362687;
+            
+            // aapt resource value: 0x7f0a0380
+            public const int todaysPlanTitle = 2131362688;
+            
+            // aapt resource value: 0x7f0a0381
+            public const int toolbarBackButton = 2131362689;
+            
+            // aapt resource value: 0x7f0a0382
+            public const int TordeVo = 2131362690;
+            
+            // aapt resource value: 0x7f0a0383
+            public const int TotalWorkout = 2131362691;
+            
+            // aapt resource value: 0x7f0a0384
+            public const int TrainingButton = 2131362692;
+            
+            // aapt resource value: 0x7f0a0385
+            public const int usage_notes = 2131362693;
+            
+            // aapt resource value: 0x7f0a0386
+            public const int UserAvatar = 2131362694;
+            
+            // aapt resource value: 0x7f0a0387
+            public const int vertical_line = 2131362695;
+            
+            // aapt resource value: 0x7f0a0388
+            public const int video_thumbnail = 2131362696;
+            
+            // aapt resource value: 0x7f0a0389
+            public const int view_line = 2131362697;
+            
+            // aapt resource value: 0x7f0a038a
+            public const int waist = 2131362698;
+            
+            // aapt resource value: 0x7f0a038b
+            public const int waistSection = 2131362699;
+            
+            // aapt resource value: 0x7f0a038c
+            public const int waistTarget = 2131362700;
+            
+            // aapt resource value: 0x7f0a038d
+            public const int waist_goal_text = 2131362701;
+            
+            // aapt resource value: 0x7f0a038e
+            public const int waist_hip_ratio_goal_text = 2131362702;
+            
+            // aapt resource value: 0x7f0a038f
+            public const int waist_hip_ratio_layout = 2131362703;
+            
+            // aapt resource value: 0x7f0a0390
+            public const int waist_layout = 2131362704;
+            
+            // aapt resource value: 0x7f0a0391
+            public const int waist_profile = 2131362705;
+            
+            // aapt resource value: 0x7f0a0392
+            public const int weightShareButton = 2131362706;
+            
+            // aapt resource value: 0x7f0a0393
+            public const int weight_data_container = 2131362707;
+            
+            // aapt resource value: 0x7f0a0394
+            public const int WorkoutExerciseTile = 2131362708;
+            
+            // aapt resource value: 0x7f0a0395
+            public const int WorkoutList = 2131362709;
+            
+            // aapt resource value: 0x7f0a0396
+            public const int workout_intensity = 2131362710;
+            
+            // aapt resource value: 0x7f0a0397
+            public const int workout_time = 2131362711;
+            
+            // aapt resource value: 0x7f0a0398
+            public const int work_activity_seekBar = 2131362712;
+            
+            // aapt resource value: 0x7f0a0399
+            public const int work_activity_selection_bar_text = 2131362713;
+            
+            // aapt resource value: 0x7f0a039a
+            public const int yesButton = 2131362714;
             
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -18,7 +18,12 @@ namespace Telrador.Common.Models.Enum
         Allergies,
         EditProfile,
         Media,
-        Progress
+        Progress,
+        AllergiesActivity,
+        AddedNewShopIngredient,
+        Settings,
+        EditWeight,
+        Initial
     }
     public enum AllergyType
     {
@@ -150,7 +155,8 @@ namespace Telrador.Common.Models.Enum
         WebArticle,
         Video,
         Audio,
-        Image
+        Image,
+        Avatar
     }
 
     /// <summary>

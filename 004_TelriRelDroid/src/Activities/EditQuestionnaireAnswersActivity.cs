@@ -153,7 +153,7 @@ namespace TelriRel.Droid.Activities
 
         private async System.Threading.Tasks.Task UpdateNotificationSettingsAsync()
         {
-            var notificationSettings = await _notificationService.GetCurrentSettingsAsync(ReminderType.MeditationNotificationType);
+            var notificationSettings = await _notificationService.GetCurrentSettingsAsync(ReminderType.Inspiration);
 
             if (notificationSettings != null)
             {
@@ -162,7 +162,7 @@ namespace TelriRel.Droid.Activities
 
                 FirebaseMessaging.Instance.UnsubscribeFromTopic(notificationSettings.FirebaseTopic);
 
-                await _notificationService.DeleteSettingByTypeAsync(ReminderType.MeditationNotificationType);
+                await _notificationService.DeleteSettingByTypeAsync(ReminderType.Inspiration);
 
                 var newSettings = await _notificationService.AddInspirationSettingsAsync(time, firebaseId);
 

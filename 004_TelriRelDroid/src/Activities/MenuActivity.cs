@@ -4,17 +4,11 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using BottomNavigationBar;
 using Firebase.Messaging;
-using Telrador.Common.Models.Domain.Supplement;
+using Telrador.Common.Models.Supplements;
 using Telrador.Common.Services.Extensions;
 using Telrador.Common.Services.Interfaces;
 using Telrador.Common.Services.Models;
-using Telrador.Core.Activities;
-using Telrador.Core.Adapters;
-using Telrador.Core.Constants;
-using Telrador.Core.Extensions;
-using Telrador.Core.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -22,7 +16,6 @@ using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Settings;
 using Telrador.Common.Models.Users;
 using TinyIoC;
-using TelriRel.Droid.Adapter;
 
 namespace TelriRel.Droid.Activities
 {

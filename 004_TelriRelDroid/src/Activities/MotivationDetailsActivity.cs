@@ -72,13 +72,13 @@ namespace TelriRel.Droid.Activities
                     heading, sourceButton
                 };
 
-                await _base.SetupFavoriteButtonAsync(favoriteButton, id, ReferenceType.Motivation);
+                await _base.SetupFavoriteButtonAsync(favoriteButton, id, ReferenceType.MotivationalMessage);
 
                 // The cast truncates toward zero, so an average of 3.9 is drawn as 3.
                 var overallRating = (int)motivationMessage.MotivationalMessage.AverageRating;
 
                 await _base.CalculateRatingAsync(overallRating, ratingsLayout, id);
-                await _base.InitRatingClickEventsAsync(ratingsLayout, id, FeedbackType.Motivation);
+                await _base.InitRatingClickEventsAsync(ratingsLayout, id, FeedbackType.MotivationalMessage);
 
                 _base.SetHeadingTypeFace(null, subheadings);
 

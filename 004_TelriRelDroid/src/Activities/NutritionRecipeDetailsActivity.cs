@@ -17,7 +17,7 @@ using Telrador.Common.Models.Domain.Recipes;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Ingredients;
 using Telrador.Common.Models.Shared;
-using Telrador.Common.Models.Shared.NutritionalElements;
+using Telrador.Common.Models.Nutrients;
 using Telrador.Common.Services.Interfaces;
 using TinyIoC;
 using FragmentActivity = Android.Support.V4.App.FragmentActivity;
@@ -139,7 +139,7 @@ namespace TelriRel.Droid.Activities
             await _base.CalculateRatingAsync(rating, parentLayout, id, null);
 
             await _base.SetupFavoriteButtonAsync(favoriteButton, id, ReferenceType.Recipe);
-            await _base.InitRatingClickEventsAsync(parentLayout, id, FeedbackType.Quality);
+            await _base.InitRatingClickEventsAsync(parentLayout, id, FeedbackType.Recipe);
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using TelriRel.Droid.Helpers;
-using TelriRel.Droid.Helpers.Enums;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Media;
 using Telrador.Common.Models.Users;

@@ -3,7 +3,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Widget;
-using Telrador.Droid.Activities;
+using TelriRel.Droid.Activities;
 
 namespace TelriRel.Droid.Activities
 {

@@ -13,7 +13,6 @@ using Android.Views;
 using Java.Util;
 using Telrador.Common.Models.Settings;
 using Telrador.Common.Models.Enum;
-using Android.App.Job;
 using static Android.Provider.Settings;
 using Android.Text.Format;
 using Firebase.Iid;

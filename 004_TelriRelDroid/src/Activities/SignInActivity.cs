@@ -14,18 +14,12 @@ using Firebase.Messaging;
 using IdentityModel.OidcClient;
 using Auth0.OidcClient;
 using Java.Util;
-using Plugin.Connectivity;
 using Telrador.Common.Models.Domain.Settings;
 using Telrador.Common.Models.Enum;
-using Telrador.Common.Models.Extensions;
 using Telrador.Common.Models.Settings;
 using Telrador.Common.Models.Users;
 using Telrador.Common.Services.Interfaces;
 using Telrador.Common.Services.Models;
-using Telrador.Core.Activities;
-using Telrador.Core.Adapters;
-using Telrador.Core.Extensions;
-using Telrador.Core.Helpers;
 using TinyIoC;
 
 namespace TelriRel.Droid.Activities

@@ -23,7 +23,6 @@ using Telrador.Common.Models.Exercises;
 using Telrador.Common.Models.Ingredients;
 using Telrador.Common.Models.Media;
 using Telrador.Common.Models.Nutrients;
-using Telrador.Common.Models.Performance;
 using Telrador.Common.Models.Processes;
 using Telrador.Common.Models.Recipes;
 using Telrador.Common.Models.Shared;
@@ -937,11 +936,11 @@ namespace TelriRel.Droid.Fragments
 
 		public async Task InitRatingClickEventsAsync(ViewGroup parentLayout, Guid id, FeedbackType type)
 		{
-			const FeedbackRating RATING_1 = FeedbackRating.rate1;
-			const FeedbackRating RATING_2 = FeedbackRating.rate2;
-			const FeedbackRating RATING_3 = FeedbackRating.rate3;
-			const FeedbackRating RATING_4 = FeedbackRating.rate4;
-			const FeedbackRating RATING_5 = FeedbackRating.rate5;
+			const FeedbackRating RATING_1 = FeedbackRating.StronglyDislikes;
+			const FeedbackRating RATING_2 = FeedbackRating.Dislikes;
+			const FeedbackRating RATING_3 = FeedbackRating.Neutral;
+			const FeedbackRating RATING_4 = FeedbackRating.Likes;
+			const FeedbackRating RATING_5 = FeedbackRating.StronglyLikes;
 
 			// One Feedback object, with a single Id, is shared by all five star handlers. Each
 			// click overwrites its Rating before it is sent.
@@ -1150,8 +1149,15 @@ namespace TelriRel.Droid.Fragments
 			}
 		}
 
-		public void SetHeadingTypeFace(List<TextView> headings = null, List<TextView> subheadings = null, List<TextView> regularText = null)
+		public void SetHeadingTypeFace(List<TextView> headings = null, List<TextView> subheadings = null, List<TextView> regularText = null,
+			List<TextView> headingLabels = null, List<TextView> labelWeightHeadings = null, List<TextView> labelRegulars = null,
+			List<TextView> headerCheckList = null, List<TextView> checkList = null)
 		{
+			// The named lists are headings, null-checked bold lists and regular text under the
+			// callers' names.
+			headings = headings ?? headingLabels ?? labelWeightHeadings;
+			subheadings = subheadings ?? headerCheckList ?? checkList;
+			regularText = regularText ?? labelRegulars;
 			if (headings != null)
 			{
 				headings.ForEach(heading => heading.SetTypeface(_montserratBold, TypefaceStyle.Normal));
@@ -1180,7 +1186,7 @@ namespace TelriRel.Droid.Fragments
 			}
 		}
 
-		public async Task<bool> SetImageFromUrlAsync(string url, ImageView view, bool round = false, bool rotate = true)
+		public async Task<bool> SetImageFromUrlAsync(string url, ImageView view, bool round = false, bool rotate = true, bool compressImage = false)
 		{
 			Bitmap imageBitmap = null;
 			using (var webClient = new WebClient())
@@ -1194,10 +1200,10 @@ namespace TelriRel.Droid.Fragments
 						if (rotate)
 							imageBitmap = CheckAndRotateBitmap(imageBytes, imageBitmap);
 						// Scaling runs after rotation, so a rotated image is stretched to the
-						// view's width and height as they stand. When the view has no size yet,
+						// view's width and height as they stand. When the view has no size yet or compressImage is set,
 						// each side of the decoded bitmap is divided by _scaleDownValue, so
 						// 1000x600 becomes 500x300.
-						imageBitmap = view != null && view.Height > 0 && view.Width > 0
+						imageBitmap = view != null && view.Height > 0 && view.Width > 0 && !compressImage
 							? Bitmap.CreateScaledBitmap(imageBitmap, view.Width, view.Height, true)
 							: Bitmap.CreateScaledBitmap(imageBitmap, imageBitmap.Width / _scaleDownValue, imageBitmap.Height / _scaleDownValue, true);
 					}

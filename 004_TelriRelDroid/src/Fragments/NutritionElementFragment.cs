@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 using TelriRel.Droid.Activities;
-using TelriRel.Droid.Adapters;
 using Telrador.Common.Models;
 using Telrador.Common.Models.Ingredients;
 using Telrador.Common.Models.Nutrients;

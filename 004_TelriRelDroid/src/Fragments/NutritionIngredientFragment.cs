@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using TelriRel.Droid.Activities;
-using TelriRel.Droid.Adapters;
 using Telrador.Common.Models.Ingredients;
 using Telrador.Common.Services.Interfaces;
 using Telrador.Common.Services.Models;

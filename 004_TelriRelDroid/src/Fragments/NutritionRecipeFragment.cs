@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 using TelriRel.Droid.Activities;
-using TelriRel.Droid.Adapters;
 using Telrador.Common.Models;
 using Telrador.Common.Models.Domain.Recipes;
 using Telrador.Common.Services.Models;

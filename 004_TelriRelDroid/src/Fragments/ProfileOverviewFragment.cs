@@ -8,15 +8,13 @@ using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
-using Android.Support.V4.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using TelriRel.Droid.Activities;
-using Separator.Separator;
 using Telrador.Common.Models.Domain.Users;
 using Telrador.Common.Models.Users;
-using Telrador.Common.Utils;
+using Telrador.Common.Models.Enum;
 using Telrador.Core.QuestionsAndReasons;
 using Timer = System.Timers.Timer;
 
@@ -338,7 +336,7 @@ namespace TelriRel.Droid.Fragments
             goalWeight.Text = goalTargetWeight + " kg";
             currentPhaseValue.Text = currentPhase.Phase.Name;
             // Any gender value other than Male is shown as female.
-            gender.Text = user.UserProfile.Gender == (int)Telrador.Common.Utils.Genders.Male ? GetText(Resource.String.male) : GetText(Resource.String.female);
+            gender.Text = user.UserProfile.Gender == (int)Gender.Male ? GetText(Resource.String.male) : GetText(Resource.String.female);
 
             // Formatted with two decimals. The value is weightLess divided by weightToLose, times
             // 100, using the two differences above.

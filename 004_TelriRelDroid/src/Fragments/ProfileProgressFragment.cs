@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using TelriRel.Droid.Helpers;
 using Telrador.Common.Models.Users;
-using Telrador.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

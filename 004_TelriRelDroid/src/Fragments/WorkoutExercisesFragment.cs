@@ -1,11 +1,9 @@
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Plugin.Connectivity;
 using Telrador.Common.Models.Enum;
-using Telrador.Services.Interfaces.Exercises;
-using Telrador.Services.Interfaces.Users;
-using Telrador.Utils;
+using Telrador.Common.Services.Interfaces;
+using Telrador.Common.Services.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Telrador.Common.Models.Exercises;

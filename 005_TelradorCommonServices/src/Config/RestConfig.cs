@@ -44,7 +44,7 @@ namespace Telrador.Common.Services.Config
 
         public static string BaseEndpoint => $"{BaseUrlEndpoint}v{_apiVersion}/";
 
-        public static string BaseUrlEndpoint => $"{_protocol}://{_apiBaseUrl}/";
+        public static string BaseUrlEndpoint => System.Environment.GetEnvironmentVariable("TELRADOR_API_URL") ?? $"{_protocol}://{_apiBaseUrl}/";
         #endregion
     }
 }
