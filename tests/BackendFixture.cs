@@ -6,9 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
-using SQLite;
 using Telrador.Backend;
-using Telrador.Common.Data.Config;
 using Telrador.Common.Data.Context;
 using Telrador.Common.Models.Users;
 using Xunit;
@@ -34,20 +32,6 @@ namespace TelriRel.Tests
 			Environment.SetEnvironmentVariable("TELRADOR_API_URL", Url);
 			Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", Url);
 			Database = await LibraryTests.LocalDatabaseAsync();
-
-			// CreateTablesAsync does not wait for its tables, so they are made again here, awaited; a table that exists
-			// is left as it is, and classes SQLite cannot map are skipped.
-			var connection = new SQLiteAsyncConnection(SettingsHelper.GetDatabasePath(), true);
-			foreach (var type in typeof(User).Assembly.DefinedTypes.Where(t => t.IsClass))
-			{
-				try
-				{
-					await connection.CreateTableAsync(type.AsType());
-				}
-				catch (NotSupportedException)
-				{
-				}
-			}
 		}
 
 		public async Task DisposeAsync()

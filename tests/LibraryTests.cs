@@ -21,7 +21,6 @@ namespace TelriRel.Tests
 			SettingsHelper.SetResolveDatabasePathFunction(() => path);
 			var context = new ApplicationDbContext();
 			await context.CreateTablesAsync(typeof(User));
-			await Task.Delay(200);
 			return context;
 		}
 

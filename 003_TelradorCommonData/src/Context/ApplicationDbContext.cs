@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -35,13 +36,22 @@ namespace Telrador.Common.Data.Context
 				    m.IsClass)
 				.ToList();
 
+			var tasks = new List<Task>();
 			foreach (var tableType in tableTypes)
 			{
 				var genericType = typeof(ApplicationDatabase<>).MakeGenericType(tableType.AsType());
 				var db = Activator.CreateInstance(genericType, _database);
-				// The returned task is not awaited, so tables may still be created after this
-				// method completes.
-				db.GetType().GetTypeInfo().GetDeclaredMethod("CreateTableAsync").Invoke(db, null);
+				tasks.Add((Task)db.GetType().GetTypeInfo().GetDeclaredMethod("CreateTableAsync").Invoke(db, null));
+			}
+
+			// Every table exists when this completes; a class SQLite can't map (one holding another
+			// model) gets no table.
+			try
+			{
+				await Task.WhenAll(tasks);
+			}
+			catch (NotSupportedException)
+			{
 			}
 		}
 
