@@ -310,6 +310,8 @@ namespace Android.OS
         {
             Values[key] = value;
         }
+
+        public override string ToString() => string.Join(", ", Values.Select(v => v.Key + "=" + v.Value));
     }
 }
 

@@ -27,14 +27,16 @@
 // While a dialog is open, commands reach only its views; while a camera/gallery request is open, only photo and back.
 //
 // The screen: "activity: NAME", then the visible views one a line, indented two spaces a level:
-//   type, id name, "text", state (checked/unchecked, progress=N/MAX, selected="ITEM", image=NAME, enabled=false);
+//   type, id name, "text", state (checked/unchecked, progress=N/MAX, selected="ITEM", image=NAME, video=URL playing,
+//   enabled=false);
 // then "dialog:" with the open dialog's views, "toast: TEXT" and "outside: INTENT" for what happened during the
-// last command, "waiting for result: INTENT" for an open camera/gallery request, "error: ..." for exceptions
-// during the last command, and "! ..." for a command that could not be done.
+// last command, the lines of Device.ScreenLines (e.g. "topics: ..." from the Firebase stand-in), "waiting for
+// result: INTENT" for an open camera/gallery request, "error: ..." for exceptions during the last command, and
+// "! ..." for a command that could not be done.
 //
 // Layouts: Resources/layout/NAME.xml, NAME being the Resource.Layout field's name; element (last dotted segment)
 // -> LinearLayout, RelativeLayout, FrameLayout, ScrollView, CardView, TextView, EditText, Button, ImageView,
-// ImageButton, ProgressBar, SeekBar, Switch, Spinner, DatePicker, TimePicker, else ViewGroup/View;
+// ImageButton, VideoView, ProgressBar, SeekBar, Switch, Spinner, DatePicker, TimePicker, else ViewGroup/View;
 // <include layout="@layout/NAME"/> inserts that layout. Attributes read: android:id (Resource.Id field of that
 // name), android:text (@string/NAME from values/strings.xml, or literal), android:visibility, android:background
 // (only makes View.Background non-null). A missing layout or string throws; a missing id gives null.
@@ -147,6 +149,9 @@ namespace StandIn
         public IReadOnlyList<string> Errors => errors;
 
         public string Screen => Render(null);
+
+        /// <summary>Extra lines for the screen, after the outside intents, from other stand-ins (one line each, null for none).</summary>
+        public static readonly List<Func<string>> ScreenLines = new List<Func<string>>();
 
         public string Run(string command)
         {
@@ -442,6 +447,7 @@ namespace StandIn
                 "Button" => new Button(context),
                 "ImageView" => new ImageView(context),
                 "ImageButton" => new ImageButton(context),
+                "VideoView" => new VideoView(context),
                 "ProgressBar" => new ProgressBar(context),
                 "SeekBar" => new SeekBar(context),
                 "Switch" => new Switch(context),
@@ -655,6 +661,8 @@ namespace StandIn
                     screen.AppendLine("toast: " + toast);
                 foreach (var intent in outside.Skip(outsideMark))
                     screen.AppendLine("outside: " + intent);
+                foreach (var line in ScreenLines.Select(provider => provider()).Where(line => line != null))
+                    screen.AppendLine(line);
                 if (pending is { } open)
                     screen.AppendLine("waiting for result: " + open.intent);
                 foreach (var error in recentErrors)

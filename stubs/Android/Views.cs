@@ -106,8 +106,9 @@ namespace Android.Views
         {
         }
 
-        /// <summary>The view's text and state as the screen shows them after its type and id.</summary>
-        internal virtual string Describe() => "";
+        /// <summary>The view's text and state as the screen shows them after its type and id; a view whose class
+        /// gives its own ToString (a library's view, such as the chart) shows that.</summary>
+        internal virtual string Describe() => GetType().GetMethod("ToString", Type.EmptyTypes).DeclaringType == typeof(object) ? "" : " " + ToString();
 
         public interface IOnTouchListener
         {

@@ -120,6 +120,29 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>Remembers the video it was given and whether it was started.</summary>
+    public class VideoView : View
+    {
+        string video;
+        bool playing;
+
+        public VideoView(Context context) : base(context)
+        {
+        }
+
+        public void SetVideoURI(Android.Net.Uri uri)
+        {
+            video = uri?.ToString();
+        }
+
+        public void Start()
+        {
+            playing = true;
+        }
+
+        internal override string Describe() => video == null ? "" : " video=" + video + (playing ? " playing" : "");
+    }
+
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context)

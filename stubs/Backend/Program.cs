@@ -286,6 +286,7 @@ namespace Telrador.Backend
                 var paging = await Body<PagingParamsDTO>(request);
                 return Ok(Store.Page(seed.Ingredients.Where(i => Store.Matches(i.Name, paging)), paging));
             });
+            authed.MapGet("/nutrients/{id}", (string id) => Reply(seed.Nutrients.FirstOrDefault(n => n.Id == id.ToGuid())));
             authed.MapPost("/nutrients/name/filter", async (HttpRequest request) =>
             {
                 var paging = await Body<PagingParamsDTO>(request);

@@ -1,5 +1,6 @@
 // Stand-in for the Firebase client libraries (instance id, messaging, analytics), which NuGet here does
-// not serve: a token per device, the subscribed topics kept, and the analytics events logged.
+// not serve: a token per device, the subscribed topics kept (and shown on the device screen), and the analytics
+// events logged.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -20,6 +21,14 @@ namespace Firebase.Messaging
 	public class FirebaseMessaging : Java.Lang.Object
 	{
 		public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
+
+		/// <summary>
+		/// The device screen shows the subscribed topics, while there are any.
+		/// </summary>
+		static FirebaseMessaging()
+		{
+			StandIn.Device.ScreenLines.Add(() => Instance.Topics.Count == 0 ? null : "topics: " + string.Join(", ", Instance.Topics));
+		}
 
 		/// <summary>
 		/// The topics this device is subscribed to, in order of subscription.

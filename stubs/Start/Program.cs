@@ -3,10 +3,9 @@
 // commands from standard input. Usage: dotnet run --project stubs/Start [-- DATA_FOLDER]
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 
-var root = AppContext.BaseDirectory;
-while (!Directory.Exists(Path.Combine(root, "004_TelriRelDroid")))
-	root = Path.GetDirectoryName(root);
+var root = Path.GetFullPath(Path.Combine(SourceFolder(), "..", ".."));
 var data = args.Length > 0 ? args[0] : Path.Combine(root, ".device");
 var device = StandIn.Device.Start(typeof(TelriRel.Droid.Resource).Assembly, Path.Combine(root, "004_TelriRelDroid", "src"), data);
 Console.WriteLine(device.Screen);
@@ -14,3 +13,5 @@ string command;
 while ((command = Console.ReadLine()) != null && command.Trim() != "quit")
 	Console.WriteLine(device.Run(command));
 device.Stop();
+
+static string SourceFolder([CallerFilePath] string path = "") => Path.GetDirectoryName(path);

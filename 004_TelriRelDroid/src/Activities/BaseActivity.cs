@@ -76,7 +76,7 @@ namespace TelriRel.Droid.Activities
         }
 
         /// <summary>
-        /// Stores the application settings, allergens and diet phases the screens read locally.
+        /// Stores the application settings, allergens, diet phases and reasons the screens read locally.
         /// </summary>
         public async Task StoreApplicationData()
         {
@@ -84,6 +84,7 @@ namespace TelriRel.Droid.Activities
             await userService.StoreApplicationSettingsAsync();
             await userService.StoreAllAllergensAsync();
             await userService.StoreAllDietPhasesAsync();
+            await userService.StoreTelradorReasonsAsync();
         }
 
         /// <summary>

@@ -31,9 +31,17 @@ namespace TelriRel.Droid.Activities
 
             Type activityType = typeof(LandingActivity);
             var redirect = "";
+            var connectionErrorHandledBefore = ConnectionErrorHandled;
             if (!await _remoteConfigurationService.IsAppVersionSupportedByApi())
             {
                 activityType = typeof(ForceUpdateActivity);
+            }
+            else if (ConnectionErrorHandled && !connectionErrorHandledBefore)
+            {
+                // The server could not be reached and the connection screen has opened; it stays
+                // on top until its retry restarts from here.
+                Finish();
+                return;
             }
             else if (await _userService.GetStoredUserAsync() != null && !await _userService.IsBearerTokenExpiredAsync())
             {

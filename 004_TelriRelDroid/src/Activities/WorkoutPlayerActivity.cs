@@ -1,17 +1,98 @@
+using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
+using Android.Views;
+using Android.Widget;
+using Telrador.Common.Models.Exercises;
+using Telrador.Common.Services.Interfaces;
+using TinyIoC;
 
 namespace TelriRel.Droid.Activities
 {
+    /// <summary>
+    /// Steps through today's workout one exercise at a time. After the last one the user rates the
+    /// workout on the satisfaction scale; the rating is saved with the workout and the player closes.
+    /// </summary>
     [Activity(Theme = "@style/Theme.NoHeader", Icon = "@mipmap/icon", ScreenOrientation = ScreenOrientation.Portrait)]
     public class WorkoutPlayerActivity : BaseActivity
     {
-        protected override void OnCreate(Bundle savedInstanceState)
+        private readonly IExerciseService _exerciseService;
+        private readonly IUserService _userService;
+
+        public WorkoutPlayerActivity()
+        {
+            _exerciseService = TinyIoCContainer.Current.Resolve<IExerciseService>();
+            _userService = TinyIoCContainer.Current.Resolve<IUserService>();
+        }
+
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Workout_Player);
+
+            var exercisesLayout = FindViewById<LinearLayout>(Resource.Id.ExercisesLayout);
+            var stepNumber = FindViewById<TextView>(Resource.Id.StepNumber);
+            var exerciseName = FindViewById<TextView>(Resource.Id.ExerciseName);
+            var description = FindViewById<TextView>(Resource.Id.Description);
+            var nextButton = FindViewById<Button>(Resource.Id.NextButton);
+            var ratingsLayout = FindViewById<LinearLayout>(Resource.Id.RatingsLayout);
+
+            var userId = await _userService.GetStoredUserIdAsync();
+            var workout = await _exerciseService.GetWorkoutIdeaAsync(userId);
+
+            if (workout == null)
+            {
+                return;
+            }
+
+            // The same order as on today's plan and the workout details.
+            var exercises = workout.WorkoutExercise.OrderBy(x => x.Id).ToList();
+            var index = 0;
+
+            void ShowExercise()
+            {
+                // For example "2/3" for the second of three exercises.
+                stepNumber.Text = $"{index + 1}/{exercises.Count}";
+                exerciseName.Text = exercises[index].Exercise.Name;
+                description.Text = exercises[index].Exercise.Description;
+            }
+
+            nextButton.Click += (a, c) =>
+            {
+                index++;
+                if (index < exercises.Count)
+                {
+                    ShowExercise();
+                    return;
+                }
+
+                // After the last exercise the satisfaction scale takes the exercise's place.
+                exercisesLayout.Visibility = ViewStates.Gone;
+                var scale = LayoutInflater.Inflate(Resource.Layout.Component_Module_SatisfactionScale, ratingsLayout, false);
+                var faces = new[] { Resource.Id.Happiness1, Resource.Id.Happiness2, Resource.Id.Happiness3, Resource.Id.Happiness4, Resource.Id.Happiness5 };
+
+                for (var i = 0; i < faces.Length; i++)
+                {
+                    // Happiness1 to Happiness5 rate the workout 1 to 5.
+                    var satisfaction = i + 1;
+                    scale.FindViewById<ImageView>(faces[i]).Click += async (s, e) => await RateAsync(workout, satisfaction);
+                }
+
+                ratingsLayout.AddView(scale);
+            };
+
+            ShowExercise();
+            nextButton.Visibility = ViewStates.Visible;
+        }
+
+        private async Task RateAsync(UserWorkout workout, int satisfaction)
+        {
+            workout.Satisfaction = satisfaction;
+            await _exerciseService.UpdateWorkoutIdeaAsync(workout.Id, workout);
+            Finish();
         }
     }
 }

@@ -224,7 +224,11 @@ namespace TelriRel.Droid.Fragments
 					intent.PutExtra("Id", id);
 					StartActivity(intent);
 				};
-				loadingSpinner.Visibility = ViewStates.Gone;
+				// After a search the list may hold only the fragment's own spinner.
+				if (loadingSpinner != null)
+				{
+					loadingSpinner.Visibility = ViewStates.Gone;
+				}
 				// Cards are added only while the fragment is attached, or when the caller is an
 				// activity. A ViewPager tab may have been detached before the await finished.
 				if (fromActivity || IsAdded) // Validation to work on tabs (ViewPager)
@@ -469,8 +473,12 @@ namespace TelriRel.Droid.Fragments
 					StartActivity(intent);
 				};
 				// The spinner is hidden once the first card is built. Images are fetched only
-				// after every card has been added.
-				loadingSpinner.Visibility = ViewStates.Gone;
+				// after every card has been added. After a search the list may hold only the
+				// fragment's own spinner.
+				if (loadingSpinner != null)
+				{
+					loadingSpinner.Visibility = ViewStates.Gone;
+				}
 
 				if (fromActivity || IsAdded)
 				{
@@ -537,7 +545,11 @@ namespace TelriRel.Droid.Fragments
 
 			if (items == null || items.Count == 0)
 			{
-				loadingSpinner.Visibility = ViewStates.Gone;
+				// After a search the list may hold only the fragment's own spinner.
+				if (loadingSpinner != null)
+				{
+					loadingSpinner.Visibility = ViewStates.Gone;
+				}
 				View emptySectionView = inflater.Inflate(Resource.Layout.empty_item, parentLayout, false);
 				var noContentLabel = emptySectionView.FindViewById<TextView>(Resource.Id.no_content_label);
 				noContentLabel.Text = isFavoritesSection ? GetText(Resource.String.recently_marked_favorites_empty_text) : "";
@@ -601,7 +613,10 @@ namespace TelriRel.Droid.Fragments
 				}
 			}
 
-			loadingSpinner.Visibility = ViewStates.Gone;
+			if (loadingSpinner != null)
+			{
+				loadingSpinner.Visibility = ViewStates.Gone;
+			}
 			if (!noImage)
 			{
 				await ApplyImagesAsync(imageList, true);

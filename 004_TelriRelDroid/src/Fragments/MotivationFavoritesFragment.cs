@@ -131,6 +131,7 @@ namespace TelriRel.Droid.Fragments
                 }
 
                 // A new search always starts again from the first page.
+                _page = 1;
                 _dto =
                     new PagingParamsDTO
                     {

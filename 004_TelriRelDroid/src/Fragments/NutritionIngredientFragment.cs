@@ -75,7 +75,7 @@ namespace TelriRel.Droid.Fragments
             loadingSpinner.Visibility = ViewStates.Visible;
             var ingredients = await _ingredientService.FilterByNameAsync(_dto);
 
-            AddItems<Ingredient>(parentLayout, inflater, typeof(NutritionRecipeMoreInfoActivity), ingredients);
+            AddItems<Ingredient>(parentLayout, inflater, typeof(NutritionIngredientDetailsActivity), ingredients);
             // Unlike the nutrient list, PagingInfo is used without a null check, and the page
             // count uses integer division, e.g. 45/20 gives 2.
             _pageCount = ingredients.PagingInfo.TotalCount / ingredients.PagingInfo.RequestedCount;

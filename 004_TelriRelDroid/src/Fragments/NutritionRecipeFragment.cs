@@ -54,12 +54,11 @@ namespace TelriRel.Droid.Fragments
             if (remainingScroll <= indexedChildAtBackBuffer &&
                 !_isLoading)
             {
-                // Set here as well as in LoadData, so repeated scroll events do not start a second
-                // request while the page count is being checked.
-                _isLoading = true;
-
                 if (_page + 1 <= _pageCount)
                 {
+                    // Set here as well as in LoadData, so repeated scroll events do not start a
+                    // second request.
+                    _isLoading = true;
                     _page++;
                     await LoadNextPage();
                 }
@@ -119,6 +118,7 @@ namespace TelriRel.Droid.Fragments
                     itemLayout.AddView(loadingSpinner);
                 }
 
+                _page = 1;
                 _dto = new PagingParamsDTO
                 {
                     Filter = _searchField.Text,
