@@ -2134,9 +2134,6 @@ namespace TelriRel.Droid {
             // aapt resource value: 0x7f0a0292
             public const int forgotPasswordButton = 2131362450;
             
-            // aapt resource value: 0x7f0a0293
-            public const int fragment_container = 2131362451;
-            
             // aapt resource value: 0x7f0a0294
             public const int general_info_title = 2131362452;
             

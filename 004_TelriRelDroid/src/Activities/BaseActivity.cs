@@ -72,7 +72,7 @@ namespace TelriRel.Droid.Activities
 
         public void LoadFragment(Android.Support.V4.App.Fragment fragment)
         {
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.fragment_container, fragment).Commit();
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.fragmentContainer, fragment).Commit();
         }
 
         /// <summary>
