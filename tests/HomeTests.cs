@@ -5,13 +5,11 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Telrador.Backend;
-using Telrador.Common.Models.Domain.QuestionsAndReasons;
 using Firebase.Messaging;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Settings;
 using Telrador.Common.Models.Users;
 using Telrador.Common.Services.Implementation;
-using Telrador.Common.Services.Models;
 using Xunit;
 
 namespace TelriRel.Tests
@@ -29,31 +27,18 @@ namespace TelriRel.Tests
 		private static string NewEmail() => Guid.NewGuid().ToString("N") + "@home.test";
 
 		/// <summary>
-		/// An account with a complete profile, the first phase, reasons and answers, signed in on a fresh device,
-		/// which then shows home.
+		/// A set-up account with both reminders, signed in on a fresh device, which then shows home.
 		/// </summary>
 		internal static async Task<(StandIn.Device, Account)> SignInSetUpUserAsync(BackendFixture backend, string email)
 		{
-			var store = backend.Store;
-			store.Register(new RegisterDTO { Email = email, Password = "secret12" });
-			var account = store.ByEmail(email);
-			store.UpdateProfile(account, new UserProfile { FullName = "Kim", Height = 170, Weight = 70, TargetWeight = 65, DateOfBirth = new DateTime(1990, 1, 1), Gender = 1 });
-			store.ChangePhase(account, null);
-			store.SaveReasons(account, new List<UserReason> { new UserReason { Id = Guid.NewGuid(), ReasonId = store.Seed.Reasons[0].Id, Answer = true } });
-			store.SaveAnswers(account, store.Seed.Questions.Select(q => new UserAnswerBindingDTO { ReferenceId = q.Id, Answer = true }).ToList());
+			var account = AppDevice.SetUpAccount(backend, email);
 			// Both reminders exist, so sign-in subscribes to their topics and adds no default ones.
 			var reminders = (List<NotificationSettings>)account.User.NotificationSettings;
 			reminders.Add(new NotificationSettings { Id = Guid.NewGuid(), UserId = account.User.Id, ReminderType = ReminderType.Workout, Time = DateTime.Today.AddHours(8), FirebaseTopic = "Workouten0800" });
 			reminders.Add(new NotificationSettings { Id = Guid.NewGuid(), UserId = account.User.Id, ReminderType = ReminderType.Inspiration, Time = DateTime.Today.AddHours(18), FirebaseTopic = "Inspirationen1800LOSE" });
 			// The topics of earlier devices in this process are not this device's.
 			FirebaseMessaging.Instance.Topics.Clear();
-
-			var device = await AppDevice.StartAsync(backend);
-			device.Run("tap SignIn");
-			device.Run("type email " + email);
-			device.Run("type password secret12");
-			device.Run("tap signInButton");
-			return (device, account);
+			return (await AppDevice.SignInAsync(backend, email), account);
 		}
 
 		[Fact]

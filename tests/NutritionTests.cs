@@ -6,12 +6,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using Telrador.Backend;
 using Telrador.Common.Data.Helpers;
-using Telrador.Common.Models.Domain.QuestionsAndReasons;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Recipes;
 using Telrador.Common.Models.Shared;
 using Telrador.Common.Models.Users;
-using Telrador.Common.Services.Models;
 using Xunit;
 
 namespace TelriRel.Tests
@@ -32,20 +30,9 @@ namespace TelriRel.Tests
 		/// </summary>
 		private async Task<(StandIn.Device, Account)> OpenNutritionAsync(string phase = "PREP")
 		{
-			var store = backend.Store;
 			var email = Guid.NewGuid().ToString("N") + "@nutrition.test";
-			store.Register(new RegisterDTO { Email = email, Password = "secret12" });
-			var account = store.ByEmail(email);
-			store.UpdateProfile(account, new UserProfile { FullName = "Kim", Height = 170, Weight = 70, TargetWeight = 65, DateOfBirth = new DateTime(1990, 1, 1), Gender = 1, ProgramStarted = true });
-			store.ChangePhase(account, store.Seed.DietPhases.First(p => p.Abrv == phase));
-			store.SaveReasons(account, new List<UserReason> { new UserReason { Id = Guid.NewGuid(), ReasonId = store.Seed.Reasons[0].Id, Answer = true } });
-			store.SaveAnswers(account, store.Seed.Questions.Select((q, i) => new UserAnswerBindingDTO { ReferenceId = q.Id, Answer = i == 0 }).ToList());
-
-			var device = await AppDevice.StartAsync(backend);
-			device.Run("tap SignIn");
-			device.Run("type email " + email);
-			device.Run("type password secret12");
-			device.Run("tap signInButton");
+			var account = AppDevice.SetUpAccount(backend, email, phase, programStarted: true);
+			var device = await AppDevice.SignInAsync(backend, email);
 			device.Run("tap ToolbarLayout#2");
 			return (device, account);
 		}

@@ -5,12 +5,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using Firebase.Messaging;
 using Telrador.Backend;
-using Telrador.Common.Models.Domain.QuestionsAndReasons;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Settings;
 using Telrador.Common.Models.Users;
 using Telrador.Common.Services.Implementation;
-using Telrador.Common.Services.Models;
 using Xunit;
 
 namespace TelriRel.Tests
@@ -28,29 +26,18 @@ namespace TelriRel.Tests
 		private static string NewEmail() => Guid.NewGuid().ToString("N") + "@onboarding.test";
 
 		/// <summary>
-		/// An account with a complete profile (70 kg, target 65), activity factor, the given phase, reasons and answers.
+		/// A set-up account in the given phase, with its activity factor.
 		/// </summary>
 		private Account SetUpAccount(string email, string phase = "PREP")
 		{
-			var store = backend.Store;
-			store.Register(new RegisterDTO { Email = email, Password = "secret12" });
-			var account = store.ByEmail(email);
-			store.UpdateProfile(account, new UserProfile { FullName = "Kim", Height = 170, Weight = 70, TargetWeight = 65, DateOfBirth = new DateTime(1990, 1, 1), Gender = 1, ActivityFactor = 1.65f, ActivityFactorWork = 1.65f, ActivityFactorSport = 1.65f });
-			store.ChangePhase(account, store.Seed.DietPhases.First(p => p.Abrv == phase));
-			store.SaveReasons(account, new List<UserReason> { new UserReason { Id = Guid.NewGuid(), ReasonId = store.Seed.Reasons[0].Id, Answer = true } });
-			store.SaveAnswers(account, store.Seed.Questions.Select(q => new UserAnswerBindingDTO { ReferenceId = q.Id, Answer = true }).ToList());
+			var account = AppDevice.SetUpAccount(backend, email, phase);
+			var profile = account.User.UserProfile;
+			profile.ActivityFactor = profile.ActivityFactorWork = profile.ActivityFactorSport = 1.65f;
+			backend.Store.UpdateProfile(account, profile);
 			return account;
 		}
 
-		private async Task<StandIn.Device> SignInAsync(string email)
-		{
-			var device = await AppDevice.StartAsync(backend);
-			device.Run("tap SignIn");
-			device.Run("type email " + email);
-			device.Run("type password secret12");
-			device.Run("tap signInButton");
-			return device;
-		}
+		private Task<StandIn.Device> SignInAsync(string email) => AppDevice.SignInAsync(backend, email);
 
 		private static void FillGeneralInfo(StandIn.Device device, string weight, string target)
 		{

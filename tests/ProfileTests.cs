@@ -6,11 +6,9 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Telrador.Backend;
-using Telrador.Common.Models.Domain.QuestionsAndReasons;
 using Telrador.Common.Models.Domain.Users;
 using Telrador.Common.Models.Media;
 using Telrador.Common.Models.Users;
-using Telrador.Common.Services.Models;
 using Xunit;
 
 namespace TelriRel.Tests
@@ -35,20 +33,9 @@ namespace TelriRel.Tests
 		/// </summary>
 		private async Task<(StandIn.Device, Account)> SignInSetUpUserAsync(string email, Action<Account> prepare = null, bool programStarted = true)
 		{
-			var store = backend.Store;
-			store.Register(new RegisterDTO { Email = email, Password = "secret12" });
-			var account = store.ByEmail(email);
-			store.UpdateProfile(account, new UserProfile { FullName = "Kim", Height = 170, Weight = 70, TargetWeight = 65, DateOfBirth = new DateTime(1990, 1, 1), Gender = 1, ProgramStarted = programStarted });
-			store.ChangePhase(account, null);
-			store.SaveReasons(account, new List<UserReason> { new UserReason { Id = Guid.NewGuid(), ReasonId = store.Seed.Reasons[0].Id, Answer = true } });
-			store.SaveAnswers(account, store.Seed.Questions.Select((q, i) => new UserAnswerBindingDTO { ReferenceId = q.Id, Answer = i == 0 }).ToList());
+			var account = AppDevice.SetUpAccount(backend, email, programStarted: programStarted);
 			prepare?.Invoke(account);
-			var device = await AppDevice.StartAsync(backend);
-			device.Run("tap SignIn");
-			device.Run("type email " + email);
-			device.Run("type password secret12");
-			device.Run("tap signInButton");
-			return (device, account);
+			return (await AppDevice.SignInAsync(backend, email), account);
 		}
 
 		/// <summary>

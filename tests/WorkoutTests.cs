@@ -5,10 +5,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using StandIn;
 using Telrador.Backend;
-using Telrador.Common.Models.Domain.QuestionsAndReasons;
 using Telrador.Common.Models.Exercises;
 using Telrador.Common.Models.Users;
-using Telrador.Common.Services.Models;
 using Xunit;
 
 namespace TelriRel.Tests
@@ -26,32 +24,16 @@ namespace TelriRel.Tests
 		private static string NewEmail() => Guid.NewGuid().ToString("N") + "@workout.test";
 
 		/// <summary>
-		/// An account with a complete profile, a phase, reasons and answers (so sign-in routes to Home), signed in on a
-		/// fresh device, which then opens the workout section from the bottom toolbar.
+		/// The account signed in on a fresh device, which then opens the workout section from Home's bottom toolbar.
 		/// </summary>
 		private async Task<Device> OpenWorkoutSectionAsync(Account account)
 		{
-			var store = backend.Store;
-			store.UpdateProfile(account, new UserProfile { FullName = "Kim", Height = 170, Weight = 70, TargetWeight = 65, DateOfBirth = new DateTime(1990, 1, 1), Gender = 1 });
-			store.ChangePhase(account, null);
-			store.SaveReasons(account, new List<UserReason> { new UserReason { Id = Guid.NewGuid(), ReasonId = store.Seed.Reasons[0].Id, Answer = true } });
-			store.SaveAnswers(account, new List<UserAnswerBindingDTO> { new UserAnswerBindingDTO { ReferenceId = store.Seed.Questions[0].Id, Answer = true } });
-
-			var device = await AppDevice.StartAsync(backend);
-			device.Run("tap SignIn");
-			device.Run("type email " + account.User.Email);
-			device.Run("type password secret12");
-			device.Run("tap signInButton");
+			var device = await AppDevice.SignInAsync(backend, account.User.Email);
 			device.Run("tap ToolbarLayout#3");
 			return device;
 		}
 
-		private Account NewAccount()
-		{
-			var email = NewEmail();
-			backend.Store.Register(new RegisterDTO { Email = email, Password = "secret12" });
-			return backend.Store.ByEmail(email);
-		}
+		private Account NewAccount() => AppDevice.SetUpAccount(backend, NewEmail());
 
 		private static List<string> Lines(string screen, string id) => screen.Split('\n').Where(l => l.Contains(" " + id + " ")).Select(l => l.Trim()).ToList();
 
