@@ -26,6 +26,18 @@ namespace TelriRel.Tests
 
 		private static string NewEmail() => Guid.NewGuid().ToString("N") + "@account.test";
 
+		/// <summary>
+		/// An address on this machine where nothing listens.
+		/// </summary>
+		private static string ClosedUrl()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			var closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return "http://127.0.0.1:" + closedPort + "/";
+		}
+
 		private Coupon NewCoupon()
 		{
 			var coupon = new Coupon { Id = Guid.NewGuid(), CouponCode = "C" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(), CreatedDate = DateTimeOffset.UtcNow };
@@ -53,6 +65,9 @@ namespace TelriRel.Tests
 				var account = backend.Store.ByEmail(email);
 				Assert.Equal("secret12", account.Password);
 				Assert.Equal(account.User.Id, coupon.UserCoupon?.UserId);
+				// Registration took Landing's place and sign-in took its: back leads to Landing, then out of the app.
+				Assert.Contains("activity: LandingActivity", device.Run("back"));
+				Assert.Contains("activity: none", device.Run("back"));
 			}
 			finally
 			{
@@ -70,6 +85,19 @@ namespace TelriRel.Tests
 			var device = await AppDevice.StartAsync(backend);
 			try
 			{
+				// With the server out of reach, the coupon check opens the connection screen.
+				Environment.SetEnvironmentVariable("TELRADOR_API_URL", ClosedUrl());
+				device.Run("tap Register");
+				device.Run("type Coupon " + coupon.CouponCode);
+				var screen = device.Run("tap Register");
+				Assert.Contains("activity: CheckConnectionActivity", screen);
+				Assert.DoesNotContain("error:", screen);
+				Environment.SetEnvironmentVariable("TELRADOR_API_URL", backend.Url);
+				device.Stop();
+
+				// A new start gets services that reach the server.
+				BaseActivity.ConnectionErrorHandled = false;
+				device = await AppDevice.StartAsync(backend);
 				device.Run("tap Register");
 				device.Run("type Email " + email);
 				device.Run("type Password secret12");
@@ -84,7 +112,7 @@ namespace TelriRel.Tests
 
 				device.Run("type Email " + taken);
 				device.Run("type Coupon " + coupon.CouponCode);
-				var screen = device.Run("tap Register");
+				screen = device.Run("tap Register");
 				Assert.Contains("toast: An account with this email address already exists.", screen);
 				Assert.Contains("activity: RegistrationActivity", screen);
 				Assert.DoesNotContain("CouponMessage", screen);
@@ -92,6 +120,7 @@ namespace TelriRel.Tests
 			}
 			finally
 			{
+				Environment.SetEnvironmentVariable("TELRADOR_API_URL", backend.Url);
 				device.Stop();
 			}
 		}
@@ -222,11 +251,7 @@ namespace TelriRel.Tests
 		public async Task AnUnreachableServerOpensTheConnectionScreenUntilItIsBack()
 		{
 			var url = Environment.GetEnvironmentVariable("TELRADOR_API_URL");
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			var closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			Environment.SetEnvironmentVariable("TELRADOR_API_URL", "http://127.0.0.1:" + closedPort + "/");
+			Environment.SetEnvironmentVariable("TELRADOR_API_URL", ClosedUrl());
 			// As in a freshly started app.
 			BaseActivity.ConnectionErrorHandled = false;
 			StandIn.Device device = null;

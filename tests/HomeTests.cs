@@ -42,9 +42,29 @@ namespace TelriRel.Tests
 		}
 
 		[Fact]
+		public async Task DietPhaseHomeShowsTheSupplementCardOfTheHour()
+		{
+			var email = NewEmail();
+			AppDevice.SetUpAccount(backend, email, "DIET", programStarted: true);
+			var device = await AppDevice.SignInAsync(backend, email);
+			try
+			{
+				var hour = DateTime.Now.Hour;
+				var meals = NutritionTests.Between(device.Screen, "DailyMealLayout", "DailyMotivationsLayout");
+				Assert.Equal(hour <= 9, meals.Contains("\"Telrador 360\""));
+				Assert.Equal(hour > 9 && hour <= 15, meals.Contains("\"Telrador Energy\""));
+				Assert.Equal(hour > 9, meals.Contains("simple_card_item_content"));
+			}
+			finally
+			{
+				device.Stop();
+			}
+		}
+
+		[Fact]
 		public async Task HomeShowsTheSectionsAndEachCardOpensItsScreen()
 		{
-			var (device, _) = await SignInSetUpUserAsync(backend, NewEmail());
+			var (device, account) = await SignInSetUpUserAsync(backend, NewEmail());
 			try
 			{
 				var home = device.Screen;
@@ -54,7 +74,7 @@ namespace TelriRel.Tests
 				Assert.Contains("usage_notes \"In the morning with breakfast\"", home);
 				Assert.Contains("start_program_button", home);
 				Assert.Contains("workout_intensity", home);
-				Assert.Contains("simple_card_item_content \"Salmon with rice\"", home);
+				Assert.Contains("simple_card_item_content \"" + backend.Store.RecipeIdeas(account, DateTime.Now.Hour)[0].Name + "\"", home);
 				Assert.Contains("quote_card_author", home);
 				Assert.Contains("ToolbarLayout \"Home\" enabled=false", home);
 

@@ -37,6 +37,7 @@ namespace TelriRel.Tests
 		[Theory]
 		[InlineData(1534f, "g", "1.5 kg")]
 		[InlineData(0.5f, "g", "500.0 mg")]
+		[InlineData(3.6f, "g", "3.6 g")]
 		[InlineData(0f, "", "0.0 ")]
 		public void MetricPrefixScalesAndTruncates(float value, string unit, string expected)
 		{

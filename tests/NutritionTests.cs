@@ -40,7 +40,7 @@ namespace TelriRel.Tests
 		/// <summary>
 		/// The lines of the screen from the view with id `from` up to the one with id `to` (or the end).
 		/// </summary>
-		private static string Between(string screen, string from, string to = null)
+		internal static string Between(string screen, string from, string to = null)
 		{
 			var start = screen.IndexOf(" " + from);
 			var end = to == null ? -1 : screen.IndexOf(" " + to, start);

@@ -115,6 +115,10 @@ namespace TelriRel.Tests
 				Assert.Contains("profile_general_validation_height \"Please enter your height in whole centimetres, below 250.\"", screen);
 				Assert.Contains("profile_general_validation_weight \"Please enter a weight below 300 kg.\"", screen);
 				Assert.Contains("profile_general_validation_target \"Please enter your target weight.\"", screen);
+				device.Run("type profile_general_input_height 182.5");
+				screen = device.Run("tap profile_general_saveButton");
+				Assert.Contains("profile_general_validation_height \"Please enter your height in whole centimetres, below 250.\"", screen);
+				Assert.DoesNotContain("error:", screen);
 
 				var young = DateTime.Today.AddYears(-17);
 				FillGeneralInfo(device, "300", "35");
@@ -175,6 +179,8 @@ namespace TelriRel.Tests
 			var email = NewEmail();
 			var account = SetUpAccount(email, "DIET");
 			account.User.UserWeightHistory.Clear();
+			account.User.UserProfile.HipCircumferenceTarget = 95;
+			account.User.UserProfile.WaistCircumferenceTarget = 80;
 			var device = await SignInAsync(email);
 			try
 			{
@@ -187,6 +193,8 @@ namespace TelriRel.Tests
 				device.Run("type targetWeight 64.5");
 				Assert.Contains("activity: HomeActivity", device.Run("tap saveProfileButton"));
 				Assert.Equal(64.5f, account.User.UserProfile.Weight);
+				// The targets stay with the weigh-in's measures.
+				Assert.Equal((95f, 80f), (account.User.UserProfile.HipCircumferenceTarget, account.User.UserProfile.WaistCircumferenceTarget));
 				Assert.Equal("STAB1", account.ActivePhase.Phase.Abrv);
 				Assert.Equal(64.5f, Assert.Single(await LocalWeightsAsync()).Weight);
 			}

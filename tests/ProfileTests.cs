@@ -5,7 +5,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Firebase.Messaging;
 using Telrador.Backend;
+using Telrador.Common.Models.Enum;
+using Telrador.Common.Models.Settings;
 using Telrador.Common.Models.Domain.Users;
 using Telrador.Common.Models.Media;
 using Telrador.Common.Models.Users;
@@ -206,6 +209,13 @@ namespace TelriRel.Tests
 			{
 				OpenProfile(device);
 				device.Run("tap edit_avatar");
+				// A file that isn't an image is not taken.
+				var text = Path.GetTempFileName();
+				device.Run("tap task_upload");
+				var screen = device.Run("photo " + text);
+				Assert.DoesNotContain("error:", screen);
+				Assert.Null(account.User.UserProfile.Avatar);
+
 				Assert.Contains("waiting for result: android.intent.action.PICK", device.Run("tap task_upload"));
 				Assert.Contains("ImageView image image=drawable", device.Run("photo " + WriteImage()));
 				var avatar = account.User.UserProfile.Avatar;
@@ -256,7 +266,8 @@ namespace TelriRel.Tests
 		[Fact]
 		public async Task GoalsExpandAndSaveTheToggledAnswers()
 		{
-			var (device, account) = await SignInSetUpUserAsync("goals@profile.test");
+			var reminderTopic = "Inspiration" + Guid.NewGuid().ToString("N");
+			var (device, account) = await SignInSetUpUserAsync("goals@profile.test", a => a.User.NotificationSettings.Add(new NotificationSettings { Id = Guid.NewGuid(), UserId = a.User.Id, ReminderType = ReminderType.Inspiration, Time = DateTimeOffset.Now.Date.AddHours(18), FirebaseTopic = reminderTopic }));
 			try
 			{
 				OpenProfile(device);
@@ -269,6 +280,11 @@ namespace TelriRel.Tests
 				Assert.Contains("text_view_category_name \"Activity\"\n          ProgressBar progress_bar progress=50/100", device.Run("tap save"));
 				var exercise = backend.Store.Seed.Questions.Single(q => q.Abrv == "EXER").Id;
 				Assert.True(account.User.UserQuestionAnswers.Single(x => x.QuestionId == exercise).Answer);
+				// The inspiration reminder's topic carries the new answers.
+				var renewed = account.User.NotificationSettings.Single(x => x.ReminderType == ReminderType.Inspiration);
+				Assert.Contains("EXER", renewed.FirebaseTopic);
+				Assert.Contains(renewed.FirebaseTopic, FirebaseMessaging.Instance.Topics);
+				Assert.DoesNotContain(reminderTopic, FirebaseMessaging.Instance.Topics);
 			}
 			finally
 			{

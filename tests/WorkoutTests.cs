@@ -119,6 +119,7 @@ namespace TelriRel.Tests
 				var screen = device.Run("tap TrainingButton");
 				Assert.Contains("activity: WorkoutPlayerActivity", screen);
 				Assert.True(today.WorkoutStarted);
+				Assert.Contains("TextView RoundNumber \"Round 1/3\"", screen);
 				Assert.Contains("TextView StepNumber \"1/3\"", screen);
 				Assert.Contains("TextView ExerciseName \"" + names[0] + "\"", screen);
 
@@ -126,6 +127,16 @@ namespace TelriRel.Tests
 				screen = device.Run("tap NextButton");
 				Assert.Contains("TextView StepNumber \"3/3\"", screen);
 				Assert.Contains("TextView ExerciseName \"" + names[2] + "\"", screen);
+				// The workout's three cycles play as three rounds.
+				screen = device.Run("tap NextButton");
+				Assert.Contains("TextView RoundNumber \"Round 2/3\"", screen);
+				Assert.Contains("TextView ExerciseName \"" + names[0] + "\"", screen);
+				for (var i = 0; i < 5; i++)
+				{
+					screen = device.Run("tap NextButton");
+				}
+				Assert.Contains("TextView RoundNumber \"Round 3/3\"", screen);
+				Assert.Contains("TextView StepNumber \"3/3\"", screen);
 				screen = device.Run("tap NextButton");
 				Assert.Contains("How was your workout?", screen);
 				Assert.DoesNotContain("ExerciseName", screen);

@@ -1435,6 +1435,9 @@ namespace TelriRel.Droid {
 			// aapt resource value: 0x7f1101dc
 			public const int settings_workout_reminder = 2131821020;
 			
+			// aapt resource value: 0x7f1101dd
+			public const int workout_round = 2131821021;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -1429,6 +1429,9 @@ namespace TelriRel.Droid {
             // aapt resource value: 0x7f0a01f9
             public const int right_side = 2131362297;
             
+            // aapt resource value: 0x7f0a039b
+            public const int RoundNumber = 2131362715;
+            
             // aapt resource value: 0x7f0a00e4
             public const int Save = 2131362020;
             

@@ -29,8 +29,8 @@ namespace Telrador.Common.Data.Helpers
 		public static string WithMetricPrefix(this float value, string prefixUnit = "")
 		{
 			// Scales to the prefix and truncates to one decimal: 1534f gives index 1, 1.534, then
-			// 1.5 k.
-			var result = Math.Truncate(value * Math.Pow(1000, -PrefixIndex(value)) * 10) / 10;
+			// 1.5 k. The scaled value is taken in decimal as the float's digits, so 3.6f stays 3.6.
+			var result = Math.Truncate((decimal)(float)(value * Math.Pow(1000, -PrefixIndex(value))) * 10) / 10;
 			return $"{result:F1} {MetricPrefix(value)}{prefixUnit}";
 		}
 

@@ -75,6 +75,7 @@ namespace TelriRel.Droid.Activities
                 bool isSuccess = await _userService.SaveUserQuestionAnswersAsync(bindingDtos);
                 if (isSuccess)
                 {
+                    await UpdateNotificationSettingsAsync();
                     var intent = new Android.Content.Intent(this, typeof(ProfileSectionActivity));
                     StartActivity(intent);
                     Finish();

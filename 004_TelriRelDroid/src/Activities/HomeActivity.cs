@@ -44,7 +44,7 @@ namespace TelriRel.Droid.Activities
             await _base.AddDailyProductPlanSectionAsync(FindViewById<LinearLayout>(Resource.Id.DailyProductPlanLayout), inflater);
             _base.AddGetTelradorProductsSectionAsync(FindViewById<LinearLayout>(Resource.Id.TelradorProductWrapper), inflater);
             await _base.AddWorkoutIdea(FindViewById<LinearLayout>(Resource.Id.dailyWorkoutLayout), inflater);
-            await _base.AddMealIdeas(FindViewById<LinearLayout>(Resource.Id.DailyMealLayout), inflater, fromActivity: true);
+            await _base.AddMealIdeas(FindViewById<LinearLayout>(Resource.Id.DailyMealLayout), inflater, System.DateTime.Now.Hour, true);
             await _base.AddMotivationIdea(FindViewById<LinearLayout>(Resource.Id.DailyMotivationsLayout), inflater, fromActivity: true);
         }
     }

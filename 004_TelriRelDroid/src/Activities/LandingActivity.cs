@@ -25,6 +25,7 @@ namespace TelriRel.Droid.Activities
             FindViewById<Button>(Resource.Id.Register).Click += (sender, e) =>
             {
                 StartActivity(new Intent(this, typeof(RegistrationActivity)));
+                Finish();
             };
         }
     }

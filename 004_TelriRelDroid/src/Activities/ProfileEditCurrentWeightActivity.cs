@@ -94,11 +94,10 @@ namespace TelriRel.Droid.Activities
                     // non-null here, since the handler does not check them.
                     user.UserProfile.Weight = weightField.Text.ParseFloatInput();
 
-                    // Clears all four measurement fields first, so an emptied hip or waist box
-                    // saves as null instead of keeping the old value; the targets are cleared too.
+                    // Clears both current measures first, so an emptied hip or waist box
+                    // saves as null instead of keeping the old value; the targets are kept.
                     user.UserProfile.HipCircumference =
-                        user.UserProfile.WaistCircumference = user.UserProfile.HipCircumferenceTarget =
-                            user.UserProfile.WaistCircumferenceTarget = null;
+                        user.UserProfile.WaistCircumference = null;
 
                     if (!string.IsNullOrWhiteSpace(hipField.Text)) //optional skip
                     {

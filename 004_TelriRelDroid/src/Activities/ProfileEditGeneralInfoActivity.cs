@@ -295,9 +295,8 @@ namespace TelriRel.Droid.Activities
             var isDateOfBirthValid = !string.IsNullOrEmpty(dateOfBirth.Text);
             // The user must be at least 18 years old, by the age the base helper computes.
             var isUserAboveAge = dateOfBirthInput >= 18 ? true : false;
-            // Height must be a whole number below 250; a decimal or non-numeric entry makes
-            // int.Parse throw instead of returning false.
-            var isHeightValid = !string.IsNullOrEmpty(height.Text) && int.Parse(height.Text) < 250 ? true : false;
+            // Height must be a whole number below 250; a decimal or non-numeric entry is invalid.
+            var isHeightValid = int.TryParse(height.Text, out var heightInput) && heightInput < 250 ? true : false;
             // Weight must parse and be below 300, with no lower bound.
             var isWeightValid = weight.Text.ParseFloatInput() < 300 && weight.Text.ParseFloatInput() is not null ? true : false;
             var isTargetFilled = !string.IsNullOrEmpty(target.Text) ? true : false;

@@ -25,6 +25,12 @@ namespace TelriRel.Droid.Activities
             _couponService = TinyIoCContainer.Current.Resolve<ICouponService>();
         }
 
+        public override void OnBackPressed()
+        {
+            StartActivity(new Intent(this, typeof(LandingActivity)));
+            Finish();
+        }
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);

@@ -12,8 +12,9 @@ using TinyIoC;
 namespace TelriRel.Droid.Activities
 {
     /// <summary>
-    /// Steps through today's workout one exercise at a time. After the last one the user rates the
-    /// workout on the satisfaction scale; the rating is saved with the workout and the player closes.
+    /// Steps through today's workout one exercise at a time, for as many rounds as its cycles. After
+    /// the last round the user rates the workout on the satisfaction scale; the rating is saved with
+    /// the workout and the player closes.
     /// </summary>
     [Activity(Theme = "@style/Theme.NoHeader", Icon = "@mipmap/icon", ScreenOrientation = ScreenOrientation.Portrait)]
     public class WorkoutPlayerActivity : BaseActivity
@@ -34,6 +35,7 @@ namespace TelriRel.Droid.Activities
             SetContentView(Resource.Layout.Layout_Workout_Player);
 
             var exercisesLayout = FindViewById<LinearLayout>(Resource.Id.ExercisesLayout);
+            var roundNumber = FindViewById<TextView>(Resource.Id.RoundNumber);
             var stepNumber = FindViewById<TextView>(Resource.Id.StepNumber);
             var exerciseName = FindViewById<TextView>(Resource.Id.ExerciseName);
             var description = FindViewById<TextView>(Resource.Id.Description);
@@ -51,9 +53,12 @@ namespace TelriRel.Droid.Activities
             // The same order as on today's plan and the workout details.
             var exercises = workout.WorkoutExercise.OrderBy(x => x.Id).ToList();
             var index = 0;
+            var round = 1;
 
             void ShowExercise()
             {
+                // For example "Round 1/2" while the first of two rounds plays.
+                roundNumber.Text = $"{GetText(Resource.String.workout_round)} {round}/{workout.Cycles}";
                 // For example "2/3" for the second of three exercises.
                 stepNumber.Text = $"{index + 1}/{exercises.Count}";
                 exerciseName.Text = exercises[index].Exercise.Name;
@@ -63,13 +68,20 @@ namespace TelriRel.Droid.Activities
             nextButton.Click += (a, c) =>
             {
                 index++;
+                // After the last exercise of a round, the next round starts from the first one.
+                if (index == exercises.Count && round < workout.Cycles)
+                {
+                    index = 0;
+                    round++;
+                }
+
                 if (index < exercises.Count)
                 {
                     ShowExercise();
                     return;
                 }
 
-                // After the last exercise the satisfaction scale takes the exercise's place.
+                // After the last round the satisfaction scale takes the exercise's place.
                 exercisesLayout.Visibility = ViewStates.Gone;
                 var scale = LayoutInflater.Inflate(Resource.Layout.Component_Module_SatisfactionScale, ratingsLayout, false);
                 var faces = new[] { Resource.Id.Happiness1, Resource.Id.Happiness2, Resource.Id.Happiness3, Resource.Id.Happiness4, Resource.Id.Happiness5 };

@@ -49,7 +49,7 @@ namespace TelriRel.Droid.Helpers
 
         /// <summary>
         /// The picked image, scaled down so that its longer side is at most scalePixels; null when
-        /// the user cancels.
+        /// the user cancels or the file is not an image.
         /// </summary>
         public async Task<Android.Net.Uri> GetAvatarImageUriAsync(Mode mode, int scalePixels)
         {
@@ -64,6 +64,10 @@ namespace TelriRel.Droid.Helpers
             }
 
             var bitmap = BitmapFactory.DecodeFile(uri.Path, new BitmapFactory.Options());
+            if (bitmap == null)
+            {
+                return null;
+            }
             var scale = (float)scalePixels / Math.Max(bitmap.Width, bitmap.Height);
             if (scale >= 1)
             {

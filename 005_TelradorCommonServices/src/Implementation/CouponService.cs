@@ -34,9 +34,7 @@ namespace Telrador.Common.Services.Implementation
                 "exists",
                 false
                 );
-            // A network failure makes Request return null, so this line throws rather than
-            // returning false.
-            return result.IsSuccessStatusCode;
+            return result?.IsSuccessStatusCode ?? false;
         }
 
         /// <summary>
