@@ -216,6 +216,7 @@ namespace TelriRel.Tests
 				var screen = device.Screen;
 				Assert.Contains("activity: ProfileEditCurrentWeightActivity", screen);
 				Assert.Contains("Kim, congratulations!", screen.Substring(screen.IndexOf("dialog:")));
+				Assert.Contains("You have completed your phase. Your next phase starts now.", screen);
 				device.Run("tap btnModalAccept");
 				Assert.Contains("activity: ProfileEditActivityFactorActivity", device.Run("tap saveProfileButton"));
 				Assert.Contains("activity: ProfileSectionActivity", device.Run("tap task_save"));

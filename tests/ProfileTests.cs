@@ -217,18 +217,18 @@ namespace TelriRel.Tests
 				Assert.Null(account.User.UserProfile.Avatar);
 
 				Assert.Contains("waiting for result: android.intent.action.PICK", device.Run("tap task_upload"));
-				Assert.Contains("ImageView image image=drawable", device.Run("photo " + WriteImage()));
+				Assert.Contains("ImageView image image=bitmap 16x16", device.Run("photo " + WriteImage()));
 				var avatar = account.User.UserProfile.Avatar;
 				Assert.Equal(account.User.Id.ToString(), avatar.FileName);
 				Assert.Equal(Png, backend.Store.Objects["telrador-media/images/" + avatar.FileName + ".jpg"].Data);
 
 				// The camera replaces the picture under the same avatar id.
 				Assert.Contains("waiting for result: android.media.action.IMAGE_CAPTURE", device.Run("tap task_capture"));
-				Assert.Contains("ImageView image image=drawable", device.Run("photo " + WriteImage()));
+				Assert.Contains("ImageView image image=bitmap 16x16", device.Run("photo " + WriteImage()));
 				Assert.Equal(avatar.Id, account.User.UserProfile.Avatar.Id);
 
-				Assert.Contains("avatar_picture image=drawable", device.Run("back"));
-				Assert.Contains("profileAvatar image=drawable", device.Run("tap MenuButton"));
+				Assert.Contains("avatar_picture image=bitmap 16x16", device.Run("back"));
+				Assert.Contains("profileAvatar image=bitmap 16x16", device.Run("tap MenuButton"));
 			}
 			finally
 			{

@@ -213,7 +213,7 @@ namespace Android.Content.Res
         {
         }
 
-        public int GetDimensionPixelSize(int id) => 300;
+        public int GetDimensionPixelSize(int id) => Device.Current.GetDimensionPixelSize(id);
 
         public string GetString(int id) => Device.Current.GetString(id);
 

@@ -40,6 +40,7 @@
 // <include layout="@layout/NAME"/> inserts that layout. Attributes read: android:id (Resource.Id field of that
 // name), android:text (@string/NAME from values/strings.xml, or literal), android:visibility, android:background
 // (only makes View.Background non-null). A missing layout or string throws; a missing id gives null.
+// Dimensions: values/dimens.xml, in dp (at a density of 1.5, so 200dp is 300 px) or px.
 // After a camera/gallery answer the requesting activity gets OnActivityResult, then OnResume.
 //
 // Idle means: no queued UI work, none running, no async void method unfinished (one waiting for an open
@@ -81,7 +82,7 @@ namespace StandIn
         readonly MeterListener meter = new MeterListener();
         readonly Assembly app;
         readonly Dictionary<string, Dictionary<string, int>> resourceIds = new Dictionary<string, Dictionary<string, int>>();
-        readonly Dictionary<string, string> strings = new Dictionary<string, string>();
+        readonly Dictionary<string, string> strings = new Dictionary<string, string>(), dimens = new Dictionary<string, string>();
         readonly List<Activity> stack = new List<Activity>();
         readonly List<Dialog> dialogs = new List<Dialog>();
         readonly List<string> toasts = new List<string>(), recentErrors = new List<string>(), errors = new List<string>();
@@ -110,6 +111,10 @@ namespace StandIn
             if (File.Exists(stringsFile))
                 foreach (var s in XDocument.Load(stringsFile).Root.Elements("string"))
                     strings[(string)s.Attribute("name")] = Unescape(s.Value);
+            var dimensFile = Path.Combine(AppFolder, "Resources", "values", "dimens.xml");
+            if (File.Exists(dimensFile))
+                foreach (var d in XDocument.Load(dimensFile).Root.Elements("dimen"))
+                    dimens[(string)d.Attribute("name")] = d.Value.Trim();
             meter.InstrumentPublished = (instrument, listener) =>
             {
                 if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests")
@@ -404,6 +409,15 @@ namespace StandIn
             return text;
         }
 
+        internal int GetDimensionPixelSize(int id)
+        {
+            var name = ResourceName("Dimension", id);
+            if (name == null || !dimens.TryGetValue(name, out var value))
+                throw new InvalidOperationException("Resources.NotFoundException: Dimension resource ID #0x" + id.ToString("x") + (name == null ? "" : " (" + name + ")"));
+            var number = float.Parse(value.TrimEnd('d', 'p', 'x'), System.Globalization.CultureInfo.InvariantCulture);
+            return (int)Math.Round(value.EndsWith("dp") ? number * 1.5f : number);
+        }
+
         string Text(string value)
         {
             if (value == null || !value.StartsWith("@string/"))
@@ -412,8 +426,17 @@ namespace StandIn
             return strings.TryGetValue(name, out var text) ? text : throw new InvalidOperationException("No string resource " + name + " in strings.xml");
         }
 
-        static string Unescape(string text) =>
-            text == null ? null : Regex.Replace(text.Trim().Trim('"'), @"\\(.)", m => m.Groups[1].Value == "n" ? "\n" : m.Groups[1].Value);
+        // Outer spaces are trimmed, as Android's resource compiler does; a value in double quotes keeps what stands
+        // inside them.
+        static string Unescape(string text)
+        {
+            if (text == null)
+                return null;
+            text = text.Trim();
+            if (text.Length > 1 && text[0] == '"' && text[^1] == '"')
+                text = text.Substring(1, text.Length - 2);
+            return Regex.Replace(text, @"\\(.)", m => m.Groups[1].Value == "n" ? "\n" : m.Groups[1].Value);
+        }
 
         internal View Inflate(int layoutId, Context context)
         {

@@ -169,16 +169,19 @@ namespace Android.Support.V4.Graphics.Drawable
 {
     public class RoundedBitmapDrawable : global::Android.Graphics.Drawables.Drawable
     {
-        internal RoundedBitmapDrawable()
+        internal RoundedBitmapDrawable(global::Android.Graphics.Bitmap bitmap)
         {
+            Bitmap = bitmap;
         }
+
+        internal global::Android.Graphics.Bitmap Bitmap { get; }
 
         public float CornerRadius { get; set; }
     }
 
     public static class RoundedBitmapDrawableFactory
     {
-        public static RoundedBitmapDrawable Create(Resources res, global::Android.Graphics.Bitmap bitmap) => new RoundedBitmapDrawable();
+        public static RoundedBitmapDrawable Create(Resources res, global::Android.Graphics.Bitmap bitmap) => new RoundedBitmapDrawable(bitmap);
     }
 }
 

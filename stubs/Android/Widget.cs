@@ -102,6 +102,8 @@ namespace Android.Widget
         public void SetImageDrawable(Drawable drawable)
         {
             shows = drawable == null ? null : "drawable";
+            if (drawable is Android.Support.V4.Graphics.Drawable.RoundedBitmapDrawable rounded)
+                SetImageBitmap(rounded.Bitmap);
         }
 
         public void SetImageBitmap(Bitmap bm)

@@ -44,6 +44,8 @@ namespace Telrador.Backend
         {
             var builder = WebApplication.CreateBuilder(args);
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
+            // "Now listening on: ..." says when the server is ready.
+            builder.Logging.AddFilter("Microsoft.Hosting.Lifetime", LogLevel.Information);
             var store = new Store(Path.Combine(AppContext.BaseDirectory, "seed.json"));
             builder.Services.AddSingleton(store);
             var app = builder.Build();

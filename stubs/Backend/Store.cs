@@ -102,7 +102,7 @@ namespace Telrador.Backend
             }
             foreach (var item in Seed.Objects)
             {
-                Objects[item.Key] = (Convert.FromBase64String(item.Value), "image/png");
+                Objects[item.Key] = (Convert.FromBase64String(item.Value), item.Key.EndsWith(".mp4") ? "video/mp4" : "image/png");
             }
         }
 

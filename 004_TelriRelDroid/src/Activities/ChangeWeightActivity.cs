@@ -30,11 +30,11 @@ namespace TelriRel.Droid.Activities
             AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Profile_EditCurrentWeight);
 
-            var closeButton = FindViewById<ImageView>(Resource.Id.ChangeWeightClose);
-            var titleField = FindViewById<TextView>(Resource.Id.ChangeWeightTitleTextView);
-            var weightField = FindViewById<EditText>(Resource.Id.ChangeWeightEditText);
-            var errorMessage = FindViewById<TextView>(Resource.Id.errorMessage0);
-            var saveButton = FindViewById<Button>(Resource.Id.ChangeWeightButton);
+            ImageView closeButton = FindViewById<ImageView>(Resource.Id.ChangeWeightClose);
+            TextView titleField = FindViewById<TextView>(Resource.Id.ChangeWeightTitleTextView);
+            EditText weightField = FindViewById<EditText>(Resource.Id.ChangeWeightEditText);
+            TextView errorMessage = FindViewById<TextView>(Resource.Id.errorMessage0);
+            Button saveButton = FindViewById<Button>(Resource.Id.ChangeWeightButton);
 
             _base.SetHeadingTypeFace(null, new List<TextView> { titleField, saveButton });
 

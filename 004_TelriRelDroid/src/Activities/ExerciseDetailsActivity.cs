@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content.PM;
@@ -31,7 +32,11 @@ namespace TelriRel.Droid.Activities
 
             var id = Guid.Parse(Intent.GetStringExtra("Id"));
             var inflater = LayoutInflater;
-            var processLayout = FindViewById<LinearLayout>(Resource.Id.ProcessLayout);
+            TextView exerciseName = FindViewById<TextView>(Resource.Id.ExerciseName);
+            TextView description = FindViewById<TextView>(Resource.Id.Description);
+            LinearLayout processLayout = FindViewById<LinearLayout>(Resource.Id.ProcessLayout);
+
+            _base.SetHeadingTypeFace(null, new List<TextView>() { exerciseName }, null);
 
             var exercise = await _exerciseService.GetByIdAsync(id);
             var processes = await _exerciseService.GetAllProcessStepsAsync(id);
@@ -41,8 +46,8 @@ namespace TelriRel.Droid.Activities
                 return;
             }
 
-            FindViewById<TextView>(Resource.Id.ExerciseName).Text = exercise.Name;
-            FindViewById<TextView>(Resource.Id.Description).Text = exercise.Description;
+            exerciseName.Text = exercise.Name;
+            description.Text = exercise.Description;
 
             foreach (var item in processes.OrderBy(x => x.Process.StepNumber))
             {

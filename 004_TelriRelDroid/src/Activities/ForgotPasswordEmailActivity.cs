@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -28,10 +29,13 @@ namespace TelriRel.Droid.Activities
             AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_ForgotPasswordEmail);
 
-            var emailField = FindViewById<EditText>(Resource.Id.Email);
-            var emailMessage = FindViewById<TextView>(Resource.Id.EmailMessage);
+            EditText emailField = FindViewById<EditText>(Resource.Id.Email);
+            TextView emailMessage = FindViewById<TextView>(Resource.Id.EmailMessage);
+            Button resetPasswordButton = FindViewById<Button>(Resource.Id.ResetPassword);
 
-            FindViewById<Button>(Resource.Id.ResetPassword).Click += async (sender, e) =>
+            _base.SetHeadingTypeFace(null, new List<TextView>() { resetPasswordButton }, null);
+
+            resetPasswordButton.Click += async (sender, e) =>
             {
                 // An unknown email gives no code.
                 var code = await _userService.GetPasswordResetCodeAsync(emailField.Text);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -15,14 +16,20 @@ namespace TelriRel.Droid.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Landing);
 
-            FindViewById<Button>(Resource.Id.SignIn).Click += (sender, e) =>
+            Button signInButton = FindViewById<Button>(Resource.Id.SignIn);
+            Button registerButton = FindViewById<Button>(Resource.Id.Register);
+
+            _base.SetHeadingTypeFace(null, new List<TextView>() { signInButton, registerButton }, null);
+
+            signInButton.Click += (sender, e) =>
             {
                 StartActivity(new Intent(this, typeof(SignInActivity)));
                 Finish();
             };
-            FindViewById<Button>(Resource.Id.Register).Click += (sender, e) =>
+            registerButton.Click += (sender, e) =>
             {
                 StartActivity(new Intent(this, typeof(RegistrationActivity)));
                 Finish();

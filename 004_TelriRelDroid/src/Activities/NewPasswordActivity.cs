@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -29,9 +30,12 @@ namespace TelriRel.Droid.Activities
             SetContentView(Resource.Layout.Layout_NewPassword);
 
             var email = Intent.GetStringExtra("Email");
-            var passwordField = FindViewById<EditText>(Resource.Id.Password);
+            EditText passwordField = FindViewById<EditText>(Resource.Id.Password);
+            Button setPasswordButton = FindViewById<Button>(Resource.Id.SetPassword);
 
-            FindViewById<Button>(Resource.Id.SetPassword).Click += async (sender, e) =>
+            _base.SetHeadingTypeFace(null, new List<TextView>() { setPasswordButton }, null);
+
+            setPasswordButton.Click += async (sender, e) =>
             {
                 if (await _userService.ChangePasswordAsync(new ChangePasswordBindingDTO { Email = email, NewPassword = passwordField.Text }))
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
@@ -27,9 +28,14 @@ namespace TelriRel.Droid.Activities
             AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Nutrition_ElementDetails);
 
+            TextView elementName = FindViewById<TextView>(Resource.Id.ElementName);
+            TextView caloriesPerUnit = FindViewById<TextView>(Resource.Id.CaloriesPerUnit);
+
+            _base.SetHeadingTypeFace(null, new List<TextView>() { elementName }, null);
+
             var nutrient = await _nutrientService.GetAsync(Guid.Parse(Intent.GetStringExtra("Id")));
-            FindViewById<TextView>(Resource.Id.ElementName).Text = nutrient.Name;
-            FindViewById<TextView>(Resource.Id.CaloriesPerUnit).Text = $"{nutrient.KcalPerUnit} kcal/{nutrient.Unit}";
+            elementName.Text = nutrient.Name;
+            caloriesPerUnit.Text = $"{nutrient.KcalPerUnit} kcal/{nutrient.Unit}";
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content.PM;
@@ -34,13 +35,14 @@ namespace TelriRel.Droid.Activities
 
             var id = Guid.Parse(Intent.GetStringExtra("Id"));
             var hour = Intent.GetStringExtra("CurrentHour");
-            var name = FindViewById<TextView>(Resource.Id.RecipeName);
-            var calories = FindViewById<TextView>(Resource.Id.CalculatedCalories);
-            var elementsLayout = FindViewById<LinearLayout>(Resource.Id.ElementsLayout);
+            TextView name = FindViewById<TextView>(Resource.Id.RecipeName);
+            TextView calories = FindViewById<TextView>(Resource.Id.CalculatedCalories);
+            LinearLayout elementsLayout = FindViewById<LinearLayout>(Resource.Id.ElementsLayout);
+
+            _base.SetHeadingTypeFace(null, new List<TextView>() { name }, null);
 
             var userId = await _userService.GetStoredUserIdAsync();
             var item = await _recipeService.GetRecipeDTOAsync(userId, id, string.IsNullOrEmpty(hour) ? (int?)null : int.Parse(hour));
-            // The ingredient list opens this screen with an ingredient's id, which names no recipe.
             if (item == null)
             {
                 elementsLayout.AddView(LayoutInflater.Inflate(Resource.Layout.error_pop_up, elementsLayout, false));

@@ -5,7 +5,6 @@ using Android.Content;
 using Android.OS;
 using Android.Widget;
 using Telrador.Common.Data;
-using Telrador.Common.Models.Enum;
 using Telrador.Common.Models;
 using Telrador.Common.Models.Enum;
 using Fragment = Android.Support.V4.App.Fragment;

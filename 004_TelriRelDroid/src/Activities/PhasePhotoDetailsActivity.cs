@@ -10,7 +10,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using Telrador.Common.Data;
-using Telrador.Common.Services.Implementation;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Domain.Users;
 using Telrador.Common.Services.Interfaces;

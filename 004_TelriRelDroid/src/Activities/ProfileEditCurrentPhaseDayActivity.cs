@@ -7,7 +7,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Telrador.Common.Data;
-using Telrador.Common.Services.Extensions;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Shared;
 using Telrador.Common.Models.Users;

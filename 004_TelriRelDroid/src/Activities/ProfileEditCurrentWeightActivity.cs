@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Widget;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Services.Interfaces;
-using TelriRel.Droid.Activities;
 using Telrador.Utils.Extensions;
 using TinyIoC;
 

@@ -9,7 +9,6 @@ using Android.Widget;
 using TelriRel.Droid.Activities;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Shared;
-using Telrador.Common.Models.Shared;
 using Telrador.Common.Models.Users;
 using Telrador.Common.Services.Interfaces;
 using Telrador.Common.Services.Models;

@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Widget;
-using TelriRel.Droid.Activities;
 
 namespace TelriRel.Droid.Activities
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -37,12 +38,14 @@ namespace TelriRel.Droid.Activities
             AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Registration);
 
-            var emailField = FindViewById<EditText>(Resource.Id.Email);
-            var passwordField = FindViewById<EditText>(Resource.Id.Password);
-            var confirmPasswordField = FindViewById<EditText>(Resource.Id.ConfirmPassword);
-            var couponField = FindViewById<EditText>(Resource.Id.Coupon);
-            var couponMessage = FindViewById<TextView>(Resource.Id.CouponMessage);
-            var registerButton = FindViewById<Button>(Resource.Id.Register);
+            EditText emailField = FindViewById<EditText>(Resource.Id.Email);
+            EditText passwordField = FindViewById<EditText>(Resource.Id.Password);
+            EditText confirmPasswordField = FindViewById<EditText>(Resource.Id.ConfirmPassword);
+            EditText couponField = FindViewById<EditText>(Resource.Id.Coupon);
+            TextView couponMessage = FindViewById<TextView>(Resource.Id.CouponMessage);
+            Button registerButton = FindViewById<Button>(Resource.Id.Register);
+
+            _base.SetHeadingTypeFace(null, new List<TextView>() { registerButton }, null);
 
             registerButton.Click += async (sender, e) =>
             {

@@ -27,6 +27,7 @@ namespace TelriRel.Droid.Activities
         protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Splash);
 
             Type activityType = typeof(LandingActivity);

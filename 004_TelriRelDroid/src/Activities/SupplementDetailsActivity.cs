@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
@@ -27,20 +28,28 @@ namespace TelriRel.Droid.Activities
             AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Supplement_SupplementDetails);
 
+            ImageView headerImage = FindViewById<ImageView>(Resource.Id.HeaderImage);
+            TextView supplementName = FindViewById<TextView>(Resource.Id.SupplementName);
+            TextView description = FindViewById<TextView>(Resource.Id.Description);
+            TextView dailyUsage = FindViewById<TextView>(Resource.Id.DailyUsage);
+            TextView usageNotes = FindViewById<TextView>(Resource.Id.UsageNotes);
+
+            _base.SetHeadingTypeFace(null, new List<TextView>() { supplementName, dailyUsage }, null);
+
             var supplement = await _supplementService.FindByIdAsync(Guid.Parse(Intent.GetStringExtra("Id")));
             if (supplement == null)
             {
                 return;
             }
 
-            FindViewById<TextView>(Resource.Id.SupplementName).Text = supplement.Name;
-            FindViewById<TextView>(Resource.Id.Description).Text = supplement.Description;
-            FindViewById<TextView>(Resource.Id.DailyUsage).Text = $"{supplement.QuantityPerDay}X/DAY";
-            FindViewById<TextView>(Resource.Id.UsageNotes).Text = supplement.Note;
+            supplementName.Text = supplement.Name;
+            description.Text = supplement.Description;
+            dailyUsage.Text = $"{supplement.QuantityPerDay}X/DAY";
+            usageNotes.Text = supplement.Note;
             if (supplement.FeaturedImage != null)
             {
                 var imageUrl = _base.S3UrlImages + supplement.FeaturedImage.FileName + supplement.FeaturedImage.FileExtension;
-                await _base.SetImageFromUrlAsync(imageUrl, FindViewById<ImageView>(Resource.Id.HeaderImage));
+                await _base.SetImageFromUrlAsync(imageUrl, headerImage);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -34,13 +35,15 @@ namespace TelriRel.Droid.Activities
             AttachComponentsLoader();
             SetContentView(Resource.Layout.Layout_Workout_Player);
 
-            var exercisesLayout = FindViewById<LinearLayout>(Resource.Id.ExercisesLayout);
-            var roundNumber = FindViewById<TextView>(Resource.Id.RoundNumber);
-            var stepNumber = FindViewById<TextView>(Resource.Id.StepNumber);
-            var exerciseName = FindViewById<TextView>(Resource.Id.ExerciseName);
-            var description = FindViewById<TextView>(Resource.Id.Description);
-            var nextButton = FindViewById<Button>(Resource.Id.NextButton);
-            var ratingsLayout = FindViewById<LinearLayout>(Resource.Id.RatingsLayout);
+            LinearLayout exercisesLayout = FindViewById<LinearLayout>(Resource.Id.ExercisesLayout);
+            TextView roundNumber = FindViewById<TextView>(Resource.Id.RoundNumber);
+            TextView stepNumber = FindViewById<TextView>(Resource.Id.StepNumber);
+            TextView exerciseName = FindViewById<TextView>(Resource.Id.ExerciseName);
+            TextView description = FindViewById<TextView>(Resource.Id.Description);
+            Button nextButton = FindViewById<Button>(Resource.Id.NextButton);
+            LinearLayout ratingsLayout = FindViewById<LinearLayout>(Resource.Id.RatingsLayout);
+
+            _base.SetHeadingTypeFace(null, new List<TextView>() { exerciseName, nextButton }, null);
 
             var userId = await _userService.GetStoredUserIdAsync();
             var workout = await _exerciseService.GetWorkoutIdeaAsync(userId);

@@ -2,8 +2,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Telrador.Common.Models.Enum;
-using Telrador.Common.Services.Interfaces;
-using Telrador.Common.Services.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Telrador.Common.Models.Exercises;

@@ -79,7 +79,7 @@ namespace Telrador.Common.Services.Implementation
             using (var fileTransferUtility = new TransferUtility(new AmazonS3Client(s3accessKey, s3secretKey, AWSConfigs.RegionEndpoint)))
             {
                 // Image and video prefixes come from settings and get no "/" added, so they must
-                // end with one; avatars go with the images. An unknown media type gives a key with no folder.
+                // end with one; avatars go with the images. An unknown media type gives an empty key.
                 var keyPath = type == MediaType.Image || type == MediaType.Avatar ? _applicationSettings.S3UrlImages + key :
                 type == MediaType.Video ? _applicationSettings.S3UrlVideos + key :
                 type == MediaType.Audio ? audioFolder +"/"+ key :
