@@ -107,14 +107,10 @@ namespace StandIn
                 resourceIds[kind.Name] = kind.GetFields(BindingFlags.Public | BindingFlags.Static)
                     .Where(f => f.FieldType == typeof(int))
                     .ToDictionary(f => f.Name, f => (int)f.GetValue(null));
-            var stringsFile = Path.Combine(AppFolder, "Resources", "values", "strings.xml");
-            if (File.Exists(stringsFile))
-                foreach (var s in XDocument.Load(stringsFile).Root.Elements("string"))
-                    strings[(string)s.Attribute("name")] = Unescape(s.Value);
-            var dimensFile = Path.Combine(AppFolder, "Resources", "values", "dimens.xml");
-            if (File.Exists(dimensFile))
-                foreach (var d in XDocument.Load(dimensFile).Root.Elements("dimen"))
-                    dimens[(string)d.Attribute("name")] = d.Value.Trim();
+            foreach (var s in Values("strings.xml", "string"))
+                strings[(string)s.Attribute("name")] = Unescape(s.Value);
+            foreach (var d in Values("dimens.xml", "dimen"))
+                dimens[(string)d.Attribute("name")] = d.Value.Trim();
             meter.InstrumentPublished = (instrument, listener) =>
             {
                 if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests")
@@ -123,6 +119,13 @@ namespace StandIn
             meter.SetMeasurementEventCallback<long>((instrument, value, tags, state) => Interlocked.Add(ref httpRequests, (int)value));
             meter.Start();
             thread = new Thread(Loop) { IsBackground = true, Name = "UI thread" };
+        }
+
+        /// <summary>The elements of one file of the app's Resources/values, none if it has no such file.</summary>
+        IEnumerable<XElement> Values(string file, string element)
+        {
+            var path = Path.Combine(AppFolder, "Resources", "values", file);
+            return File.Exists(path) ? XDocument.Load(path).Root.Elements(element) : Enumerable.Empty<XElement>();
         }
 
         public static Device Start(Assembly app, string appFolder, string dataFolder)
