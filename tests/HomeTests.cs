@@ -170,6 +170,7 @@ namespace TelriRel.Tests
 				Assert.Contains("activity: MenuActivity", menu);
 				Assert.Matches("topics: .*" + topic, menu);
 				Assert.DoesNotContain("Inspirationen1800LOSE", menu);
+				Assert.DoesNotContain("Workouten0800", menu);
 				var reminder = Assert.Single(account.User.NotificationSettings);
 				Assert.Equal(ReminderType.Workout, reminder.ReminderType);
 				Assert.Equal(topic, reminder.FirebaseTopic);

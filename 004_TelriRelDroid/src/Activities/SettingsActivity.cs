@@ -415,8 +415,7 @@ namespace TelriRel.Droid.Activities
 				{
 					var user = await _userService.GetStoredUserAsync();
 					var time = DateTimeOffset.ParseExact(timeStringValue, "HH:mm", CultureInfo.InvariantCulture);
-					// Unlike the inspiration branch, the old workout topic is not unsubscribed
-					// before the new setting is added.
+					await DeleteAndUnsubscribeSettingsAsync(ReminderType.Workout, false);
 					var workoutSetting = await _notificationService.AddWorkoutSettingsAsync(time, firebaseId);
 
 					FirebaseMessaging.Instance.SubscribeToTopic(workoutSetting.FirebaseTopic);
