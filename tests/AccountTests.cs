@@ -1,12 +1,15 @@
 // Jobs J02-J09 and registering, driven on the device: register, sign in, forgot password, check connection, force update.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Firebase.Analytics;
+using Firebase.Messaging;
 using Telrador.Common.Models.Coupons;
 using Telrador.Common.Models.Enum;
+using Telrador.Common.Models.Settings;
 using Telrador.Common.Services.Implementation;
 using Telrador.Common.Services.Models;
 using TelriRel.Droid.Activities;
@@ -29,7 +32,7 @@ namespace TelriRel.Tests
 		/// <summary>
 		/// An address on this machine where nothing listens.
 		/// </summary>
-		private static string ClosedUrl()
+		internal static string ClosedUrl()
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
@@ -133,6 +136,7 @@ namespace TelriRel.Tests
 			var eventCount = events.Count;
 			// The device's own settings survive sign-out; a newly installed app has none.
 			await new LocalSettingsService(backend.Database).DeleteLocalSettingsAsync();
+			FirebaseMessaging.Instance.Topics.Clear();
 			var device = await AppDevice.SignInNewUserAsync(backend, email);
 			try
 			{
@@ -149,8 +153,30 @@ namespace TelriRel.Tests
 				Assert.Equal(TimeSpan.FromHours(18), inspiration.Time.ToLocalTime().TimeOfDay);
 				Assert.StartsWith("Workout", workout.FirebaseTopic);
 				Assert.StartsWith("Inspiration", inspiration.FirebaseTopic);
+				Assert.Equal(new[] { inspiration.FirebaseTopic, workout.FirebaseTopic }, FirebaseMessaging.Instance.Topics);
 
 				Assert.Equal(new[] { "CustomEvent event_type=Sign in" }, events.Skip(eventCount));
+			}
+			finally
+			{
+				device.Stop();
+			}
+		}
+
+		[Fact]
+		public async Task SignInWithAWorkoutReminderAddsTheInspirationReminderAtSix()
+		{
+			var email = NewEmail();
+			await new LocalSettingsService(backend.Database).DeleteLocalSettingsAsync();
+			backend.Store.Register(new RegisterDTO { Email = email, Password = "secret12" });
+			var user = backend.Store.ByEmail(email).User;
+			((List<NotificationSettings>)user.NotificationSettings).Add(new NotificationSettings { Id = Guid.NewGuid(), UserId = user.Id, ReminderType = ReminderType.Workout, Time = DateTime.Today.AddHours(7), FirebaseTopic = "Workouten0700" });
+			var device = await AppDevice.SignInAsync(backend, email);
+			try
+			{
+				var inspiration = user.NotificationSettings.Single(r => r.ReminderType == ReminderType.Inspiration);
+				Assert.Equal(TimeSpan.FromHours(18), inspiration.Time.ToLocalTime().TimeOfDay);
+				Assert.Equal(2, user.NotificationSettings.Count);
 			}
 			finally
 			{

@@ -133,6 +133,8 @@ namespace TelriRel.Tests
 		public async Task UnknownMessageShowsTheErrorPopUp()
 		{
 			var messages = AddMessages("Vanishing quote", 1);
+			// A message without a media file opens its details too.
+			messages[0].MediaFile = null;
 			var (device, account) = await OpenMotivationAsync();
 			try
 			{

@@ -153,8 +153,12 @@ namespace TelriRel.Tests
 			{
 				Assert.Contains("activity: ProfileEditGeneralInfoActivity", device.Screen);
 				FillGeneralInfo(device, "64", "65");
+				// A hip of 0 gives no waist-hip ratio.
+				device.Run("type profile_general_input_hip 0");
+				device.Run("type profile_general_input_waist 80");
 				Assert.Contains("activity: ProfileSectionActivity", device.Run("tap profile_general_saveButton"));
 				Assert.Equal("STAB1", account.ActivePhase.Phase.Abrv);
+				Assert.Equal((0f, 80f, null), (account.User.UserProfile.HipCircumference, account.User.UserProfile.WaistCircumference, account.User.UserProfile.WaistHipRatio));
 
 				Assert.Contains(reminder.FirebaseTopic, FirebaseMessaging.Instance.Topics);
 				Assert.Contains("backButton", device.Run("tap edit_reasons_button"));

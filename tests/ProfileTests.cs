@@ -59,7 +59,12 @@ namespace TelriRel.Tests
 		[Fact]
 		public async Task OverviewShowsTheStoredProfile()
 		{
-			var (device, _) = await SignInSetUpUserAsync("overview@profile.test", a => backend.Store.SaveAllergies(a, new[] { backend.Store.Seed.Allergens[0].Id }));
+			var (device, _) = await SignInSetUpUserAsync("overview@profile.test", a =>
+			{
+				backend.Store.SaveAllergies(a, new[] { backend.Store.Seed.Allergens[0].Id });
+				a.User.UserWeightHistory.Add(new UserWeight { Id = Guid.NewGuid(), UserId = a.User.Id, DateMeasured = DateTime.UtcNow.AddDays(-10), Weight = 72 });
+				a.User.UserWeightHistory.Add(new UserWeight { Id = Guid.NewGuid(), UserId = a.User.Id, DateMeasured = DateTime.UtcNow, Weight = 67 });
+			});
 			try
 			{
 				var screen = OpenProfile(device);
@@ -69,6 +74,9 @@ namespace TelriRel.Tests
 				Assert.Contains("profile_height \"170 cm\"", screen);
 				Assert.Contains("profile_weight \"70 kg\"", screen);
 				Assert.Contains("profile_goal_weight \"65 kg\"", screen);
+				// The latest weight, 3 of the 5 kg from 70 to 65 lost.
+				Assert.Contains("profile_current_weight \"67 kg\"", screen);
+				Assert.Contains("profile_percentage \"60.00 %\"", screen);
 				Assert.Contains("profile_current_phase \"Preparation\"", screen);
 				Assert.Contains("image_text_view_text \"Gluten\"", screen);
 				Assert.Contains("image_text_view_text \"I want to lose weight\"", screen);
@@ -189,6 +197,15 @@ namespace TelriRel.Tests
 				device.Run("tap TabButton#2");
 				Assert.Contains("counter \"1/2\"", device.Run("tap phase_photo#1"));
 				Assert.Contains("counter \"2/2\"", device.Run("swipe photoDetailsImage left"));
+				// A photo the server no longer has stays on screen.
+				Assert.Contains("dialog:", device.Run("tap navTrashButton"));
+				var shown = account.Photos.Single(p => p.Id == older);
+				account.Photos.Remove(shown);
+				var screen = device.Run("tap continueButton");
+				Assert.Contains("counter \"2/2\"", screen);
+				Assert.Contains("toast:", screen);
+				account.Photos.Add(shown);
+
 				Assert.Contains("dialog:", device.Run("tap navTrashButton"));
 				Assert.Equal(2, account.Photos.Count);
 
@@ -229,9 +246,19 @@ namespace TelriRel.Tests
 
 				Assert.Contains("avatar_picture image=bitmap 16x16", device.Run("back"));
 				Assert.Contains("profileAvatar image=bitmap 16x16", device.Run("tap MenuButton"));
+
+				// An upload that fails is reported, not a crash.
+				device.Run("back");
+				device.Run("tap ToolbarLayout#5");
+				device.Run("tap edit_avatar");
+				device.Run("tap task_upload");
+				Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", AccountTests.ClosedUrl());
+				Assert.DoesNotContain("error:", device.Run("photo " + WriteImage()));
+				Assert.Equal(avatar.Id, account.User.UserProfile.Avatar.Id);
 			}
 			finally
 			{
+				Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", backend.Url);
 				device.Stop();
 			}
 		}
@@ -312,6 +339,9 @@ namespace TelriRel.Tests
 				device.Run("seek phaseDayBar 5");
 				Assert.Contains("profile_current_phase \"Stabilisation 1\"", device.Run("tap saveButton"));
 				Assert.Equal(DateTime.UtcNow.Date.AddDays(-4), account.ActivePhase.StartDate.UtcDateTime.Date);
+				// Saving the phase unchanged opens its day, counted from 1.
+				device.Run("tap edit_phase_button");
+				Assert.Contains("phaseDayBar progress=5/14", device.Run("tap saveButton"));
 			}
 			finally
 			{

@@ -19,6 +19,9 @@ namespace Android.Content
     {
         public const string ConnectivityService = "connectivity";
 
+        /// <summary>Every permission is granted on the device.</summary>
+        public Android.Content.PM.Permission CheckSelfPermission(string permission) => Android.Content.PM.Permission.Granted;
+
         public Java.Lang.Object GetSystemService(string name)
         {
             return name == ConnectivityService ? new Android.Net.ConnectivityManager() : null;
@@ -167,6 +170,12 @@ namespace Android.Content.PM
     {
         Unspecified = -1,
         Portrait = 1
+    }
+
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0
     }
 
     public enum LaunchMode

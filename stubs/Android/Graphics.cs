@@ -140,6 +140,11 @@ namespace Android.Graphics
             return true;
         }
 
+        public bool PostScale(float sx, float sy)
+        {
+            return true;
+        }
+
         /// <summary>True when the rotation swaps width and height.</summary>
         internal bool Turned => (int)Math.Round(degrees / 90) % 2 != 0;
     }
@@ -250,5 +255,9 @@ namespace Android.Media
         }
 
         public Android.Graphics.Bitmap GetFrameAtTime(long timeUs) => new Android.Graphics.Bitmap(96, 54, null);
+
+        public void Release()
+        {
+        }
     }
 }

@@ -127,7 +127,7 @@ namespace TelriRel.Droid.Activities
         }
 
         /// <summary>
-        /// async void: failures in the upload or store are not seen by HandleImageResult.
+        /// async void: failures in the upload or store are reported here, not to HandleImageResult.
         /// </summary>
         private async void UploadImage(Stream stream)
         {
@@ -138,13 +138,22 @@ namespace TelriRel.Droid.Activities
                 Id = Guid.NewGuid()
             };
 
-            //// Upload the avatar
+            try
+            {
+                //// Upload the avatar
 
-            await _storageService.UploadStreamAsync(stream, _userId.ToString(), ".jpg", type: Type);
+                using (stream)
+                    await _storageService.UploadStreamAsync(stream, _userId.ToString(), ".jpg", type: Type);
 
-            // Each upload reuses the user id as file name, so a new avatar overwrites the stored
-            // file while the Avatar record gets a new Id.
-            await _userService.StoreAvatarAsync(avatar);
+                // Each upload reuses the user id as file name, so a new avatar overwrites the stored
+                // file while the Avatar record gets a new Id.
+                await _userService.StoreAvatarAsync(avatar);
+            }
+            catch (Exception e)
+            {
+                SendToAppCenterCrashes(e);
+                Telrador.Common.Services.Extensions.RestServiceExtensions.InvokeStaticNetworkErrorHandler(e);
+            }
         }
     }
 }

@@ -179,7 +179,7 @@ namespace TelriRel.Droid.Activities
             {
                 var standaloneUrl = _base.ShopifyLink + "/pages/impressum";
                 
-                var url = user.Locale == "de" ? standaloneUrl.Replace("www.", "de.") : standaloneUrl;
+                var url = user?.Locale == "de" ? standaloneUrl.Replace("www.", "de.") : standaloneUrl;
 
                 var uri = Android.Net.Uri.Parse(url);
                 var intent = new Intent(Intent.ActionView, uri);
@@ -192,7 +192,7 @@ namespace TelriRel.Droid.Activities
             {
                 var standaloneUrl = _base.ShopifyLink + "/pages/terms-of-use";
 
-                var url = user.Locale == "de" ? standaloneUrl.Replace("www.", "de.") : standaloneUrl;
+                var url = user?.Locale == "de" ? standaloneUrl.Replace("www.", "de.") : standaloneUrl;
 
                 var uri = Android.Net.Uri.Parse(url);
                 var intent = new Intent(Intent.ActionView, uri);

@@ -72,9 +72,10 @@ namespace TelriRel.Droid.Activities
 
         public bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY)
         {
-            // A leftward drag past the threshold moves to the next, older photo; any other fling,
-            // including short ones, counts as a move back.
+            // A leftward drag past the threshold moves to the next, older photo; a rightward one
+            // moves back, and shorter flings do nothing.
             var flingToLeft = e1.GetX() - e2.GetX() > _swipeRegisterThreshold;
+            var flingToRight = e2.GetX() - e1.GetX() > _swipeRegisterThreshold;
             // The loading flag and availability flags guard the index so it stays within the array
             // bounds.
             if (flingToLeft && !_isLoading && _nextAvailable)
@@ -84,7 +85,7 @@ namespace TelriRel.Droid.Activities
                 // new position.
                 LoadImageAsync();
             }
-            else if (!flingToLeft && !_isLoading && _previousAvailable)
+            else if (flingToRight && !_isLoading && _previousAvailable)
             {
                 _index--;
                 LoadImageAsync();
@@ -184,6 +185,7 @@ namespace TelriRel.Droid.Activities
             var dateTaken = FindViewById<TextView>(Resource.Id.dateTaken);
             var currentPhaseValue = FindViewById<TextView>(Resource.Id.currentPhaseValue);
 
+            _isLoading = true;
             loadingBar.Visibility = ViewStates.Visible;
 
             // Requires 0 <= _index < _totalCount; the navigation flags below are recomputed from
@@ -205,6 +207,7 @@ namespace TelriRel.Droid.Activities
             await _base.SetImageFromUrlAsync(photoUrl, photoDetailsImage, false, true);
 
             loadingBar.Visibility = ViewStates.Gone;
+            _isLoading = false;
         }
 
         /// <summary>
@@ -254,9 +257,13 @@ namespace TelriRel.Droid.Activities
             confirmButton.Click += (async (s, e) =>
             {
                 modal.Hide();
-                // The local list is filtered whatever the service returns, so the photo disappears
-                // from this screen even if removal failed.
+                // A photo the server did not remove stays on this screen.
                 var removed = await _userService.RemoveUserPhasePhotoAsync(id);
+                if (!removed)
+                {
+                    Toast.MakeText(this, GetString(Resource.String.error_message), ToastLength.Long).Show();
+                    return;
+                }
 
                 _userPhasePhotos = _userPhasePhotos.Where(x => x.Id != id)
                     .OrderByDescending(x => x.DateTaken).ToArray();

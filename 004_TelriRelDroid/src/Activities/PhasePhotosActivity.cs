@@ -47,8 +47,8 @@ namespace TelriRel.Droid.Activities
 
             SetContentView(Resource.Layout.task_avatar);
             var user = await _userService.GetStoredUserAsync();
-            // FirstOrDefault yields null when no phase is active, and reading Id then throws.
-            _phaseId = user.UserPhase.FirstOrDefault(x => x.IsActive).Id;
+            // With no active phase the photo gets no phase id.
+            _phaseId = user.UserPhase.FirstOrDefault(x => x.IsActive)?.Id ?? Guid.Empty;
             // Upload Progress Image
             var picker = new ExternalImagePicker(this);
             // Cancelling the camera surfaces as OperationCanceledException and returns the user to
@@ -100,7 +100,7 @@ namespace TelriRel.Droid.Activities
                 UserPhaseId = _phaseId
             };
 
-            var stream = ContentResolver.OpenInputStream(result);
+            using var stream = ContentResolver.OpenInputStream(result);
 
             // The upload runs before the media record and the phase photo are saved, so a failed
             // upload leaves no record pointing to a missing file.

@@ -84,9 +84,9 @@ namespace TelriRel.Droid.Activities
             // Assumes exactly one active phase; with none, FirstOrDefault gives null and the next
             // line throws.
             var currentPhase = user.UserPhase.FirstOrDefault(x => x.IsActive);
-            // Days elapsed since the phase start in UTC dates; starting today gives 0, shown as
-            // day 1, and starting three days ago gives 3.
-            var currentDay = (DateTime.UtcNow.Date - currentPhase.StartDate.Date).Days;
+            // Days elapsed since the phase start in UTC dates, counted from 1: starting today
+            // gives day 1, and starting three days ago gives day 4.
+            var currentDay = (DateTime.UtcNow.Date - currentPhase.StartDate.Date).Days + 1;
             currentDay = currentDay == 0 ? 1 : currentDay;
 
             // DurationInDays is nullable and Value throws if a phase has no duration.

@@ -87,10 +87,9 @@ namespace TelriRel.Droid.Activities
 
                 var dataIsValid = ValidateData(weightField, hipField, waistField);
 
-                if (dataIsValid)
+                if (dataIsValid && user?.UserProfile != null)
                 {
-                    // Reached only when validation passed; user and its profile are assumed
-                    // non-null here, since the handler does not check them.
+                    // Reached only when validation passed and a stored profile exists.
                     user.UserProfile.Weight = weightField.Text.ParseFloatInput();
 
                     // Clears both current measures first, so an emptied hip or waist box
@@ -116,8 +115,8 @@ namespace TelriRel.Droid.Activities
                         await _userService.StoreUserWeightHistoryAsync(user.UserProfile.Weight.Value);
 
                     // Weight at or below the target (e.g. 64.5 against 65) moves the user to the
-                    // next phase; TargetWeight must have a value or this throws.
-                    if (user.UserProfile.Weight.Value <= user.UserProfile.TargetWeight.Value)
+                    // next phase; with no target the phase stays.
+                    if (user.UserProfile.Weight.Value <= user.UserProfile.TargetWeight)
                     {
                         var nextPhase = await _userService.GetNextPhaseAsync();
 
@@ -142,8 +141,8 @@ namespace TelriRel.Droid.Activities
                 }
                 else
                 {
-                    // Validation failed: restore the button so the user can correct the input and
-                    // retry.
+                    // Validation failed or no profile is stored: restore the button so the user can
+                    // correct the input and retry.
                     saveButton.Clickable = true;
 
                     saveButton.Visibility = Android.Views.ViewStates.Visible;

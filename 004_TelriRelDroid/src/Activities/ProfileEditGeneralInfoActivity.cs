@@ -175,9 +175,9 @@ namespace TelriRel.Droid.Activities
                     {
                         user.UserProfile.WaistCircumferenceTarget = waistTargetField.Text.ParseFloatInput();
                     }
-                    // The ratio is set only when both sizes are present; e.g. waist 80 and hip 100
-                    // give 0.8. A hip of 0 is not filtered out by validation.
-                    if (user.UserProfile.HipCircumference.HasValue && user.UserProfile.WaistCircumference.HasValue)
+                    // The ratio is set only when both sizes are present and the hip is above 0; e.g.
+                    // waist 80 and hip 100 give 0.8.
+                    if (user.UserProfile.HipCircumference > 0 && user.UserProfile.WaistCircumference.HasValue)
                     {
                         user.UserProfile.WaistHipRatio = user.UserProfile.WaistCircumference / user.UserProfile.HipCircumference;
                     }

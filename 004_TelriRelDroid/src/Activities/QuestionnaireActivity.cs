@@ -64,7 +64,7 @@ namespace TelriRel.Droid.Activities
             // in the swipe direction.
             bool wentRight = leftToRight > _swipeRegisterThreshold;
             bool wentLeft = rightToLeft > _swipeRegisterThreshold;
-            if (!_isLoading && (wentLeft || wentRight))
+            if (!_isLoading && _questionCount > 0 && (wentLeft || wentRight))
             {
                 _isLoading = true;
                 if (!_hasFinished)
@@ -189,8 +189,8 @@ namespace TelriRel.Droid.Activities
         private async Task LoadDataOrFinishAsync()
         {
             // _nextAvailable was set by LoadQuestion for the question just answered, before the
-            // index moves on.
-            if (_nextAvailable)
+            // index moves on; an edit closes after its one answer.
+            if (_nextAvailable && !_isEditAction)
             {
                 _questionIndex = _questionIndex + 1;
                 LoadQuestion();

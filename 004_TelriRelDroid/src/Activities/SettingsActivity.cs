@@ -328,7 +328,8 @@ namespace TelriRel.Droid.Activities
 				modal.Hide();
 			};
 			// The reminders are removed first, then the user is archived, then local data is
-			// destroyed, and finally the app restarts at SplashActivity with a cleared task.
+			// destroyed, and finally the app restarts at SplashActivity with a cleared task. If
+			// archiving fails, an error shows and the user stays signed in.
 			acceptButton.Click += async delegate
 			{
 				modal.Hide();
@@ -336,6 +337,11 @@ namespace TelriRel.Droid.Activities
 				await DeleteAndUnsubscribeSettingsAsync(ReminderType.Workout);
 
 				var test = await _userService.ArchiveUserAsync();
+				if (!test)
+				{
+					Toast.MakeText(this, GetString(Resource.String.error_message), ToastLength.Long).Show();
+					return;
+				}
 				var test2 = await _userService.DestroyLocalDataAsync();
 				StartActivity(intent);
 				FinishAffinity();

@@ -250,15 +250,16 @@ namespace TelriRel.Droid.Activities
 
         private async Task SubscribeNotificationsForUser()
         {
-            // Settings are read before defaults are added, and topics are subscribed from these
-            // earlier values. So on a first sign-in, reminders created by SetDefaultReminders are
-            // not subscribed here when the lookups returned null.
+            // Settings are read before defaults are added; a lookup that returned null is read
+            // again afterwards, so reminders created by SetDefaultReminders are subscribed too.
             var inspiratonSettings = await _notificationService.GetCurrentSettingsAsync(ReminderType.Inspiration);
             var workoutSettings = await _notificationService.GetCurrentSettingsAsync(ReminderType.Workout);
 
             var firebaseID = FirebaseInstanceId.Instance.Token;
 
             await SetDefaultReminders(_localSettingsService, _notificationService, workoutSettings, inspiratonSettings, firebaseID);
+            inspiratonSettings ??= await _notificationService.GetCurrentSettingsAsync(ReminderType.Inspiration);
+            workoutSettings ??= await _notificationService.GetCurrentSettingsAsync(ReminderType.Workout);
 
             // Subscribe Firebase Topic for Android
             if (inspiratonSettings is not null)
@@ -298,10 +299,8 @@ namespace TelriRel.Droid.Activities
 
                 if (inspirationSettings is null)
                 {
-                    // The hour is added to the same date, so when both are missing workout gets
-                    // 08:00 and inspiration 18:00 (8 + 10). When only inspiration is missing, it
-                    // gets 10:00.
-                    date = date.AddHours(10);
+                    // Inspiration gets 18:00, whether or not the workout reminder was missing too.
+                    date = new DateTimeOffset(dateNow).AddHours(18);
 
                     inspirationSettings =
                         await notificationService.AddInspirationSettingsAsync(

@@ -264,7 +264,10 @@ namespace TelriRel.Droid.Fragments
 			SetHeadingTypeFace(headings, subheadings);
 			button.Click += delegate
 			{
-				// ShopifyLink stays null until OnCreate has loaded the settings.
+				// ShopifyLink stays null until OnCreate has loaded the settings; until then the tap
+				// does nothing.
+				if (ShopifyLink == null)
+					return;
 				var intent = new Intent(Intent.ActionView, ShopifyLink);
 				StartActivity(intent);
 			};
@@ -572,9 +575,10 @@ namespace TelriRel.Droid.Fragments
 				{
 					var intent = new Intent(Application.Context, typeof(MotivationDetailsActivity));
 					intent.PutExtra("Id", item.MotivationalMessage.Id.ToString());
-					// Only the file name and extension are passed. The details screen has to add
-					// the images base URL itself.
-					intent.PutExtra("ImageUrl", $"{item.MediaFile.FileName}{item.MediaFile.FileExtension}");
+					// Only the file name and extension are passed, and none without a media file.
+					// The details screen has to add the images base URL itself.
+					if (item.MediaFile != null)
+						intent.PutExtra("ImageUrl", $"{item.MediaFile.FileName}{item.MediaFile.FileExtension}");
 					StartActivity(intent);
 				};
 
@@ -658,7 +662,7 @@ namespace TelriRel.Droid.Fragments
 				var headings = new List<TextView> { sectionHeader };
 				var subheadings = new List<TextView> { phaseName, days, moreButton };
 
-				SetHeadingTypeFace(null, headings, subheadings);
+				SetHeadingTypeFace(headings, subheadings);
 
 				var avatar = await _userService.GetAvatarAsync();
 				if (avatar != null)
@@ -918,15 +922,17 @@ namespace TelriRel.Droid.Fragments
 
 		public async Task GenerateVideoThumbnail(ImageView imageView, string url, long usecond = 30000000L)
 		{
-			// The frame is extracted on a pool thread, and the default time of 30,000,000
-			// microseconds is 30 seconds into the video.
-			await Task.Run(() =>
+			// The frame is extracted on a pool thread and shown on the calling thread, and the
+			// default time of 30,000,000 microseconds is 30 seconds into the video.
+			var b = await Task.Run(() =>
 			{
 				var metaRetriever = new MediaMetadataRetriever();
 				metaRetriever.SetDataSource(url, new Dictionary<string, string>());
-				var b = metaRetriever.GetFrameAtTime(usecond);
-				imageView.SetImageBitmap(b);
+				var frame = metaRetriever.GetFrameAtTime(usecond);
+				metaRetriever.Release();
+				return frame;
 			});
+			imageView.SetImageBitmap(b);
 		}
 
 		public object GetProperty<T>(T item, string propertyName) where T : class, new()
@@ -1319,11 +1325,13 @@ namespace TelriRel.Droid.Fragments
 				using var imageStream = new System.IO.MemoryStream(imageBytes);
 				using var exif = new ExifInterface(imageStream);
 				var orientation = exif.GetAttributeInt(ExifInterface.TagOrientation, (int)Android.Media.Orientation.Normal);
-				// Any EXIF orientation above Normal gets a fixed 90 degree turn. Flipped, 180 and
-				// 270 degree values are all handled the same way.
+				// EXIF orientations above Normal turn by 180 (3, 4), 90 (5, 6) or 270 degrees
+				// (7, 8), and 2, 4, 5 and 7 are also mirrored.
 				if (orientation > (int)Android.Media.Orientation.Normal)
 				{
-					matrix.PreRotate(90);
+					matrix.PreRotate(orientation >= 7 ? 270 : orientation >= 5 ? 90 : orientation >= 3 ? 180 : 0);
+					if (orientation == 2 || orientation == 4 || orientation == 5 || orientation == 7)
+						matrix.PostScale(-1, 1);
 					rotatedBitmap = Bitmap.CreateBitmap(currentBitmap, 0, 0, currentBitmap.Width, currentBitmap.Height, matrix, false);
 					matrix.Dispose();
 					matrix = null;

@@ -55,14 +55,14 @@ namespace TelriRel.Droid.Fragments
 
         /// <summary>
         /// PopulateView is started here and not awaited. The view is returned at once, and its
-        /// fields are filled in as each service call completes.
+        /// fields are filled in as each service call completes; a failure goes to App Center.
         /// </summary>
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
 
             var view = inflater.Inflate(Resource.Layout.fragment_profile_overview, container, false);
-            PopulateView(view);
+            PopulateView(view).ContinueWith(t => SendToAppCenterCrashes(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
             
             return view;
         }
@@ -257,6 +257,7 @@ namespace TelriRel.Droid.Fragments
             {
                 var forward = new Intent(Android.App.Application.Context, typeof(ProfileEditGeneralInfoActivity));
                 StartActivity(forward);
+                return;
             }
 
             var generalInfoTitle = view.FindViewById<TextView>(Resource.Id.general_info_title);
@@ -317,9 +318,9 @@ namespace TelriRel.Droid.Fragments
 
             weight.Text = startingWeight + " kg";
 
-            // OrderBy is ascending, so this takes the history entry with the earliest
-            // DateMeasured. With no history it falls back to the profile weight, then to 0.
-            var currentWeight = user.UserWeightHistory.OrderBy(m => m.DateMeasured).FirstOrDefault()?.Weight ?? user.UserProfile.Weight ?? 0;
+            // The history entry with the latest DateMeasured. With no history it falls back to the
+            // profile weight, then to 0.
+            var currentWeight = user.UserWeightHistory.OrderByDescending(m => m.DateMeasured).FirstOrDefault()?.Weight ?? user.UserProfile.Weight ?? 0;
 
             // Without a target weight, the target equals the current weight, so weightToLose below
             // becomes 0.
@@ -338,9 +339,10 @@ namespace TelriRel.Droid.Fragments
             // Any gender value other than Male is shown as female.
             gender.Text = user.UserProfile.Gender == (int)Gender.Male ? GetText(Resource.String.male) : GetText(Resource.String.female);
 
-            // Formatted with two decimals. The value is weightLess divided by weightToLose, times
-            // 100, using the two differences above.
-            percentageView.Text = (weightLess / weightToLose * 100).ToString("0.00") + " %";
+            // Formatted with two decimals: the share of the way from the starting to the target
+            // weight, e.g. starting 90, current 85 and target 80 give 50.00 %; none to go gives 0.
+            var weightToGo = startingWeight - goalTargetWeight;
+            percentageView.Text = (weightToGo == 0 ? 0 : (startingWeight - currentWeight) / weightToGo * 100).ToString("0.00") + " %";
 
 
             activityFactorWorkView.Text = $"{GetText(Resource.String.labour)}: {GetCurrentActivityText(user.UserProfile.ActivityFactorWork)}";

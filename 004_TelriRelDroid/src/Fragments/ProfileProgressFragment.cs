@@ -282,9 +282,9 @@ namespace TelriRel.Droid.Fragments
                 phaseProgressBar.Progress = progress;
             }
 
-            startWeightDataTextView.Text = user.UserProfile.Weight.ToString() + "kg";
+            startWeightDataTextView.Text = String.Format("{0} kg", user.UserProfile.Weight.GetValueOrDefault());
 
-            targetWeightDataTextView.Text = user.UserProfile.TargetWeight.ToString() + "kg";
+            targetWeightDataTextView.Text = String.Format("{0} kg", user.UserProfile.TargetWeight.GetValueOrDefault());
 
             #region OnClick
 
@@ -369,9 +369,11 @@ namespace TelriRel.Droid.Fragments
 
                 var newBmp = RedrawBitmap(bitmap);
 
-                if (!ShouldShowRequestPermissionRationale(global::Android.Manifest.Permission.WriteExternalStorage))
+                // Without the storage permission it is asked for, and sharing waits for the next tap.
+                if (Context.CheckSelfPermission(global::Android.Manifest.Permission.WriteExternalStorage) != global::Android.Content.PM.Permission.Granted)
                 {
                     RequestPermissions(new[] { global::Android.Manifest.Permission.WriteExternalStorage }, 0);
+                    return;
                 }
 
                 // The image title is the current tick count, so each share gets a different name.

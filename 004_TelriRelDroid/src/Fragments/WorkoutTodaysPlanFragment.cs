@@ -21,8 +21,8 @@ namespace TelriRel.Droid.Fragments
             base.OnCreateView(inflater, container, savedInstanceState);
             var view = inflater.Inflate(Resource.Layout.WorkoutTodaysPlanFragment, container, false);
             // AddWorkout is started but not awaited, so the view is returned at once and fills in
-            // when the service calls finish.
-            AddWorkout(view, inflater);
+            // when the service calls finish; a failure goes to App Center.
+            AddWorkout(view, inflater).ContinueWith(t => SendToAppCenterCrashes(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
             SetHeadingTypeFaces(view);
 
             return view;
@@ -45,6 +45,10 @@ namespace TelriRel.Droid.Fragments
 
             var loadingSpinner = view.FindViewById<LinearLayout>(Resource.Id.LoadingSpinner).FindViewById<ProgressBar>(Resource.Id.TordeVo);
             loadingSpinner.Visibility = ViewStates.Gone;
+
+            // With no workout for today, or once the fragment is gone, there is nothing to show.
+            if (todaysWorkout == null || !IsAdded)
+                return;
 
             // The handler calls StartUserWorkoutAsync before opening the player, so the player
             // opens only after that call returns.
