@@ -4,6 +4,11 @@ using System.Threading.Tasks;
 using Telrador.Common.Data.Config;
 using Telrador.Common.Data.Context;
 using Telrador.Common.Data.Helpers;
+using Telrador.Common.Models.Domain.Users;
+using Telrador.Common.Models.Exercises;
+using Telrador.Common.Models.Ingredients;
+using Telrador.Common.Models.Shared;
+using Telrador.Common.Models.Supplements;
 using Telrador.Common.Models.Users;
 using Telrador.Common.Services.Implementation;
 using Xunit;
@@ -47,7 +52,11 @@ namespace TelriRel.Tests
 		[Fact]
 		public async Task RepositoryAddsUpdatesFindsAndDeletes()
 		{
-			var repo = (await LocalDatabaseAsync()).GetDb<NewsletterUser>();
+			var context = await LocalDatabaseAsync();
+			// Models that hold other models get their tables too.
+			await Task.WhenAll(context.GetDb<Exercise>().GetAllAsync(), context.GetDb<Ingredient>().GetAllAsync(), context.GetDb<IngredientAllergen>().GetAllAsync(),
+				context.GetDb<Supplement>().GetAllAsync(), context.GetDb<Reminder>().GetAllAsync(), context.GetDb<DietPhaseMealPercentage>().GetAllAsync(), context.GetDb<UserPhasePhoto>().GetAllAsync());
+			var repo = context.GetDb<NewsletterUser>();
 			var item = new NewsletterUser { Email = "a@example.org" };
 			Assert.True(await repo.AddAsync(item));
 			Assert.NotEqual(Guid.Empty, item.Id);

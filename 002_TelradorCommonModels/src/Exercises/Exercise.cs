@@ -53,6 +53,7 @@ namespace Telrador.Common.Models.Exercises
         /// <summary>
         /// Exercise image
         /// </summary>
+        [Ignore]
         public virtual MediaFile FeaturedImage
         {
             get;

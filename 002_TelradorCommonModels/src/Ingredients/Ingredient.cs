@@ -20,11 +20,11 @@ namespace Telrador.Common.Models.Ingredients
         public float GlycaemicIndex { get; set; }
         [PrimaryKey]
         public Guid Id { get; set; }
-        /// <summary>
-        /// These collections are not ignored, unlike the navigation lists on User.
-        /// </summary>
+        [Ignore]
         public virtual ICollection<IngredientAllergen> IngredientAllergens { get; set; }
+        [Ignore]
         public virtual ICollection<IngredientClassification> IngredientClassifications { get; set; }
+        [Ignore]
         public virtual ICollection<IngredientElement> IngredientElements { get; set; }
         /// <summary>
         /// Nullable energy value per one hundred of Unit.

@@ -1,5 +1,6 @@
 using Telrador.Common.Models.Shared;
 using System;
+using SQLite;
 
 namespace Telrador.Common.Models.Ingredients
 {
@@ -8,9 +9,11 @@ namespace Telrador.Common.Models.Ingredients
         /// <summary>
         /// Join row between an ingredient and an allergen.
         /// </summary>
+        [Ignore]
         public virtual Allergen Allergen { get; set; }
         public Guid AllergenId { get; set; }
         public Guid Id { get; set; }
+        [Ignore]
         public virtual Ingredient Ingredient { get; set; }
         public Guid IngredientId { get; set; }
     }

@@ -1,13 +1,15 @@
 using System;
+using SQLite;
 
 namespace Telrador.Common.Models.Shared
 {
     public partial class DietPhaseMealPercentage
     {
         /// <summary>
-        /// Not ignored and no PrimaryKey; this class is mapped differently from the ignored
-        /// MealPercentages on DietPhase.
+        /// No PrimaryKey; this class is mapped differently from the ignored MealPercentages on
+        /// DietPhase.
         /// </summary>
+        [Ignore]
         public virtual DietPhase DietPhase { get; set; }
         public Guid Id { get; set; }
         /// <summary>

@@ -18,9 +18,7 @@ namespace Telrador.Common.Models.Shared
         public Guid Id { get; set; }
         public Guid ReferenceId { get; set; }
         public ReminderType Type { get; set; }
-        /// <summary>
-        /// Not ignored, unlike the User links elsewhere.
-        /// </summary>
+        [Ignore]
         public User User { get; set; }
         public Guid UserId { get; set; }
     }

@@ -1,6 +1,7 @@
 using Telrador.Common.Models.Media;
 using Telrador.Common.Models.Users;
 using System;
+using SQLite;
 
 namespace Telrador.Common.Models.Domain.Users
 {
@@ -22,6 +23,7 @@ namespace Telrador.Common.Models.Domain.Users
             set;
         }
 
+        [Ignore]
         public virtual MediaFile Photo
         {
             get;
@@ -43,6 +45,7 @@ namespace Telrador.Common.Models.Domain.Users
             set;
         }
 
+        [Ignore]
         public virtual UserPhase UserPhase
         {
             get;
