@@ -7,6 +7,8 @@ using System.Threading.Tasks;
 using Firebase.Analytics;
 using Telrador.Common.Models.Coupons;
 using Telrador.Common.Models.Enum;
+using Telrador.Common.Models.Shared;
+using Telrador.Core.QuestionsAndReasons;
 using Telrador.Common.Services.Implementation;
 using Telrador.Common.Services.Models;
 using TelriRel.Droid.Activities;
@@ -141,6 +143,15 @@ namespace TelriRel.Tests
 				var users = new UserService(backend.Database);
 				Assert.Equal(email, (await users.GetStoredUserAsync()).Email);
 				Assert.NotNull(await users.GetStoredApplicationSettingsAsync());
+				var localSettings = new LocalSettingsService(backend.Database);
+				var settings = await localSettings.GetLocalSettingsServiceAsync();
+				Assert.True(settings.DefaultReminderTimesSet);
+				// Storing them again keeps them, every time.
+				for (var i = 0; i < 50; i++)
+				{
+					Assert.True(await localSettings.UpdateLocalSettingsAsync(settings));
+					Assert.NotNull(await localSettings.GetLocalSettingsServiceAsync());
+				}
 
 				var reminders = backend.Store.ByEmail(email).User.NotificationSettings;
 				var workout = reminders.Single(r => r.ReminderType == ReminderType.Workout);
@@ -259,6 +270,18 @@ namespace TelriRel.Tests
 			{
 				device = await AppDevice.StartAsync(backend);
 				Assert.Contains("activity: CheckConnectionActivity", device.Screen);
+				// Signing in fails, and the cached allergens, reasons and phases stay.
+				var users = new UserService(backend.Database);
+				Assert.Null(await users.AuthenticateAsync(NewEmail(), "secret12"));
+				await backend.Database.GetDb<Allergen>().AddAsync(new Allergen { Name = "Gluten" });
+				await backend.Database.GetDb<TelradorReason>().AddAsync(new TelradorReason { Text = "Health" });
+				await backend.Database.GetDb<DietPhase>().AddAsync(new DietPhase());
+				Assert.False(await users.StoreAllAllergensAsync());
+				Assert.False(await users.StoreTelradorReasonsAsync());
+				Assert.Null(await users.StoreAllDietPhasesAsync());
+				Assert.Single(await backend.Database.GetDb<Allergen>().GetAllAsync());
+				Assert.Single(await backend.Database.GetDb<TelradorReason>().GetAllAsync());
+				Assert.Single(await backend.Database.GetDb<DietPhase>().GetAllAsync());
 				Assert.Contains("activity: CheckConnectionActivity", device.Run("tap retry_button"));
 
 				Environment.SetEnvironmentVariable("TELRADOR_API_URL", url);

@@ -256,6 +256,12 @@ namespace TelriRel.Tests
 				Assert.Contains("textViewModalHeading \"Discard changes?\"", device.Run("tap discard"));
 				Assert.Contains("image_text_view_text \"Lactose\"", device.Run("tap btnModalAccept"));
 				Assert.Equal(2, account.User.UserAllergies.Count);
+
+				// A save the server refuses keeps the allergies shown.
+				backend.Store.Deactivate(account);
+				device.Run("tap edit_allergies_button");
+				device.Run("tap checkbox_wrap#2");
+				Assert.Contains("image_text_view_text \"Lactose\"", device.Run("tap save"));
 			}
 			finally
 			{

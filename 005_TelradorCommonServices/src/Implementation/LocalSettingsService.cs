@@ -41,11 +41,10 @@ namespace Telrador.Common.Services.Implementation
             await _localSettingsRepo.AddAsync(localSettings);
         }
 
-        public Task<bool> UpdateLocalSettingsAsync(LocalSettings localSettings)
+        public async Task<bool> UpdateLocalSettingsAsync(LocalSettings localSettings)
         {
-            // The delete task is not awaited, so it can run alongside the add that follows.
-            DeleteLocalSettingsAsync();
-            return AddLocalSettingsServiceAsync(localSettings);
+            await DeleteLocalSettingsAsync();
+            return await AddLocalSettingsServiceAsync(localSettings);
         }
     }
 }

@@ -586,6 +586,10 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<bool> StoreAllAllergensAsync()
 		{
 			var result = await RequestCustomEndpoint<List<Allergen>>(Guid.Empty, "allAllergens", false);
+			if (result == null)
+			{
+				return false;
+			}
 			var clear = await _allergenRepo.DeleteAllAsync(null);
 			var store = await _allergenRepo.AddMultipleAsync(result);
 
@@ -597,9 +601,9 @@ namespace Telrador.Common.Services.Implementation
 		{
 			var allDietPhases = await RequestCustomEndpoint<List<DietPhase>>(Guid.Empty, "allDietPhases", withAuth: false);
 
-			// Local phases are rewritten only if clearing succeeded. The server list is returned
-			// either way.
-			var result = await _dietPhaseRepo.DeleteAllAsync();
+			// Local phases are rewritten only if the server sent them and clearing succeeded. The
+			// server list is returned either way.
+			var result = allDietPhases != null && await _dietPhaseRepo.DeleteAllAsync();
 			if (result)
 			{
 				await _dietPhaseRepo.AddMultipleAsync(allDietPhases);
@@ -790,6 +794,10 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<bool> StoreTelradorReasonsAsync()
 		{
 			var result = await RequestCustomEndpoint<List<TelradorReason>>(Guid.Empty, "getReasons", withAuth: false);
+			if (result == null)
+			{
+				return false;
+			}
 			var existing = await _telradorReasonsRepo.DeleteAllAsync(null);
 			var store = await _telradorReasonsRepo.AddMultipleAsync(result);
 			// Both the clear and the store must succeed for the method to return true.
@@ -963,8 +971,8 @@ namespace Telrador.Common.Services.Implementation
 			var id = await GetStoredUserIdAsync();
 			var model = new UserAllergiesBindingDTO { References = referenceIds, UserId = id };
 			var response = await CustomPostAsync<List<UserAllergy>, UserAllergiesBindingDTO, ShortGuid>(model, id, "putallergies");
-			// The local allergy list is replaced with whatever the server returned.
-			return await StoreUserAllergiesAsync(response);
+			// The local allergy list is replaced with whatever the server returned, if anything.
+			return response != null && await StoreUserAllergiesAsync(response);
 		}
 
 		public async Task<bool> UpdateUserIntakeHistoryAsync(ShortGuid userId, UserIntakeBindingDTO intakeHistory)
