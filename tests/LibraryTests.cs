@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
+using OxyPlot.Axes;
 using Telrador.Common.Data.Config;
 using Telrador.Common.Data.Context;
 using Telrador.Common.Data.Helpers;
@@ -11,6 +14,7 @@ using Telrador.Common.Models.Shared;
 using Telrador.Common.Models.Supplements;
 using Telrador.Common.Models.Users;
 using Telrador.Common.Services.Implementation;
+using Telrador.Common.Services.UiComponents;
 using Xunit;
 
 namespace TelriRel.Tests
@@ -76,8 +80,21 @@ namespace TelriRel.Tests
 			var service = new CouponService(await LocalDatabaseAsync());
 			Assert.False(await service.IsBearerTokenExpiredAsync(new OAuthToken { DateReceived = DateTimeOffset.Now, ExpiresIn = "3600" }));
 			Assert.True(await service.IsBearerTokenExpiredAsync(new OAuthToken { DateReceived = DateTimeOffset.Now.AddHours(-2), ExpiresIn = "3600" }));
+			// A token of over two days runs out at the last 3 am before its end, passed here: it ends at the next full
+			// hour, or a second before when that is 3 am.
+			var end = DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour + 1);
+			end = end.Hour == 3 ? end.AddSeconds(-1) : end;
+			Assert.True(await service.IsBearerTokenExpiredAsync(new OAuthToken { DateReceived = new DateTimeOffset(end, TimeSpan.Zero).AddDays(-3), ExpiresIn = "259200" }));
 			await service.DestroyBearerTokenAsync();
 			Assert.True(await service.IsBearerTokenExpiredAsync());
+		}
+
+		[Fact]
+		public void ProgressChartShowsATargetAboveTheWeights()
+		{
+			var user = new User { UserProfile = new UserProfile { Weight = 60, TargetWeight = 70 }, UserWeightHistory = new List<UserWeight>() };
+			var axis = ProgressGraph.GenerateProgressChartPlotModel(user).Axes.OfType<LinearAxis>().Single(a => a.Position == AxisPosition.Left);
+			Assert.True(axis.Maximum > 70);
 		}
 	}
 }

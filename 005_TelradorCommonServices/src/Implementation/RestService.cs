@@ -171,12 +171,13 @@ namespace Telrador.Common.Services.Implementation
                 HttpResponseMessage response = null;
                 try
                 {
-                    // Network exceptions are swallowed, leaving response null for the next step.
                     response = await httpClient.PostAsync(_authenticationEndpoint, new FormUrlEncodedContent(formContent));
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    // Reported to the global network handler, as in Request, and login fails.
+                    RestServiceExtensions.InvokeStaticNetworkErrorHandler(ex);
+                    return null;
                 }
 
                 try
@@ -324,14 +325,14 @@ namespace Telrador.Common.Services.Implementation
             // 172800 seconds is two days; only tokens longer than that enter this branch.
             if(expiresIn > 172800) {
 
-            	// Set default expiration for a 3am refresh
+            	// Set default expiration for a 3am refresh, the last one before the token runs out
 				var defaultExpirationHour = 3;
 
 				if(expDate.Hour < defaultExpirationHour) {
-					now.AddDays(-1);
+					expDate = expDate.AddDays(-1);
 				}
-				expDate.AddHours(-expDate.Hour);
-				expDate.AddHours(defaultExpirationHour);
+				expDate = expDate.AddHours(-expDate.Hour);
+				expDate = expDate.AddHours(defaultExpirationHour);
 			
             }
 
@@ -431,9 +432,17 @@ namespace Telrador.Common.Services.Implementation
         {
             var response = await Request(async (client) =>
             {
-                // Sends a POST, not a PUT, to the base endpoint; the response is not checked.
-                return await client.PostAsync(_apiEndpoint, putObject, new JsonMediaTypeFormatter());
+                return await client.PutAsync(_apiEndpoint, putObject, new JsonMediaTypeFormatter());
             });
+
+            try
+            {
+                await response.EnsureSuccessStatusCodeAsync();
+            }
+            catch (CustomHttpRequestException e)
+            {
+                OnResponseError?.Invoke(e);
+            }
         }
 
         // Performs query on custom endpoint using ID 

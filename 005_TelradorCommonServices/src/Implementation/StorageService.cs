@@ -76,7 +76,8 @@ namespace Telrador.Common.Services.Implementation
             // The key is the file name plus extension as given, so the extension must include its
             // own dot.
             var key = fileName + fileExtension;
-            using (var fileTransferUtility = new TransferUtility(new AmazonS3Client(s3accessKey, s3secretKey, AWSConfigs.RegionEndpoint)))
+            using (var s3Client = new AmazonS3Client(s3accessKey, s3secretKey, AWSConfigs.RegionEndpoint))
+            using (var fileTransferUtility = new TransferUtility(s3Client))
             {
                 // Image and video prefixes come from settings and get no "/" added, so they must
                 // end with one; avatars go with the images. An unknown media type gives an empty key.

@@ -60,10 +60,15 @@ namespace Telrador.Common.Services.UiComponents
 
             var maxChartValue = weightsInTimeSpan?.Max(m => m.Weight) + chartOffset;
             var minChartValue = weightsInTimeSpan?.Min(m => m.Weight) - chartOffset;
-            // Lowers the floor so the target weight line always stays inside the chart.
+            // Lowers the floor or raises the top so the target weight line always stays inside the
+            // chart.
             if(minChartValue > targetWeight)
             {
                 minChartValue = targetWeight - chartOffset;
+            }
+            if(maxChartValue < targetWeight)
+            {
+                maxChartValue = targetWeight + chartOffset;
             }
 
             // Truncates toward zero, e.g. 81.6 becomes 81 and 69.4 becomes 69.
