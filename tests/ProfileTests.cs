@@ -318,6 +318,15 @@ namespace TelriRel.Tests
 				Assert.Contains("EXER", renewed.FirebaseTopic);
 				Assert.Contains(renewed.FirebaseTopic, FirebaseMessaging.Instance.Topics);
 				Assert.DoesNotContain(reminderTopic, FirebaseMessaging.Instance.Topics);
+
+				// A save the server refuses keeps the answers.
+				backend.Store.Deactivate(account);
+				device.Run("tap edit_goals_button");
+				device.Run("tap group_arrow#2");
+				device.Run("tap checkbox_wrap#1");
+				screen = device.Run("tap save");
+				Assert.Contains("activity: EditQuestionnaireAnswersActivity", screen);
+				Assert.DoesNotContain("error:", screen);
 			}
 			finally
 			{

@@ -566,8 +566,8 @@ namespace Telrador.Common.Services.Implementation
 			var id = await GetStoredUserIdAsync();
 			var responseList = await CustomPostAsync<List<UserQuestionAnswer>, List<UserAnswerBindingDTO>, ShortGuid>(answersDTO, id, "addQuestionAnswers");
 			// The local answers are replaced with the server's response, not with the submitted
-			// DTOs.
-			return await StoreUserQuestionAnswersAsync(responseList);
+			// DTOs, and kept when there is none.
+			return responseList != null && await StoreUserQuestionAnswersAsync(responseList);
 		}
 
 		public async Task<bool> StartProgramAsync()
