@@ -96,7 +96,7 @@ namespace TelriRel.Tests
 		[Fact]
 		public async Task MessageSearchAndFavouritesPageOnScroll()
 		{
-			var messages = AddMessages("Paged quote", 12);
+			var messages = AddMessages("Paged quote", 25);
 			var (device, account) = await OpenMotivationAsync();
 			account.Favorites.AddRange(messages.Select(m => new UserFavorite { Id = Guid.NewGuid(), UserId = account.User.Id, ReferenceId = m.MotivationalMessage.Id, Type = ReferenceType.MotivationalMessage }));
 			try
@@ -107,19 +107,22 @@ namespace TelriRel.Tests
 				Assert.Equal(10, Cards(screen));
 				Assert.Contains("content_text \"Paged quote 10\"", screen);
 				Assert.Contains("quote_card_favorite_button image=ic_star_active", screen);
+				Assert.Equal(20, Cards(device.Run("scroll scrollview")));
+				// The last, partial page is loaded too.
 				screen = device.Run("scroll scrollview");
-				Assert.Equal(12, Cards(screen));
-				Assert.Contains("content_text \"Paged quote 12\"", screen);
+				Assert.Equal(25, Cards(screen));
+				Assert.Contains("content_text \"Paged quote 25\"", screen);
 				Assert.DoesNotContain("error:", screen);
 
 				screen = device.Run("tap TabButton#3");
 				Assert.Equal(10, Cards(screen));
-				Assert.Equal(12, Cards(device.Run("scroll scrollView")));
+				Assert.Equal(20, Cards(device.Run("scroll scrollView")));
+				Assert.Equal(25, Cards(device.Run("scroll scrollView")));
 				// A search after scrolling starts over at the first page and pages on.
 				device.Run("type searchField paged quote");
 				Assert.Equal(10, Cards(device.Run("tap searchButton")));
 				screen = device.Run("scroll scrollView");
-				Assert.Equal(12, Cards(screen));
+				Assert.Equal(20, Cards(screen));
 				Assert.DoesNotContain("error:", screen);
 			}
 			finally

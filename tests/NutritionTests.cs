@@ -6,7 +6,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using Telrador.Backend;
 using Telrador.Common.Data.Helpers;
+using Telrador.Common.Models.Domain.Users;
 using Telrador.Common.Models.Enum;
+using Telrador.Common.Models.Ingredients;
+using Telrador.Common.Models.Nutrients;
 using Telrador.Common.Models.Recipes;
 using Telrador.Common.Models.Shared;
 using Telrador.Common.Models.Users;
@@ -224,8 +227,9 @@ namespace TelriRel.Tests
 		[Fact]
 		public async Task RecipeSearchPagesOnScrollAndFavouritesAreListed()
 		{
-			var recipes = AddRecipes("Paged recipe", 12);
+			var recipes = AddRecipes("Paged recipe", 25);
 			var (device, account) = await OpenNutritionAsync();
+			account.Favorites.AddRange(recipes.Take(24).Select(r => new UserFavorite { Id = Guid.NewGuid(), UserId = account.User.Id, ReferenceId = r.Id, Type = ReferenceType.Recipe }));
 			try
 			{
 				device.Run("tap TabButton#2");
@@ -236,16 +240,20 @@ namespace TelriRel.Tests
 				var screen = device.Run("tap SearchButton");
 				Assert.Equal(10, screen.Split("simple_card_item_content").Length - 1);
 				Assert.Contains("simple_card_item_content \"Paged recipe 10\"", screen);
+				Assert.Equal(20, device.Run("scroll NutritionListWrapper").Split("simple_card_item_content").Length - 1);
+				// The last, partial page is loaded too.
 				screen = device.Run("scroll NutritionListWrapper");
-				Assert.Equal(12, screen.Split("simple_card_item_content").Length - 1);
-				Assert.Contains("simple_card_item_content \"Paged recipe 12\"", screen);
+				Assert.Equal(25, screen.Split("simple_card_item_content").Length - 1);
+				Assert.Contains("simple_card_item_content \"Paged recipe 25\"", screen);
 				Assert.DoesNotContain("error:", screen);
 
-				Assert.Contains("toast: Added to favourites", device.Run("tap simple_card_item_favorite_button#12"));
-				Assert.Contains(account.Favorites, f => f.ReferenceId == recipes[11].Id && f.Type == ReferenceType.Recipe);
-				screen = device.Run("tap TabButton#3");
-				Assert.Contains("simple_card_item_content \"Paged recipe 12\"", screen);
-				Assert.Equal(1, screen.Split("simple_card_item_content").Length - 1);
+				Assert.Contains("toast: Added to favourites", device.Run("tap simple_card_item_favorite_button#25"));
+				Assert.Contains(account.Favorites, f => f.ReferenceId == recipes[24].Id && f.Type == ReferenceType.Recipe);
+				Assert.Equal(10, device.Run("tap TabButton#3").Split("simple_card_item_content").Length - 1);
+				device.Run("scroll scrollview");
+				screen = device.Run("scroll scrollview");
+				Assert.Contains("simple_card_item_content \"Paged recipe 25\"", screen);
+				Assert.Equal(25, screen.Split("simple_card_item_content").Length - 1);
 				Assert.Contains("NutritionRecipeDetailsActivity", device.Run("tap content_card_button#1"));
 			}
 			finally
@@ -258,6 +266,10 @@ namespace TelriRel.Tests
 		[Fact]
 		public async Task IngredientAndNutrientSearchesOpenTheirScreens()
 		{
+			var ingredients = Enumerable.Range(1, 25).Select(i => new Ingredient { Id = Guid.NewGuid(), Name = "Paged item " + i }).ToList();
+			var nutrients = Enumerable.Range(1, 25).Select(i => new Nutrient { Id = Guid.NewGuid(), Name = "Paged item " + i }).ToList();
+			backend.Store.Seed.Ingredients.AddRange(ingredients);
+			backend.Store.Seed.Nutrients.AddRange(nutrients);
 			var (device, account) = await OpenNutritionAsync();
 			try
 			{
@@ -277,10 +289,27 @@ namespace TelriRel.Tests
 				screen = device.Run("tap simple_item_button#1");
 				Assert.Contains("activity: NutritionElementDetailsActivity", screen);
 				Assert.Contains("ElementName \"Vitamin C\"\n  TextView CaloriesPerUnit \"0 kcal/g\"", screen);
+				device.Run("back");
+
+				// A search after a scroll load starts over at page 1 on a cleared list, and each scroll loads the next page,
+				// the partial last one too.
+				foreach (var tab in new[] { "TabButton#4", "TabButton#5" })
+				{
+					device.Run("tap " + tab);
+					device.Run("type NutritionFilter paged item");
+					foreach (var (command, count) in new[] { ("enter", 10), ("scroll", 20), ("enter", 10), ("scroll", 20), ("scroll", 25) })
+					{
+						screen = device.Run(command == "enter" ? "enter NutritionFilter" : "scroll NutritionListWrapper");
+						Assert.Equal(count, screen.Split("simple_item_content").Length - 1);
+					}
+					Assert.Contains("simple_item_content \"Paged item 25\"", screen);
+				}
 			}
 			finally
 			{
 				device.Stop();
+				backend.Store.Seed.Ingredients.RemoveAll(ingredients.Contains);
+				backend.Store.Seed.Nutrients.RemoveAll(nutrients.Contains);
 			}
 		}
 	}

@@ -157,7 +157,7 @@ namespace TelriRel.Tests
 		public async Task ExercisesPageOnScrollAndSearchByName()
 		{
 			var exercises = backend.Store.Seed.Exercises;
-			var drills = Enumerable.Range(1, 6).Select(i => new Exercise { Id = Guid.NewGuid(), Name = "Drill " + i, IsActive = true }).ToList();
+			var drills = Enumerable.Range(1, 25).Select(i => new Exercise { Id = Guid.NewGuid(), Name = "Drill " + i, IsActive = true }).ToList();
 			exercises.AddRange(drills);
 			var device = await OpenWorkoutSectionAsync(NewAccount());
 			try
@@ -165,12 +165,20 @@ namespace TelriRel.Tests
 				var screen = device.Run("tap TabButton#2");
 				Assert.Equal(exercises.Take(10).Select(e => "TextView content_title \"" + e.Name + "\"").ToList(), Lines(screen, "content_title"));
 
-				screen = device.Run("scroll exercises_scroll_holder");
+				// 31 exercises: the fourth page holds the last one.
+				for (var i = 0; i < 3; i++)
+				{
+					screen = device.Run("scroll exercises_scroll_holder");
+				}
 				Assert.Equal(exercises.Select(e => "TextView content_title \"" + e.Name + "\"").ToList(), Lines(screen, "content_title"));
 
+				// A search after scrolling starts over at the first page and pages on.
 				device.Run("type search_exercises drill");
 				screen = device.Run("enter search_exercises");
 				Assert.DoesNotContain("error:", screen);
+				Assert.Equal(drills.Take(10).Select(e => "TextView content_title \"" + e.Name + "\"").ToList(), Lines(screen, "content_title"));
+				device.Run("scroll exercises_scroll_holder");
+				screen = device.Run("scroll exercises_scroll_holder");
 				Assert.Equal(drills.Select(e => "TextView content_title \"" + e.Name + "\"").ToList(), Lines(screen, "content_title"));
 
 				screen = device.Run("tap content_card_button#2");

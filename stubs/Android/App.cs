@@ -294,6 +294,11 @@ namespace Android.Support.V4.App
         {
         }
 
+        /// <summary>Called when a replaced fragment's view is taken out, before it leaves the container.</summary>
+        public virtual void OnDestroyView()
+        {
+        }
+
         public FragmentActivity Activity { get; internal set; }
 
         public bool IsAdded { get; internal set; }
@@ -400,6 +405,7 @@ namespace Android.Support.V4.App
                 {
                     foreach (var old in manager.Added.Where(f => f.ContainerId == containerId).ToList())
                     {
+                        old.OnDestroyView();
                         if (old.CreatedView != null)
                             container.RemoveView(old.CreatedView);
                         manager.Added.Remove(old);

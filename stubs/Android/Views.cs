@@ -252,6 +252,11 @@ namespace Android.Views
             ScrollListeners.Add(listener);
         }
 
+        public void RemoveOnScrollChangedListener(IOnScrollChangedListener listener)
+        {
+            ScrollListeners.Remove(listener);
+        }
+
         public interface IOnScrollChangedListener
         {
             void OnScrollChanged();

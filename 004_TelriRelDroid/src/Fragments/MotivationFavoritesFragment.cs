@@ -30,6 +30,7 @@ namespace TelriRel.Droid.Fragments
         private int _page = 1;
         private int _pageCount = 0;
         private int? _previousHeight = null;
+        private Task _loadTask = Task.CompletedTask;
         private ScrollView _scrollView;
         private EditText _searchField;
         private List<MessageType> _selectedTypes;
@@ -48,9 +49,15 @@ namespace TelriRel.Droid.Fragments
             _scrollView.ViewTreeObserver.AddOnScrollChangedListener(this);
 
             ProgramSearch(_view, _itemLayout, _loadingSpinner, inflater);
-            LoadData(_itemLayout, inflater, _loadingSpinner);
+            _loadTask = LoadData(_itemLayout, inflater, _loadingSpinner);
 
             return _view;
+        }
+
+        public override void OnDestroyView()
+        {
+            _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
+            base.OnDestroyView();
         }
 
         public async void OnScrollChanged()
@@ -66,7 +73,7 @@ namespace TelriRel.Droid.Fragments
             if (diff <= scrollTreshold && !_isLoading && _page + 1 <= _pageCount)
             {
                 _page++;
-                await LoadNextPage();
+                await (_loadTask = LoadNextPage());
             }
         }
 
@@ -82,9 +89,8 @@ namespace TelriRel.Droid.Fragments
                 // Integer division rounds down, so 25 items in pages of 10 gives 2; if either
                 // count is null the result falls back to 0.
                 _pageCount = result?.TotalCount / result?.RequestedCount ?? 0;
-                // A remainder only adds a page when the division gave exactly 1: 15 of 10 becomes
-                // 2, but 25 of 10 stays 2, so the last five are never requested.
-                _pageCount = result.TotalCount > result.CurrentCount && _pageCount == 1 ? _pageCount + 1 : _pageCount;
+                // A remainder adds the partial last page: 15 of 10 becomes 2 and 25 of 10 becomes 3.
+                _pageCount = result.TotalCount % result.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }
             else
             {
@@ -122,8 +128,12 @@ namespace TelriRel.Droid.Fragments
 
             button.Click += async (sender, args) =>
             {
-                // Old items are cleared only when no load is running; otherwise the search still
-                // goes ahead and its results are added to the existing list.
+                // A page load still running is let finish first, so its items are cleared with
+                // the old list and not mixed into the new search's results.
+                while (!_loadTask.IsCompleted)
+                {
+                    await _loadTask;
+                }
                 if (!_isLoading)
                 {
                     itemLayout.RemoveAllViews();
@@ -139,7 +149,7 @@ namespace TelriRel.Droid.Fragments
                         Page = 1
                     };
 
-                await LoadData(itemLayout, inflater, loadingSpinner);
+                await (_loadTask = LoadData(itemLayout, inflater, loadingSpinner));
             };
 
             // Pressing the keyboard's action key runs the same search as tapping the button.

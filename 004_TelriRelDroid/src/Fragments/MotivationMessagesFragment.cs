@@ -26,6 +26,7 @@ namespace TelriRel.Droid.Fragments
         private int _page = 1;
         private int _pageCount;
         private int? _previousHeight;
+        private Task _loadTask = Task.CompletedTask;
         private ScrollView _scrollView;
         private EditText _searchField;
         private List<MessageType> _selectedTypes;
@@ -44,9 +45,15 @@ namespace TelriRel.Droid.Fragments
             _scrollView.ViewTreeObserver.AddOnScrollChangedListener(this);
                         var filterButton = _view.FindViewById<TextView>(Resource.Id.filter_button);
             ProgramSearch(_view, _itemLayout, _loadingSpinner, inflater);
-            LoadData(_itemLayout, inflater, _loadingSpinner);
+            _loadTask = LoadData(_itemLayout, inflater, _loadingSpinner);
 
             return _view;
+        }
+
+        public override void OnDestroyView()
+        {
+            _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
+            base.OnDestroyView();
         }
 
         public async void OnScrollChanged()
@@ -72,7 +79,7 @@ namespace TelriRel.Droid.Fragments
                     // LoadData sets it again and clears it when done.
                     _isLoading = true;
                     _page++;
-                    await LoadNextPage();
+                    await (_loadTask = LoadNextPage());
                 }
             }
         }
@@ -88,9 +95,8 @@ namespace TelriRel.Droid.Fragments
                 // Integer division truncates: 25 total with 10 requested gives 2 pages, so a
                 // partial last page is not counted here.
                 _pageCount = pagingInfo != null ? pagingInfo.TotalCount / pagingInfo.RequestedCount : 0;
-                // Only when the division gave exactly 1 and more items exist is a second page
-                // added, e.g. 15 total with 10 requested and 10 current gives 2.
-                _pageCount = pagingInfo.TotalCount > pagingInfo.CurrentCount && _pageCount == 1 ? ++_pageCount : _pageCount;
+                // A remainder adds the partial last page, e.g. 25 total with 10 requested gives 3.
+                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? ++_pageCount : _pageCount;
             }
             else
             {
@@ -122,17 +128,22 @@ namespace TelriRel.Droid.Fragments
 
             button.Click += async (object sender, EventArgs e) =>
             {
+                // A page load still running is let finish first, so its items are cleared with
+                // the old list and not mixed into the new search's results.
+                while (!_loadTask.IsCompleted)
+                {
+                    await _loadTask;
+                }
                 if (!_isLoading)
                 {
-                    // The list is cleared and the spinner re-added only when no load is running;
-                    // otherwise new results are appended to the loading list.
+                    // The list is cleared and the spinner re-added once no load is running.
                     itemLayout.RemoveAllViews();
                     itemLayout.AddView(loadingSpinner);
                 }
                 // A new search always restarts paging from page 1.
                 _page = 1;
                 _dto = new PagingParamsDTO() { Filter = _searchField.Text, Page = 1 };
-                await LoadData(itemLayout, inflater, loadingSpinner);
+                await (_loadTask = LoadData(itemLayout, inflater, loadingSpinner));
             };
 
             _searchField.EditorAction += (object sender, TextView.EditorActionEventArgs e) =>

@@ -24,6 +24,7 @@ namespace TelriRel.Droid.Fragments
         private int _page = 1;
         private int _pageCount;
         private int? _previousHeight;
+        private Task _loadTask = Task.CompletedTask;
         private ScrollView _scrollView;
         private View _view;
 
@@ -44,42 +45,46 @@ namespace TelriRel.Droid.Fragments
             ProgramSearch(_view, _itemLayout, loadingSpinner, inflater);
             // The first page is loaded without awaiting, so the view is returned before any data
             // arrives.
-            LoadData(_itemLayout, inflater, loadingSpinner);
+            _loadTask = LoadData(_itemLayout, inflater, loadingSpinner);
 
             return _view;
         }
 
+        public override void OnDestroyView()
+        {
+            _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
+            base.OnDestroyView();
+        }
+
         /// <summary>
-        /// Loads the next page when the scroll reaches the trigger height. The first time, the
-        /// trigger is the list height minus the root view height; later, it is the list height
-        /// minus the previous trigger.
+        /// Loads the next page when the scroll reaches the trigger height: the list height minus
+        /// the root view height.
         /// </summary>
         public async void OnScrollChanged()
         {
-            var triggerHeigth = _previousHeight == null ? _itemLayout.Height - _view.RootView.Height : _itemLayout.Height - _previousHeight;
+            var triggerHeigth = _itemLayout.Height - _view.RootView.Height;
             var anchorPoint = _scrollView.ScrollY < triggerHeigth ? _scrollView.ScrollY : triggerHeigth;
 
-            // _isLoading is set by this method, not by LoadData, and is cleared by the next scroll
-            // event that does not hit the trigger.
+            // _isLoading is set while a page loads, here and in LoadData, and cleared when it ends.
             if (anchorPoint == triggerHeigth && !_isLoading)
             {
                 _previousHeight = triggerHeigth;
-                _isLoading = true;
 
                 // _page is raised only while another page exists, so it never goes past
                 // _pageCount.
                 if (_page + 1 <= _pageCount)
                 {
+                    _isLoading = true;
                     _page++;
-                    await LoadNextPage();
+                    await (_loadTask = LoadNextPage());
                 }
                 return;
             }
-            _isLoading = false;
         }
 
         private async Task LoadData(LinearLayout parentLayout, LayoutInflater inflater, ProgressBar loadingSpinner)
         {
+            _isLoading = true;
             loadingSpinner.Visibility = ViewStates.Visible;
             var nutrients = await _nutrientService.FilterByNameAsync(_dto);
 
@@ -89,9 +94,8 @@ namespace TelriRel.Droid.Fragments
                 // The page count uses integer division, e.g. 45 total at 20 per page gives 2, and
                 // 10 total at 20 per page gives 0.
                 _pageCount = nutrients.PagingInfo != null ? (nutrients.PagingInfo.TotalCount / nutrients.PagingInfo.RequestedCount) : 0;
-                // When the division gives exactly 1 but there are more results than this page
-                // holds, one more page is allowed.
-                _pageCount = nutrients.PagingInfo.TotalCount > nutrients.PagingInfo.CurrentCount && _pageCount == 1 ? _pageCount + 1 : _pageCount;
+                // A remainder adds the partial last page, e.g. 45 total at 20 per page gives 3.
+                _pageCount = nutrients.PagingInfo.TotalCount % nutrients.PagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }
             else
             {
@@ -101,6 +105,7 @@ namespace TelriRel.Droid.Fragments
             }
 
             loadingSpinner.Visibility = ViewStates.Gone;
+            _isLoading = false;
         }
 
         private async Task LoadNextPage()
@@ -124,20 +129,26 @@ namespace TelriRel.Droid.Fragments
             var searchField = view.FindViewById<EditText>(Resource.Id.NutritionFilter);
             searchField.EditorAction += async (sender, e) =>
             {
+                // A page load still running is let finish first, so its items are cleared with
+                // the old list and not mixed into the new search's results.
+                while (!_loadTask.IsCompleted)
+                {
+                    await _loadTask;
+                }
                 if (!_isLoading)
                 {
-                    // The list is cleared only when no scroll load is running; the new results are
-                    // still added either way.
+                    // The list is cleared once no scroll load is running.
                     itemLayout.RemoveAllViews();
                     itemLayout.AddView(loadingSpinner);
                 }
                 // A new search always starts again at page 1.
+                _page = 1;
                 _dto = new PagingParamsDTO
                 {
                     Filter = searchField.Text,
                     Page = 1,
                 };
-                await LoadData(itemLayout, inflater, loadingSpinner);
+                await (_loadTask = LoadData(itemLayout, inflater, loadingSpinner));
             };
         }
     }

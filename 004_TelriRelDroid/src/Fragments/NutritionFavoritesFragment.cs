@@ -23,6 +23,7 @@ namespace TelriRel.Droid.Fragments
         private ProgressBar _loadingSpinner;
         private int _page = 1;
         private int _pageCount;
+        private Task _loadTask = Task.CompletedTask;
         private ScrollView _scrollView;
         private EditText _searchField;
         private View _view;
@@ -39,9 +40,15 @@ namespace TelriRel.Droid.Fragments
 
             _scrollView.ViewTreeObserver.AddOnScrollChangedListener(this);
                         ProgramSearch(_view, _itemLayout, _loadingSpinner, inflater);
-            LoadData(_itemLayout, inflater, _loadingSpinner);
+            _loadTask = LoadData(_itemLayout, inflater, _loadingSpinner);
 
             return _view;
+        }
+
+        public override void OnDestroyView()
+        {
+            _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
+            base.OnDestroyView();
         }
 
         public async void OnScrollChanged()
@@ -63,7 +70,7 @@ namespace TelriRel.Droid.Fragments
                     // The page index is advanced before the request so LoadNextPage asks for the
                     // next page.
                     _page++;
-                    await LoadNextPage();
+                    await (_loadTask = LoadNextPage());
                 }
             }
         }
@@ -78,9 +85,8 @@ namespace TelriRel.Droid.Fragments
             {
                 // Integer division: 25 total with 10 requested gives 2 pages.
                 _pageCount = pagingInfo != null ? pagingInfo.TotalCount / pagingInfo.RequestedCount : 0;
-                // A second page is counted only when the division gave 1 and more items remain,
-                // e.g. 15 total with 10 current.
-                _pageCount = pagingInfo.TotalCount > pagingInfo.CurrentCount && _pageCount == 1 ? ++_pageCount : _pageCount;
+                // A remainder adds the partial last page, e.g. 25 total with 10 requested gives 3.
+                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? ++_pageCount : _pageCount;
             }
             else
             {
@@ -110,16 +116,21 @@ namespace TelriRel.Droid.Fragments
 
             button.Click += async (object sender, EventArgs e) =>
             {
+                // A page load still running is let finish first, so its items are cleared with
+                // the old list and not mixed into the new search's results.
+                while (!_loadTask.IsCompleted)
+                {
+                    await _loadTask;
+                }
                 if (!_isLoading)
                 {
-                    // The list is cleared only when idle; during a load the new results are added
-                    // after the existing ones.
+                    // The list is cleared once no load is running.
                     itemLayout.RemoveAllViews();
                     itemLayout.AddView(loadingSpinner);
                 }
                 _page = 1;
                 _dto = new PagingParamsDTO() { Filter = _searchField.Text, Page = 1 };
-                await LoadData(itemLayout, inflater, loadingSpinner);
+                await (_loadTask = LoadData(itemLayout, inflater, loadingSpinner));
             };
 
             _searchField.EditorAction += (object sender, TextView.EditorActionEventArgs e) =>

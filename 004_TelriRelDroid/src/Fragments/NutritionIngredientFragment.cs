@@ -24,6 +24,7 @@ namespace TelriRel.Droid.Fragments
         private int _page = 1;
         private int _pageCount;
         private int? _previousHeight;
+        private Task _loadTask = Task.CompletedTask;
         private LinearLayout _itemLayout;
         private View _view;
         private ScrollView _scrollView;
@@ -43,35 +44,40 @@ namespace TelriRel.Droid.Fragments
             _scrollView.ViewTreeObserver.AddOnScrollChangedListener(this);
 
             ProgramSearch(_view, _itemLayout, loadingSpinner, inflater);
-            LoadData(_itemLayout, inflater, loadingSpinner);
+            _loadTask = LoadData(_itemLayout, inflater, loadingSpinner);
 
             return _view;
         }
 
+        public override void OnDestroyView()
+        {
+            _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
+            base.OnDestroyView();
+        }
+
         public async void OnScrollChanged()
         {
-            // The trigger is the list height minus the root view height the first time, then the
-            // list height minus the previous trigger.
-            var triggerHeigth = _previousHeight == null ? _itemLayout.Height - _view.RootView.Height : _itemLayout.Height - _previousHeight;
+            // The trigger is the list height minus the root view height.
+            var triggerHeigth = _itemLayout.Height - _view.RootView.Height;
             var anchorPoint = _scrollView.ScrollY < triggerHeigth ? _scrollView.ScrollY : triggerHeigth;
 
             if (anchorPoint == triggerHeigth && !_isLoading)
             {
                 _previousHeight = triggerHeigth;
-                _isLoading = true;
 
                 if (_page + 1 <= _pageCount)
                 {
+                    _isLoading = true;
                     _page++;
-                    await LoadNextPage();
+                    await (_loadTask = LoadNextPage());
                 }
                 return;
             }
-            _isLoading = false;
         }
 
         private async Task LoadData(LinearLayout parentLayout, LayoutInflater inflater, ProgressBar loadingSpinner)
         {
+            _isLoading = true;
             loadingSpinner.Visibility = ViewStates.Visible;
             var ingredients = await _ingredientService.FilterByNameAsync(_dto);
 
@@ -79,10 +85,11 @@ namespace TelriRel.Droid.Fragments
             // Unlike the nutrient list, PagingInfo is used without a null check, and the page
             // count uses integer division, e.g. 45/20 gives 2.
             _pageCount = ingredients.PagingInfo.TotalCount / ingredients.PagingInfo.RequestedCount;
-            // A count of exactly 1 is raised to 2 when the total is larger than this page's count.
-            _pageCount = ingredients.PagingInfo.TotalCount > ingredients.PagingInfo.CurrentCount && _pageCount == 1 ? _pageCount + 1 : _pageCount;
+            // A remainder adds the partial last page, e.g. 45/20 gives 3.
+            _pageCount = ingredients.PagingInfo.TotalCount % ingredients.PagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
 
             loadingSpinner.Visibility = ViewStates.Gone;
+            _isLoading = false;
         }
 
         private async Task LoadNextPage()
@@ -104,20 +111,26 @@ namespace TelriRel.Droid.Fragments
             var searchField = view.FindViewById<EditText>(Resource.Id.NutritionFilter);
             searchField.EditorAction += async (sender, e) =>
             {
-                // The list is cleared only when no scroll load is running; the new results are
-                // still added either way.
+                // A page load still running is let finish first, so its items are cleared with
+                // the old list and not mixed into the new search's results.
+                while (!_loadTask.IsCompleted)
+                {
+                    await _loadTask;
+                }
+                // The list is cleared once no scroll load is running.
                 if (!_isLoading)
                 {
                     itemLayout.RemoveAllViews();
                     itemLayout.AddView(loadingSpinner);
                 }
                 // A new search resets the request to page 1.
+                _page = 1;
                 _dto = new PagingParamsDTO
                 {
                     Filter = searchField.Text,
                     Page = 1,
                 };
-                await LoadData(itemLayout, inflater, loadingSpinner);
+                await (_loadTask = LoadData(itemLayout, inflater, loadingSpinner));
             };
         }
     }

@@ -23,6 +23,7 @@ namespace TelriRel.Droid.Fragments
         private RecipeFiltersDTO _filtersDto = new RecipeFiltersDTO(); 
         private int _page = 1;
         private int _pageCount;
+        private Task _loadTask = Task.CompletedTask;
         private ScrollView _scrollView;
         private EditText _searchField;
         private View _view;
@@ -36,9 +37,15 @@ namespace TelriRel.Droid.Fragments
             _scrollView.ViewTreeObserver.AddOnScrollChangedListener(this);
 
             ProgramSearch(_view, _itemLayout, _loadingSpinner, inflater);
-            LoadData(_itemLayout, inflater, _loadingSpinner);
+            _loadTask = LoadData(_itemLayout, inflater, _loadingSpinner);
 
             return _view;
+        }
+
+        public override void OnDestroyView()
+        {
+            _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
+            base.OnDestroyView();
         }
 
         public async void OnScrollChanged()
@@ -60,7 +67,7 @@ namespace TelriRel.Droid.Fragments
                     // second request.
                     _isLoading = true;
                     _page++;
-                    await LoadNextPage();
+                    await (_loadTask = LoadNextPage());
                 }
             }
         }
@@ -76,10 +83,9 @@ namespace TelriRel.Droid.Fragments
             
             if (pagingInfo != null)
             {
-                // The page count uses integer division; a result of 1 with more items than this
-                // page holds is raised to 2.
+                // The page count uses integer division; a remainder adds the partial last page.
                 _pageCount = pagingInfo.TotalCount / pagingInfo.RequestedCount;
-                _pageCount = pagingInfo.TotalCount > pagingInfo.CurrentCount && _pageCount == 1 ? _pageCount + 1 : _pageCount;
+                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
 
             }
             else
@@ -112,6 +118,12 @@ namespace TelriRel.Droid.Fragments
 
             button.Click += async (a, c) =>
             {
+                // A page load still running is let finish first, so its items are cleared with
+                // the old list and not mixed into the new search's results.
+                while (!_loadTask.IsCompleted)
+                {
+                    await _loadTask;
+                }
                 if (!_isLoading)
                 {
                     itemLayout.RemoveAllViews();
@@ -125,7 +137,7 @@ namespace TelriRel.Droid.Fragments
                     Page = 1,
                     RecipeFilters = _filtersDto
                 };
-                await LoadData(itemLayout, inflater, loadingSpinner);
+                await (_loadTask = LoadData(itemLayout, inflater, loadingSpinner));
             };
 
             // The keyboard action does the same work as tapping the search button.

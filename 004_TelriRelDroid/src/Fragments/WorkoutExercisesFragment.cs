@@ -29,6 +29,7 @@ namespace TelriRel.Droid.Fragments
         private List<Guid> _selectedPhases = new List<Guid>();
         private List<Intensity> _selectedIntensities = new List<Intensity>();
         private int _pageCount;
+        private Task _loadTask = Task.CompletedTask;
 
         private Telrador.Common.Services.Models.PagingParamsDTO _dto = new Telrador.Common.Services.Models.PagingParamsDTO();
 
@@ -50,9 +51,15 @@ namespace TelriRel.Droid.Fragments
 
             ProgramSearch(_view, _itemLayout, _loadingSpinner, inflater);
 
-            LoadData(_itemLayout, inflater, _loadingSpinner);
+            _loadTask = LoadData(_itemLayout, inflater, _loadingSpinner);
 
             return _view;
+        }
+
+        public override void OnDestroyView()
+        {
+            _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
+            base.OnDestroyView();
         }
 
         public async void OnScrollChanged()
@@ -73,7 +80,7 @@ namespace TelriRel.Droid.Fragments
                     // The page number goes up before the request, so the next page is asked for.
                     _page++;
 
-                    await LoadNextPage();
+                    await (_loadTask = LoadNextPage());
                 }
             }
         }
@@ -93,12 +100,12 @@ namespace TelriRel.Droid.Fragments
             if (pagingInfo != null)
             {
                 // Integer division. For example, 45 total with 20 requested gives 2, and the
-                // partial last page is not counted except in the case below.
+                // partial last page is counted below.
                 _pageCount = pagingInfo.TotalCount / pagingInfo.RequestedCount;
 
-                // A single full page with more items still on the server counts as 2 pages. For
-                // example, 25 total with 20 requested gives 1, which becomes 2 here.
-                _pageCount = (pagingInfo.TotalCount > pagingInfo.CurrentCount && _pageCount == 1) ? _pageCount + 1 : _pageCount;
+                // A remainder adds the partial last page. For example, 45 total with 20
+                // requested gives 2, which becomes 3 here.
+                _pageCount = (pagingInfo.TotalCount % pagingInfo.RequestedCount > 0) ? _pageCount + 1 : _pageCount;
             }
             else
             {
@@ -136,10 +143,15 @@ namespace TelriRel.Droid.Fragments
 
             var removeIcon = view.FindViewById<TextView>(Resource.Id.removeIcon);
 
-            // Submitting a search clears the list and asks for page 1 again. The list is cleared
-            // only when no load is running.
+            // Submitting a search clears the list and asks for page 1 again. A page load still
+            // running is let finish first, so its items are cleared with the old list.
             _searchField.EditorAction += async (sender, e) =>
             {
+                while (!_loadTask.IsCompleted)
+                {
+                    await _loadTask;
+                }
+
                 if (!_isLoading)
                 {
                     itemLayout.RemoveAllViews();
@@ -147,6 +159,7 @@ namespace TelriRel.Droid.Fragments
                     itemLayout.AddView(loadingSpinner);
                 }
 
+                _page = 1;
                 _dto = new Telrador.Common.Services.Models.PagingParamsDTO
                 {
                     Filter = _searchField.Text,
@@ -154,7 +167,7 @@ namespace TelriRel.Droid.Fragments
                     ExerciseFilters = _filtersDto
                 };
 
-                await LoadData(itemLayout, inflater, loadingSpinner);
+                await (_loadTask = LoadData(itemLayout, inflater, loadingSpinner));
             };
         }
     }
