@@ -8,6 +8,7 @@ using Android.Widget;
 using TelriRel.Droid.Helpers;
 using Telrador.Common.Models.Enum;
 using Telrador.Common.Models.Users;
+using Telrador.Common.Services.Extensions;
 using Telrador.Common.Services.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -152,7 +153,7 @@ namespace TelriRel.Droid.Activities
             catch (Exception e)
             {
                 SendToAppCenterCrashes(e);
-                Telrador.Common.Services.Extensions.RestServiceExtensions.InvokeStaticNetworkErrorHandler(e);
+                RestServiceExtensions.InvokeStaticNetworkErrorHandler(e);
             }
         }
     }

@@ -23,7 +23,6 @@ namespace TelriRel.Droid.Fragments
         private PagingParamsDTO _dto = new PagingParamsDTO();
         private int _page = 1;
         private int _pageCount;
-        private int? _previousHeight;
         private Task _loadTask = Task.CompletedTask;
         private ScrollView _scrollView;
         private View _view;
@@ -68,8 +67,6 @@ namespace TelriRel.Droid.Fragments
             // _isLoading is set while a page loads, here and in LoadData, and cleared when it ends.
             if (anchorPoint == triggerHeigth && !_isLoading)
             {
-                _previousHeight = triggerHeigth;
-
                 // _page is raised only while another page exists, so it never goes past
                 // _pageCount.
                 if (_page + 1 <= _pageCount)

@@ -23,7 +23,6 @@ namespace TelriRel.Droid.Fragments
         private PagingParamsDTO _dto = new PagingParamsDTO();
         private int _page = 1;
         private int _pageCount;
-        private int? _previousHeight;
         private Task _loadTask = Task.CompletedTask;
         private LinearLayout _itemLayout;
         private View _view;
@@ -63,8 +62,6 @@ namespace TelriRel.Droid.Fragments
 
             if (anchorPoint == triggerHeigth && !_isLoading)
             {
-                _previousHeight = triggerHeigth;
-
                 if (_page + 1 <= _pageCount)
                 {
                     _isLoading = true;

@@ -322,17 +322,10 @@ namespace TelriRel.Droid.Fragments
             // profile weight, then to 0.
             var currentWeight = user.UserWeightHistory.OrderByDescending(m => m.DateMeasured).FirstOrDefault()?.Weight ?? user.UserProfile.Weight ?? 0;
 
-            // Without a target weight, the target equals the current weight, so weightToLose below
-            // becomes 0.
+            // Without a target weight, the target equals the current weight.
             var goalTargetWeight = user.UserProfile.TargetWeight ?? currentWeight;
 
             currentWeightView.Text = currentWeight + " kg";
-
-            // Example: current 85 and target 80 give weightToLose 5. Starting 90 and current 85
-            // give weightLess -5.
-            var weightToLose = currentWeight - goalTargetWeight;
-
-            var weightLess = currentWeight - startingWeight;
 
             goalWeight.Text = goalTargetWeight + " kg";
             currentPhaseValue.Text = currentPhase.Phase.Name;
