@@ -57,9 +57,7 @@ namespace Telrador.Common.Data.Context
 
 		public IApplicationDatabase<T> GetDb<T>() where T : class, new()
 		{
-			var db = new ApplicationDatabase<T>(_database);
-
-			return db;
+			return new ApplicationDatabase<T>(_database);
 		}
 
 		private void OpenConnection()

@@ -95,8 +95,7 @@ namespace Telrador.Common.Data.Generic
 		public async Task<T> GetByIdAsync(Guid id)
 		{
 			// Table and key names are put into the SQL text, only the id value is a parameter.
-			var item = (await _database.QueryAsync<T>($"SELECT * FROM [{_tableName}] WHERE [{GetPrimaryKeyIndentifierName()}] = ?", id)).FirstOrDefault();
-			return item;
+			return (await _database.QueryAsync<T>($"SELECT * FROM [{_tableName}] WHERE [{GetPrimaryKeyIndentifierName()}] = ?", id)).FirstOrDefault();
 		}
 
 		public async Task<T> GetFirstAsync()
@@ -124,8 +123,7 @@ namespace Telrador.Common.Data.Generic
 
 		private Guid GetId(T item)
 		{
-			var id = GetProperty(item, GetPrimaryKeyIndentifierName()).ToGuid();
-			return id;
+			return GetProperty(item, GetPrimaryKeyIndentifierName()).ToGuid();
 		}
 
 		private string GetPrimaryKeyIndentifierName()

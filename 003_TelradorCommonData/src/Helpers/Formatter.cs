@@ -51,7 +51,7 @@ namespace Telrador.Common.Data.Helpers
 		{
 			// Groups powers of ten by three and clamps to -8..8 so the dictionary lookup always
 			// finds a key.
-			return Math.Min(Math.Max((int)Math.Floor((double)(value.Degree() / 3)), -8), 8);
+			return Math.Min(Math.Max((int)Math.Floor(value.Degree() / 3), -8), 8);
 		}
 	}
 }
