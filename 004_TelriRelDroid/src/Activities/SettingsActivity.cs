@@ -46,9 +46,9 @@ namespace TelriRel.Droid.Activities
 				var currentTime = DateTime.Now;
 				// The dialog follows the device's 12- or 24-hour setting. The value handed back is
 				// always formatted as "HH:mm".
-				var isDeviceIn24Localeormat = DateFormat.Is24HourFormat(Activity);
+				var isDeviceIn24HourFormat = DateFormat.Is24HourFormat(Activity);
 
-				return new TimePickerDialog(Activity, this, currentTime.Hour, currentTime.Minute, isDeviceIn24Localeormat);
+				return new TimePickerDialog(Activity, this, currentTime.Hour, currentTime.Minute, isDeviceIn24HourFormat);
 			}
 
 			public void OnTimeSet(TimePicker view, int hourOfDay, int minute)
@@ -104,7 +104,7 @@ namespace TelriRel.Droid.Activities
 			if (_spinnerInit == _spinnerCount)
 			{
 				_settingsChanged = true;
-				if (((View)parent).Id == Resource.Id.spinnerLocale)
+				if (parent.Id == Resource.Id.spinnerLocale)
 				{
 					var selection = parent.SelectedItem.ToString();
 					// Any entry other than "English" maps to German, so the two adapter names must
@@ -336,13 +336,13 @@ namespace TelriRel.Droid.Activities
 				await DeleteAndUnsubscribeSettingsAsync(ReminderType.Inspiration);
 				await DeleteAndUnsubscribeSettingsAsync(ReminderType.Workout);
 
-				var test = await _userService.ArchiveUserAsync();
-				if (!test)
+				var archived = await _userService.ArchiveUserAsync();
+				if (!archived)
 				{
 					Toast.MakeText(this, GetString(Resource.String.error_message), ToastLength.Long).Show();
 					return;
 				}
-				var test2 = await _userService.DestroyLocalDataAsync();
+				await _userService.DestroyLocalDataAsync();
 				StartActivity(intent);
 				FinishAffinity();
 			};
@@ -373,9 +373,7 @@ namespace TelriRel.Droid.Activities
 		private async Task<bool> StoreLanguage(Locale locale)
 		{
 			Toast.MakeText(Android.App.Application.Context, _savingMessage, ToastLength.Long).Show();
-			var success = await _userService.ChangeApplicationLanguageAsync(locale.Language);
-
-			return success;
+			return await _userService.ChangeApplicationLanguageAsync(locale.Language);
 		}
 
 		private async Task UpdateReminderSettingsAsync()
