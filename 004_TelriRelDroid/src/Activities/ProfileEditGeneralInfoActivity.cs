@@ -44,11 +44,10 @@ namespace TelriRel.Droid.Activities
 
         public void OnDateSet(DatePicker view, int year, int month, int dayOfMonth)
         {
-            string selectedDate;
             // DatePicker months run 0-11, so month + 1 is needed for DateTime; the text is written
             // in the current culture's short date format, which DateTime.Parse in the save and
             // validation paths reads back.
-            FindViewById<EditText>(Resource.Id.profile_general_input_dateOfBirth).Text = selectedDate = new DateTime(year, month + 1, dayOfMonth).ToShortDateString();
+            FindViewById<EditText>(Resource.Id.profile_general_input_dateOfBirth).Text = new DateTime(year, month + 1, dayOfMonth).ToShortDateString();
         }
 
         protected async override void OnCreate(Bundle savedInstanceState)
@@ -134,10 +133,10 @@ namespace TelriRel.Droid.Activities
                 // The picker opens on the stored birth date only when the profile passed
                 // validation; otherwise it opens on today's UTC date, with the month shifted to
                 // the picker's 0-based range.
-                var date = profileValid ? user.UserProfile.DateOfBirth.Value.Year : DateTime.UtcNow.Year;
+                var year = profileValid ? user.UserProfile.DateOfBirth.Value.Year : DateTime.UtcNow.Year;
                 var month = profileValid ? user.UserProfile.DateOfBirth.Value.Month - 1 : DateTime.UtcNow.Month - 1;
                 var day = profileValid ? user.UserProfile.DateOfBirth.Value.Day : DateTime.UtcNow.Day;
-                var dateSelectModal = new DatePickerDialog(this, this, date, month, day);
+                var dateSelectModal = new DatePickerDialog(this, this, year, month, day);
                 dateSelectModal.Show();
             };
 
@@ -187,9 +186,9 @@ namespace TelriRel.Droid.Activities
                     user.UserProfile.TargetWeight = targetField.Text.ParseFloatInput();
                     user.UserProfile.DateOfBirth = DateTime.Parse(dateOfBirthField.Text);
 
-                    var _ = await _userService.UpdateProfileAsync(user);
+                    await _userService.UpdateProfileAsync(user);
                     
-                    var __ = await _userService.StoreUserWeightHistoryAsync(user.UserProfile.Weight.Value);
+                    await _userService.StoreUserWeightHistoryAsync(user.UserProfile.Weight.Value);
 
                     // The user moves to the next phase when there is no valid phase, when in "LH"
                     // the weight text differs from the target text, or when in "DIET" the weight
@@ -200,13 +199,13 @@ namespace TelriRel.Droid.Activities
                         var nextPhase = await _userService.GetNextPhaseAsync();
                         var userId = await _userService.GetStoredUserIdAsync();
                         var updatedPhase = await _userService.ChangeUserPhaseAsync(userId, nextPhase);
-                        var ____ = await _userService.StoreCurrentPhaseAsync(nextPhase, updatedPhase);
+                        await _userService.StoreCurrentPhaseAsync(nextPhase, updatedPhase);
                     }
 
                     // The result is not used here; the call runs after the profile update so it
                     // works from the saved weight and target.
                     await _userService.GetDailyCalorieIntakeAsync(user.UserProfile.UserId);
-                    var activityFactor = user.UserProfile.ActivityFactor.HasValue;
+                    var hasActivityFactor = user.UserProfile.ActivityFactor.HasValue;
 
                     // redirect
                     Type nextActivity = null;
@@ -221,19 +220,19 @@ namespace TelriRel.Droid.Activities
                     {
                         nextActivity = typeof(TelradorReasonsActivity);
                     }
-                    if (!activityFactor || !phaseValid)
+                    if (!hasActivityFactor || !phaseValid)
                     {
                         nextActivity = typeof(ProfileEditActivityFactorActivity);
                     }
-                    if (activityFactor && phaseValid && questionnaireValid && userReasonsValid)
+                    if (hasActivityFactor && phaseValid && questionnaireValid && userReasonsValid)
                     {
                         nextActivity = typeof(ProfileSectionActivity);
                     }
                 
                     // Finish removes this screen from the back stack, so Back on the next screen
                     // does not return to this form.
-                    var activity = new Intent(this, nextActivity);
-                    StartActivity(activity);
+                    var intent = new Intent(this, nextActivity);
+                    StartActivity(intent);
                     Finish();
                 }
                 else
@@ -258,12 +257,12 @@ namespace TelriRel.Droid.Activities
         /// </summary>
         private void AddGendersToGenderSelect(Spinner selectField)
         {
-            var dataSource = new List<string>() {
+            var genders = new List<string>() {
                 GetText(Resource.String.select_gender_man),
                 GetText(Resource.String.select_gender_woman)
             };
 
-            var adapter = new ArrayAdapter<string>(this, Resource.Layout.spinner_item, dataSource);
+            var adapter = new ArrayAdapter<string>(this, Resource.Layout.spinner_item, genders);
 
             selectField.Adapter = adapter;
         }
@@ -282,25 +281,25 @@ namespace TelriRel.Droid.Activities
             var targetValidationText = FindViewById<TextView>(Resource.Id.profile_general_validation_target);
 
             var selectedGender = genderSelect.SelectedItem.ToString();
-            var dataSource = GetText(Resource.String.select_gender_man);
-            var dataSource2 = GetText(Resource.String.select_gender_woman);
+            var man = GetText(Resource.String.select_gender_man);
+            var woman = GetText(Resource.String.select_gender_woman);
 
             // An empty date counts as age 0, so it also fails the age rule; the empty-field
             // message is chosen below.
-            var dateOfBirthInput = string.IsNullOrEmpty(dateOfBirth.Text) ? 0 : _base.GetUserAge(DateTime.Parse(dateOfBirth.Text));
+            var userAge = string.IsNullOrEmpty(dateOfBirth.Text) ? 0 : _base.GetUserAge(DateTime.Parse(dateOfBirth.Text));
 
-            var isNameValid = !string.IsNullOrEmpty(name.Text) && name.Text.Length > 0 ? true : false;
-            var isGenderValid = selectedGender == dataSource2 || selectedGender == dataSource ? true : false;
+            var isNameValid = !string.IsNullOrEmpty(name.Text) && name.Text.Length > 0;
+            var isGenderValid = selectedGender == woman || selectedGender == man;
             var isDateOfBirthValid = !string.IsNullOrEmpty(dateOfBirth.Text);
             // The user must be at least 18 years old, by the age the base helper computes.
-            var isUserAboveAge = dateOfBirthInput >= 18 ? true : false;
+            var isUserAboveAge = userAge >= 18;
             // Height must be a whole number below 250; a decimal or non-numeric entry is invalid.
-            var isHeightValid = int.TryParse(height.Text, out var heightInput) && heightInput < 250 ? true : false;
+            var isHeightValid = int.TryParse(height.Text, out var heightInput) && heightInput < 250;
             // Weight must parse and be below 300, with no lower bound.
-            var isWeightValid = weight.Text.ParseFloatInput() < 300 && weight.Text.ParseFloatInput() is not null ? true : false;
-            var isTargetFilled = !string.IsNullOrEmpty(target.Text) ? true : false;
+            var isWeightValid = weight.Text.ParseFloatInput() < 300 && weight.Text.ParseFloatInput() is not null;
+            var isTargetFilled = !string.IsNullOrEmpty(target.Text);
             // The target weight must parse and be above 35.
-            var isTargetValid = isTargetFilled && target.Text.ParseFloatInput() > 35 && target.Text.ParseFloatInput() is not null ? true : false;
+            var isTargetValid = isTargetFilled && target.Text.ParseFloatInput() > 35 && target.Text.ParseFloatInput() is not null;
 
             // Only one message is set for each field, either "not filled" or "invalid"; whether it
             // is shown is decided below.
