@@ -73,8 +73,8 @@ namespace TelriRel.Droid.Activities
                 if (weight <= user.UserProfile.TargetWeight)
                 {
                     var nextPhase = await _userService.GetNextPhaseAsync();
-                    var changePhase = await _userService.ChangeUserPhaseAsync(await _userService.GetStoredUserIdAsync(), nextPhase);
-                    await _userService.StoreCurrentPhaseAsync(nextPhase, changePhase);
+                    var userPhase = await _userService.ChangeUserPhaseAsync(await _userService.GetStoredUserIdAsync(), nextPhase);
+                    await _userService.StoreCurrentPhaseAsync(nextPhase, userPhase);
                 }
 
                 await _userService.GetDailyCalorieIntakeAsync(user.Id);

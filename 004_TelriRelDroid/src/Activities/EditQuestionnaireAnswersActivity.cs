@@ -148,8 +148,8 @@ namespace TelriRel.Droid.Activities
                 return false;
             }
 
-            var isAnswerGiven = _answers.FirstOrDefault(x => x.QuestionId == id);
-            return isAnswerGiven?.Answer ?? false;
+            var answer = _answers.FirstOrDefault(x => x.QuestionId == id);
+            return answer?.Answer ?? false;
         }
 
         private async System.Threading.Tasks.Task UpdateNotificationSettingsAsync()
@@ -175,16 +175,11 @@ namespace TelriRel.Droid.Activities
         {
             public bool Equals(QuestionCategory x, QuestionCategory y)
             {
-                if (x.Abrv == y.Abrv)
-                {
-                    return true;
-                }
-
-                return false;
+                return x.Abrv == y.Abrv;
             }
-            public int GetHashCode(QuestionCategory codeh)
+            public int GetHashCode(QuestionCategory category)
             {
-                return codeh.Abrv.GetHashCode();
+                return category.Abrv.GetHashCode();
             }
         }
     }

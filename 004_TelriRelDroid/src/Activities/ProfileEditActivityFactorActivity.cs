@@ -189,30 +189,30 @@ namespace TelriRel.Droid.Activities
                     user.UserProfile.ActivityFactorSport = activityFactorSportValue;
                     user.UserProfile.ActivityFactorWork = activityFactorWorkValue;
 
-                    var updatedUser = await _userService.UpdateProfileAsync(user);
+                    await _userService.UpdateProfileAsync(user);
 
                     // An invalid phase is advanced to the next phase after the profile is saved.
                     if (!phaseValid)
                     {
                         var nextPhase = await _userService.GetNextPhaseAsync();
                         var newUserPhase = await _userService.ChangeUserPhaseAsync(await _userService.GetStoredUserIdAsync(), nextPhase);
-                        var phaseChanged = await _userService.StoreCurrentPhaseAsync(nextPhase, newUserPhase);
+                        await _userService.StoreCurrentPhaseAsync(nextPhase, newUserPhase);
                     }
 
 
 
-                    var intentType = typeof(ProfileSectionActivity);
+                    var activityType = typeof(ProfileSectionActivity);
                     // Reasons are checked last, so they take priority over the questionnaire when
                     // both are incomplete.
                     if (!questionnaireValid)
                     {
-                        intentType = typeof(QuestionnaireActivity);
+                        activityType = typeof(QuestionnaireActivity);
                     }
                     if (!userReasonsValid)
                     {
-                        intentType = typeof(TelradorReasonsActivity);
+                        activityType = typeof(TelradorReasonsActivity);
                     }
-                    var intent = new Intent(this, intentType);
+                    var intent = new Intent(this, activityType);
                     StartActivity(intent);
                     Finish();
                 }

@@ -53,14 +53,14 @@ namespace TelriRel.Droid.Activities
             var heading1 = FindViewById<TextView>(Resource.Id.Heading1);
             var backButton = FindViewById<ImageView>(Resource.Id.toolbarBackButton);
             var phasesLayout = FindViewById<LinearLayout>(Resource.Id.phaseLayout);
-            var text = FindViewById<TextView>(Resource.Id.subHeading);
+            var subHeading = FindViewById<TextView>(Resource.Id.subHeading);
             var saveButton = FindViewById<Button>(Resource.Id.saveButton);
             var discardButton = FindViewById<Button>(Resource.Id.discardButton);
             var progressBar = FindViewById<ProgressBar>(Resource.Id.loadingBar);
 
             var subHeadingCheckList = new List<TextView>()
             {
-                text
+                subHeading
             };
 
             var headingCheckList = new List<TextView>()
@@ -133,7 +133,7 @@ namespace TelriRel.Droid.Activities
 
                     // Stores the new phase locally after the server change, so the day screen,
                     // which reads the stored user, sees it.
-                    var res =  await _userService.StoreCurrentPhaseAsync(phase, userPhase);
+                    await _userService.StoreCurrentPhaseAsync(phase, userPhase);
                 }
 
                 // The day picker always follows, so a phase change is paired with setting the day
@@ -182,17 +182,12 @@ namespace TelriRel.Droid.Activities
         {
             public bool Equals(DietPhase x, DietPhase y)
             {
-                if (x.Id == y.Id)
-                {
-                    return true;
-                }
-
-                return false;
+                return x.Id == y.Id;
             }
 
-            public int GetHashCode(DietPhase codeh)
+            public int GetHashCode(DietPhase phase)
             {
-                return codeh.Id.GetHashCode();
+                return phase.Id.GetHashCode();
             }
         }
     }

@@ -38,8 +38,7 @@ namespace TelriRel.Droid.Activities
         public override void OnBackPressed()
         {
             // Passes the profile section as the destination for the discard-changes prompt.
-            var backIntent = typeof(ProfileSectionActivity);
-            CreateDiscardChangesModal(backIntent);
+            CreateDiscardChangesModal(typeof(ProfileSectionActivity));
         }
 
         protected override async void OnCreate(Bundle savedInstanceState)
@@ -57,14 +56,14 @@ namespace TelriRel.Droid.Activities
             var backButton = FindViewById<ImageView>(Resource.Id.toolbarBackButton);
             var phaseDayText = FindViewById<TextView>(Resource.Id.phaseDayText);
             var phaseDayBar = FindViewById<SeekBar>(Resource.Id.phaseDayBar);
-            var text = FindViewById<TextView>(Resource.Id.subHeading);
+            var subHeading = FindViewById<TextView>(Resource.Id.subHeading);
             var saveButton = FindViewById<Button>(Resource.Id.saveButton);
             var discardButton = FindViewById<Button>(Resource.Id.discardButton);
             var progressBar = FindViewById<ProgressBar>(Resource.Id.loadingBar);
 
             var subHeadingCheckList = new List<TextView>()
             {
-                text
+                subHeading
             };
 
 
@@ -158,17 +157,12 @@ namespace TelriRel.Droid.Activities
         {
             public bool Equals(DietPhase x, DietPhase y)
             {
-                if (x.Id == y.Id)
-                {
-                    return true;
-                }
-
-                return false;
+                return x.Id == y.Id;
             }
 
-            public int GetHashCode(DietPhase codeh)
+            public int GetHashCode(DietPhase phase)
             {
-                return codeh.Id.GetHashCode();
+                return phase.Id.GetHashCode();
             }
         }
     }

@@ -62,11 +62,11 @@ namespace TelriRel.Droid.Activities
 
             var user = await _userService.GetStoredUserAsync();
 
-            var userPhaseAchieved = await _userService.CheckUserPhaseAsync();
+            var phaseValid = await _userService.CheckUserPhaseAsync();
 
             // The modal shows only when the phase check is false and the user already has at least
             // one phase.
-            if (!userPhaseAchieved && (user != null && user.UserPhase != null && user.UserPhase.Count > 0))
+            if (!phaseValid && (user != null && user.UserPhase != null && user.UserPhase.Count > 0))
             {
                 CreateCongratulationsModal(user);
             }
@@ -109,10 +109,9 @@ namespace TelriRel.Droid.Activities
                             waistField.Text.ParseFloatInput();
                     }
 
-                    var response = await _userService.UpdateProfileAsync(user);
+                    await _userService.UpdateProfileAsync(user);
 
-                    var weightUpdated =
-                        await _userService.StoreUserWeightHistoryAsync(user.UserProfile.Weight.Value);
+                    await _userService.StoreUserWeightHistoryAsync(user.UserProfile.Weight.Value);
 
                     // Weight at or below the target (e.g. 64.5 against 65) moves the user to the
                     // next phase; with no target the phase stays.
@@ -122,11 +121,11 @@ namespace TelriRel.Droid.Activities
 
                         // The stored phase is written only after the server change returns, and
                         // takes that result.
-                        var changePhase = await _userService.ChangeUserPhaseAsync(
+                        var userPhase = await _userService.ChangeUserPhaseAsync(
                             await _userService.GetStoredUserIdAsync(),
                             nextPhase);
 
-                        var storePhase = await _userService.StoreCurrentPhaseAsync(nextPhase, changePhase);
+                        await _userService.StoreCurrentPhaseAsync(nextPhase, userPhase);
                     }
 
                     // Calories are refreshed after any phase change, so the new value reflects the
@@ -183,13 +182,13 @@ namespace TelriRel.Droid.Activities
 
         private bool ValidateData(EditText weight, EditText hipField, EditText waistField)
         {
-            var errorMessage0 = FindViewById<TextView>(Resource.Id.errorMessage0);
+            var errorMessage = FindViewById<TextView>(Resource.Id.errorMessage0);
 
             // Only weight is checked, and only that it is under 300; hip and waist are not
             // validated.
             var validWeight = weight.Text.ParseFloatInput() < 300;
 
-            _base.SetInputInvalidMessageVisibility(weight, errorMessage0, validWeight);
+            _base.SetInputInvalidMessageVisibility(weight, errorMessage, validWeight);
 
             return validWeight;
         }
