@@ -69,10 +69,9 @@ namespace TelriRel.Droid.Activities
                 _isLoading = true;
                 if (!_hasFinished)
                 {
-                    bool answer = wentRight;
                     // Not awaited, so _isLoading is cleared again within this call and only guards
                     // against re-entry during it.
-                    _ = StoreAnswerAsync(answer, _questionIndex);
+                    _ = StoreAnswerAsync(wentRight, _questionIndex);
                     NextQuestion(wentLeft);
                     _ = LoadDataOrFinishAsync();
                 }
@@ -138,14 +137,14 @@ namespace TelriRel.Droid.Activities
             {
                 subtitleLabel
             };
-            var buttonLabes = new List<TextView>
+            var buttonLabels = new List<TextView>
             {
                 titleLabel,
                 yesButton,
                 noButton
             };
 
-            _base.SetHeadingTypeFace(subheadingLabels, buttonLabes);
+            _base.SetHeadingTypeFace(subheadingLabels, buttonLabels);
 
             _itemLayout.SetOnTouchListener(this);
             // The handlers below are attached only after both awaits complete, so taps before
@@ -161,8 +160,7 @@ namespace TelriRel.Droid.Activities
                 _isLoading = true;
                 if (!_hasFinished)
                 {
-                    bool answer = true;
-                    await StoreAnswerAsync(answer, _questionIndex);
+                    await StoreAnswerAsync(true, _questionIndex);
                     // Yes animates the card to the right and no to the left, matching the swipe
                     // directions.
                     NextQuestion(false);
@@ -175,8 +173,7 @@ namespace TelriRel.Droid.Activities
                 _isLoading = true;
                 if (!_hasFinished)
                 {
-                    bool answer = false;
-                    await StoreAnswerAsync(answer, _questionIndex);
+                    await StoreAnswerAsync(false, _questionIndex);
                     NextQuestion(true);
                     await LoadDataOrFinishAsync();
                 }
@@ -243,11 +240,11 @@ namespace TelriRel.Droid.Activities
         {
             // The index is passed in rather than read from the field so the answer stays tied to
             // the question shown when it was given.
-            var ID = _questionList[questionIndex].Id;
+            var questionId = _questionList[questionIndex].Id;
 
             var answerDTO = new UserAnswerBindingDTO
             {
-                ReferenceId = ID,
+                ReferenceId = questionId,
                 Answer = answer
             };
 

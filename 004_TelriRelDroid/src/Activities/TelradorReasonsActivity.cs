@@ -77,7 +77,7 @@ namespace TelriRel.Droid.Activities
             }
             _base.SetHeadingTypeFace(subheadingLabels, buttonLabels);
 
-            var telradorReasonsSucess = await _userService.StoreTelradorReasonsAsync();
+            await _userService.StoreTelradorReasonsAsync();
 
             var user = await _userService.GetStoredUserAsync();
             // Only reasons answered true start selected; this list is then changed in place by the
@@ -86,10 +86,9 @@ namespace TelriRel.Droid.Activities
 
             _reasonsList = await _userService.GetTelradorReasonsAsync();
 
-            var questionAnswersValid = await _userService.CheckUserQuestionAnswersAsync();
             // Read once at load; a questionnaire saved after this point is not seen by the
             // continue handler.
-            var questionnaireValid = questionAnswersValid;
+            var questionnaireValid = await _userService.CheckUserQuestionAnswersAsync();
 
             foreach (var item in _reasonsList)
             {
@@ -124,7 +123,7 @@ namespace TelriRel.Droid.Activities
                 // Every shown reason is sent either as selected or as unselected, so deselections
                 // are stored too.
                 var unselectedReasons = _reasonsList.Where(x => !_selectedReasons.Contains(x.Id)).Select(x => x.Id).ToList();
-                var reasonSucess = await _userService.StoreUserReasonsAsync(_selectedReasons, unselectedReasons);
+                await _userService.StoreUserReasonsAsync(_selectedReasons, unselectedReasons);
 
                 if (_isEditAction)
                 {
