@@ -114,15 +114,15 @@ namespace TelriRel.Droid.Activities
                         // locale on the account, the device language is saved to it; otherwise a
                         // different account locale switches the app, where any value other than
                         // "en" gives German.
-                        var deviceLanguage = Resources.Configuration.Locale;
+                        var deviceLocale = Resources.Configuration.Locale;
 
                         if (user.Locale == null && tokenStored)
                         {
-                            user.Locale = deviceLanguage.Language;
+                            user.Locale = deviceLocale.Language;
 
-                            await _userService.ChangeApplicationLanguageAsync(deviceLanguage.Language, user.Email);
+                            await _userService.ChangeApplicationLanguageAsync(deviceLocale.Language, user.Email);
                         }
-                        else if(deviceLanguage.Language != user.Locale && tokenStored)
+                        else if(deviceLocale.Language != user.Locale && tokenStored)
                         {
                             Resources.Configuration.SetLocale(user.Locale == "en" ? Locale.English : Locale.German);
                             Resources.UpdateConfiguration(Resources.Configuration, Resources.DisplayMetrics);
@@ -252,19 +252,19 @@ namespace TelriRel.Droid.Activities
         {
             // Settings are read before defaults are added; a lookup that returned null is read
             // again afterwards, so reminders created by SetDefaultReminders are subscribed too.
-            var inspiratonSettings = await _notificationService.GetCurrentSettingsAsync(ReminderType.Inspiration);
+            var inspirationSettings = await _notificationService.GetCurrentSettingsAsync(ReminderType.Inspiration);
             var workoutSettings = await _notificationService.GetCurrentSettingsAsync(ReminderType.Workout);
 
-            var firebaseID = FirebaseInstanceId.Instance.Token;
+            var firebaseId = FirebaseInstanceId.Instance.Token;
 
-            await SetDefaultReminders(_localSettingsService, _notificationService, workoutSettings, inspiratonSettings, firebaseID);
-            inspiratonSettings ??= await _notificationService.GetCurrentSettingsAsync(ReminderType.Inspiration);
+            await SetDefaultReminders(_localSettingsService, _notificationService, workoutSettings, inspirationSettings, firebaseId);
+            inspirationSettings ??= await _notificationService.GetCurrentSettingsAsync(ReminderType.Inspiration);
             workoutSettings ??= await _notificationService.GetCurrentSettingsAsync(ReminderType.Workout);
 
             // Subscribe Firebase Topic for Android
-            if (inspiratonSettings is not null)
+            if (inspirationSettings is not null)
             {
-                FirebaseMessaging.Instance.SubscribeToTopic(inspiratonSettings.FirebaseTopic);
+                FirebaseMessaging.Instance.SubscribeToTopic(inspirationSettings.FirebaseTopic);
             }
 
             if (workoutSettings is not null)
@@ -315,12 +315,12 @@ namespace TelriRel.Droid.Activities
         // Logs a generic "CustomEvent" whose event_type parameter marks it as a sign-in.
         private void ActivateAnalytics()
         {
-            FirebaseAnalytics mFirebaseAnalytics = FirebaseAnalytics.GetInstance(this);
+            FirebaseAnalytics firebaseAnalytics = FirebaseAnalytics.GetInstance(this);
             var bundle = new Bundle();
 
             bundle.PutString("event_type", "Sign in");
                         
-            mFirebaseAnalytics.LogEvent("CustomEvent", bundle);
+            firebaseAnalytics.LogEvent("CustomEvent", bundle);
         }
     }
 }
