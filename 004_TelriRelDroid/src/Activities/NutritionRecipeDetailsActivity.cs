@@ -104,11 +104,11 @@ namespace TelriRel.Droid.Activities
                 textProt
             };
 
-            List<TextView> textViewsRoboto = new List<TextView> {
+            List<TextView> sectionHeadings = new List<TextView> {
                 ingredientsText, equipmentText, processesText, mealsText
             };
 
-            _base.SetHeadingTypeFace(numberViews, textViewsRoboto);
+            _base.SetHeadingTypeFace(numberViews, sectionHeadings);
 
             var userId = await _userService.GetStoredUserIdAsync();
             var item = await _recipeService.GetRecipeDTOAsync(userId, id, _currentHour);
@@ -161,13 +161,13 @@ namespace TelriRel.Droid.Activities
             {
                 // Scale factor per 100 units, e.g. 250 becomes 2.5; a 12 g element then
                 // contributes 30 g.
-                var ingredientMlAmount = item.CalculatedAmount / 100;
+                var ingredientAmountFactor = item.CalculatedAmount / 100;
                 var ingredientElements = item.Ingredient.IngredientElements;
 
                 foreach (var element in ingredientElements)
                 {
                     var nutritionElement = element.NutritionalElement;
-                    var currentElementAmount = element.ElementAmount * ingredientMlAmount;
+                    var currentElementAmount = element.ElementAmount * ingredientAmountFactor;
 
                     // Elements of any other type are ignored.
                     switch (nutritionElement.Type.Abrv)

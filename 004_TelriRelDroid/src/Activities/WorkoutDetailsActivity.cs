@@ -162,8 +162,8 @@ namespace TelriRel.Droid.Activities
 
             // Exercises are shown in Id order, not in the order the service returns them.
             var workoutExercises = item.WorkoutExercise.OrderBy(x => x.Id).ToList();
-            var user = await _userService.GetStoredUserIdAsync();
-            var workouts = await _userService.GetUserWorkoutHistory(user);
+            var userId = await _userService.GetStoredUserIdAsync();
+            var workouts = await _userService.GetUserWorkoutHistory(userId);
             var workoutStarted = item.WorkoutStarted;
 
             var exercisesImage = FindViewById<ImageView>(Resource.Id.exercises_image);
@@ -174,12 +174,12 @@ namespace TelriRel.Droid.Activities
             var introTextView = FindViewById<TextView>(Resource.Id.text_intro);
             var mainLayout = FindViewById<LinearLayout>(Resource.Id.layout_exercises);
             var countTextView = FindViewById<TextView>(Resource.Id.text_count);
-            var feedbackViews = FindViewById<TextView>(Resource.Id.text_feedback);
+            var feedbackTextView = FindViewById<TextView>(Resource.Id.text_feedback);
 
             // The start result is not checked; the player opens and this screen closes either way.
             startButton.Click += async (a, c) =>
             {
-                var success = await _exerciseService.StartUserWorkoutAsync(item.Id);
+                await _exerciseService.StartUserWorkoutAsync(item.Id);
 
                 var intent = new Intent(this, typeof(WorkoutPlayerActivity));
                 StartActivity(intent);
@@ -205,7 +205,7 @@ namespace TelriRel.Droid.Activities
             countTextView.Text += $" ({item.WorkoutExercise.Count})";
             // Length assumes one minute per exercise per cycle, e.g. 3 cycles × 6 exercises shows
             // "18 min".
-            feedbackViews.Text = $"{item.Cycles * item.WorkoutExercise.Count} min";
+            feedbackTextView.Text = $"{item.Cycles * item.WorkoutExercise.Count} min";
 
             startButton.Visibility = ViewStates.Visible;
             // Equipment must be drawn after this await, since GetExercises fills _equipmentList.
