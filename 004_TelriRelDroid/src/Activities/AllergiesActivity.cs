@@ -71,7 +71,7 @@ namespace TelriRel.Droid.Activities
 
             updateButton.Click += async (a, c) => 
             {
-                bool isSuccess = await _userService.UpdateUserAllergiesAsync(_selectedAllergens.ToArray());
+                await _userService.UpdateUserAllergiesAsync(_selectedAllergens.ToArray());
                 var intent = new Intent(this, typeof(ProfileSectionActivity));
                 StartActivity(intent);
             };

@@ -33,9 +33,9 @@ namespace TelriRel.Droid.Activities
             // Nothing happens on tap while still offline; the screen stays until a check succeeds.
             button.Click += (o, e) =>
             {
-                var retry = CheckConnection();
+                var connected = CheckConnection();
 
-                if (retry)
+                if (connected)
                 {
                     // The flag is cleared before restarting so a later connection failure can open
                     // this screen again.

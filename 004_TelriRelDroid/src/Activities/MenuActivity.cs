@@ -112,7 +112,7 @@ namespace TelriRel.Droid.Activities
             var supplementsIconId = Resource.Drawable.ic_menu_my_supplements;
             var progressIconId = Resource.Drawable.ic_menu_progress;
             var settingsIconId = Resource.Drawable.setting;
-            var logoutId = Resource.Drawable.ic_menu_log_out;
+            var logoutIconId = Resource.Drawable.ic_menu_log_out;
             // Imprint and terms of service share this icon.
             var lockIconId = Resource.Drawable.ic_landing_review;
 
@@ -205,7 +205,7 @@ namespace TelriRel.Droid.Activities
             settingsIcon.SetImageResource(settingsIconId);
             imprintIcon.SetImageResource(lockIconId);
             termsOfServiceIcon.SetImageResource(lockIconId);
-            logoutIcon.SetImageResource(logoutId);
+            logoutIcon.SetImageResource(logoutIconId);
       
             // Rows appear in this order, with logout last.
             parentLayout.AddView(supplementStack);

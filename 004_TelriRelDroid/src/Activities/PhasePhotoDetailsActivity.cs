@@ -156,14 +156,14 @@ namespace TelriRel.Droid.Activities
                 counter
             };
 
-            var deleteCheckList = new List<TextView>()
+            var phaseCheckList = new List<TextView>()
             {
                 currentPhaseValue
             };
 
             // The checklists are passed positionally, so the order of these two arguments decides
             // which typeface each view gets.
-            _base.SetHeadingTypeFace(deleteCheckList, counterChecklist);
+            _base.SetHeadingTypeFace(phaseCheckList, counterChecklist);
 
             deleteButton.Click += (s, e) =>
             {
