@@ -82,7 +82,7 @@ namespace TelriRel.Droid.Activities
             var user = await _userService.GetStoredUserAsync();
             // Only reasons answered true start selected; this list is then changed in place by the
             // item taps.
-            _selectedReasons = user.UserReasons.Where(x => x.Answer == true).Select(x => x.ReasonId).ToList();
+            _selectedReasons = user.UserReasons.Where(x => x.Answer).Select(x => x.ReasonId).ToList();
 
             _reasonsList = await _userService.GetTelradorReasonsAsync();
 

@@ -164,7 +164,6 @@ namespace TelriRel.Droid.Activities
             var workoutExercises = item.WorkoutExercise.OrderBy(x => x.Id).ToList();
             var userId = await _userService.GetStoredUserIdAsync();
             var workouts = await _userService.GetUserWorkoutHistory(userId);
-            var workoutStarted = item.WorkoutStarted;
 
             var exercisesImage = FindViewById<ImageView>(Resource.Id.exercises_image);
             var startButton = FindViewById<Button>(Resource.Id.start_workout_button);
