@@ -247,8 +247,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<Exercise> items = await _exerciseService.FilterByNameAsync(pagingDto);
-			var exercises = items;
-			await AddExerciseItems(parentLayout, inflater, exercises);
+			await AddExerciseItems(parentLayout, inflater, items);
 			return items?.PagingInfo;
 		}
 
@@ -340,8 +339,7 @@ namespace TelriRel.Droid.Fragments
 			foreach (var mediaFile in attachments)
 			{
 				var isImage = mediaFile.MediaFile.Type == MediaType.Image;
-				View view;
-				view = inflater.Inflate(Resource.Layout.video_thumbnail, galleryLayout, false);
+				View view = inflater.Inflate(Resource.Layout.video_thumbnail, galleryLayout, false);
 				var button = view.FindViewById<LinearLayout>(Resource.Id.content_card_button);
 				var mediaThumbnail = view.FindViewById<ImageView>(Resource.Id.video_thumbnail);
 
@@ -382,8 +380,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<Recipe> items = await _recipeService.GetRecipeFavoritesAsync(await _userService.GetStoredUserIdAsync(), pagingDto);
-			var recipes = items;
-			await AddMealItems(parentLayout, inflater, recipes, null, null, true, noImage);
+			await AddMealItems(parentLayout, inflater, items, null, null, true, noImage);
 			return items?.PagingInfo;
 		}
 
@@ -416,8 +413,7 @@ namespace TelriRel.Droid.Fragments
 					}
 				}
 			}
-			var items = await _recipeService.GetRecipeIdeasAsync(await _userService.GetStoredUserIdAsync(), currentHour);
-			var recipes = items;
+			var recipes = await _recipeService.GetRecipeIdeasAsync(await _userService.GetStoredUserIdAsync(), currentHour);
 			await AddMealItems(parentLayout, inflater, null, recipes, currentHour, false, false, fromActivity);
 		}
 
@@ -511,8 +507,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<Recipe> items = await _recipeService.FilterByNameAsync(pagingDto);
-			var recipes = items;
-			await AddMealItems(parentLayout, inflater, recipes, null, null, false, noImage);
+			await AddMealItems(parentLayout, inflater, items, null, null, false, noImage);
 			return items?.PagingInfo;
 		}
 
@@ -525,16 +520,14 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			var items = await _motivationService.GetMotivationFavoritesAsync(await _userService.GetStoredUserIdAsync(), pagingDto);
-			var motivations = items;
-			await AddMotivationItems(parentLayout, inflater, motivations, null, true);
+			await AddMotivationItems(parentLayout, inflater, items, null, true);
 			return items?.PagingInfo;
 		}
 
 		public async Task AddMotivationIdea(LinearLayout parentLayout, LayoutInflater inflater,
 			PagingParamsDTO pagingDto = null, bool fromActivity = false)
 		{
-			var items = await _motivationService.GetMotivationIdeasAsync(await _userService.GetStoredUserIdAsync());
-			var motivations = items;
+			var motivations = await _motivationService.GetMotivationIdeasAsync(await _userService.GetStoredUserIdAsync());
 			await AddMotivationItems(parentLayout, inflater, null, motivations, false, fromActivity);
 		}
 
@@ -639,8 +632,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<MotivationalMessageDTO> items = await _motivationService.FilterByNameAsync(pagingDto);
-			var motivations = items;
-			await AddMotivationItems(parentLayout, inflater, motivations, null, false, false, noImage);
+			await AddMotivationItems(parentLayout, inflater, items, null, false, false, noImage);
 			return items?.PagingInfo;
 		}
 
@@ -782,8 +774,7 @@ namespace TelriRel.Droid.Fragments
 
 		public async Task AddWorkoutIdea(LinearLayout parentLayout, LayoutInflater inflater, Type activityType = null)
 		{
-			var items = await _exerciseService.GetWorkoutIdeaAsync(await _userService.GetStoredUserIdAsync(), false);
-			var workout = items;
+			var workout = await _exerciseService.GetWorkoutIdeaAsync(await _userService.GetStoredUserIdAsync(), false);
 			await AddWorkoutItem(parentLayout, inflater, workout, activityType);
 		}
 
@@ -911,8 +902,7 @@ namespace TelriRel.Droid.Fragments
 			// This gives the share of elapsed time, as a percentage truncated toward zero. For
 			// example, 3.5 days into a 14-day phase gives (3.5 / 14) * 100 = 25. The value goes
 			// past 100 once the end date has passed and is negative before the start date.
-			var progress = (int)((daysLeft / totalPhaseDays) * 100);
-			return progress;
+			return (int)((daysLeft / totalPhaseDays) * 100);
 		}
 		public string GetPhaseRemainingDays(UserPhase phase)
 		{
@@ -1027,8 +1017,7 @@ namespace TelriRel.Droid.Fragments
 			try
 			{
 				Bitmap bitmap = BitmapFactory.DecodeFile(path, options);
-				var logo = LoadDrawableFromBitmap(bitmap);
-				return logo;
+				return LoadDrawableFromBitmap(bitmap);
 			}
 			catch (Exception e)
 			{
@@ -1088,8 +1077,7 @@ namespace TelriRel.Droid.Fragments
 			{
 				// Scaling to the same width and height produces a new bitmap copy of the same
 				// size. No rotation happens here.
-				var rotatedPicture = Bitmap.CreateScaledBitmap(bitmap, bitmap.Width, bitmap.Height, true);
-				return rotatedPicture;
+				return Bitmap.CreateScaledBitmap(bitmap, bitmap.Width, bitmap.Height, true);
 			}
 			catch (Exception e)
 			{
