@@ -96,8 +96,8 @@ namespace TelriRel.Droid.Fragments
 		public async Task AddDailyProductPlanSectionAsync(LinearLayout parentLayout, LayoutInflater inflater)
 		{
 			var dailyProductPlanLayout = parentLayout.FindViewById<LinearLayout>(Resource.Id.daily_product_plan_layout);
-			var supplements = await _supplementService.GetAllAsync(await _userService.GetStoredUserIdAsync()) as IList<Supplement>;
-			if (supplements == null || supplements?.Count == 0)
+			var supplements = await _supplementService.GetAllAsync(await _userService.GetStoredUserIdAsync());
+			if (supplements == null || supplements.Count == 0)
 			{
 				View emptySectionView = inflater.Inflate(Resource.Layout.empty_item, dailyProductPlanLayout, false);
 				dailyProductPlanLayout.AddView(emptySectionView);
@@ -107,7 +107,7 @@ namespace TelriRel.Droid.Fragments
 			// Sorting by OrderIndex decides both the button order and which item is picked on
 			// setup.
 			supplements = supplements.OrderBy(x => x.OrderIndex).ToList();
-			var firstItem = supplements?.FirstOrDefault();
+			var firstItem = supplements.FirstOrDefault();
 			var productName = parentLayout.FindViewById<TextView>(Resource.Id.product_name);
 			var dailyUsage = parentLayout.FindViewById<TextView>(Resource.Id.daily_usage);
 			var usageNotes = parentLayout.FindViewById<TextView>(Resource.Id.usage_notes);
@@ -681,7 +681,7 @@ namespace TelriRel.Droid.Fragments
 
 				// The day counter is 1-based. A phase that started 36 hours ago has Days = 1, so
 				// the text reads day 2.
-				var currentTotalDays = ((DateTimeOffset)DateTime.UtcNow - phase.StartDate).Days + 1;
+				var currentTotalDays = (DateTime.UtcNow - phase.StartDate).Days + 1;
 				var daysText = phase.Phase.Abrv == "LH"
 					? string.Format("{0} {1}", GetText(Resource.String.day_counter), currentTotalDays.ToString())
 					: GetText(Resource.String.day_counter) + " " + currentTotalDays + "/" + phase.Phase.DurationInDays.ToString();
@@ -898,7 +898,7 @@ namespace TelriRel.Droid.Fragments
 		public int GetPhaseProgress(UserPhase phase)
 		{
 			var totalPhaseDays = (phase.EndDate - phase.StartDate).TotalDays;
-			var daysLeft = ((DateTimeOffset)DateTime.UtcNow - phase.StartDate).TotalDays;
+			var daysLeft = (DateTime.UtcNow - phase.StartDate).TotalDays;
 			// This gives the share of elapsed time, as a percentage truncated toward zero. For
 			// example, 3.5 days into a 14-day phase gives (3.5 / 14) * 100 = 25. The value goes
 			// past 100 once the end date has passed and is negative before the start date.
@@ -1342,7 +1342,7 @@ namespace TelriRel.Droid.Fragments
 			var activeConnection = connectivityManager.ActiveNetworkInfo;
 			// With no active network, the app opens the connection check screen and closes the
 			// host activity before returning false.
-			var isOnline = activeConnection != null ? activeConnection.IsConnected : false;
+			var isOnline = activeConnection != null && activeConnection.IsConnected;
 			if (!isOnline)
 			{
 				var intent = new Intent(Application.Context, typeof(CheckConnectionActivity));
