@@ -118,7 +118,7 @@ namespace TelriRel.Droid.Fragments
 			var subheadings = new List<TextView> { productName, dailyUsage };
 			SetHeadingTypeFace(null, subheadings);
 			var buttonLayoutList = new List<LinearLayout>();
-			var supplementButtonDTO = new List<DailyProductPlanButtonDTO>();
+			var supplementButtons = new List<DailyProductPlanButtonDTO>();
 
 			foreach (var item in supplements)
 			{
@@ -168,7 +168,7 @@ namespace TelriRel.Droid.Fragments
 				supplementDto.ActiveResource = activeResource;
 				supplementDto.DefaultResource = defaultResource;
 				supplementDto.ImageView = buttonImage;
-				supplementButtonDTO.Add(supplementDto);
+				supplementButtons.Add(supplementDto);
 				buttonLayoutList.Add(buttonLayout);
 				// Each supplement button shows its own item's details and turns itself active. It
 				// also resets the background and icon of every other button, so exactly one is
@@ -182,7 +182,7 @@ namespace TelriRel.Droid.Fragments
 					buttonLayout.SetBackgroundResource(layoutActiveResource);
 					foreach (var layout in buttonLayoutList.Where(x => x != buttonLayout))
 						layout.SetBackgroundResource(layoutDefaultResource);
-					foreach (var dto in supplementButtonDTO.Where(x => x.ImageView != buttonImage))
+					foreach (var dto in supplementButtons.Where(x => x.ImageView != buttonImage))
 						dto.ImageView.SetImageResource(dto.DefaultResource);
 				};
 				// The first supplement by OrderIndex is clicked on setup. The detail fields are
@@ -898,11 +898,11 @@ namespace TelriRel.Droid.Fragments
 		public int GetPhaseProgress(UserPhase phase)
 		{
 			var totalPhaseDays = (phase.EndDate - phase.StartDate).TotalDays;
-			var daysLeft = (DateTime.UtcNow - phase.StartDate).TotalDays;
+			var daysElapsed = (DateTime.UtcNow - phase.StartDate).TotalDays;
 			// This gives the share of elapsed time, as a percentage truncated toward zero. For
 			// example, 3.5 days into a 14-day phase gives (3.5 / 14) * 100 = 25. The value goes
 			// past 100 once the end date has passed and is negative before the start date.
-			return (int)((daysLeft / totalPhaseDays) * 100);
+			return (int)((daysElapsed / totalPhaseDays) * 100);
 		}
 		public string GetPhaseRemainingDays(UserPhase phase)
 		{
@@ -910,19 +910,19 @@ namespace TelriRel.Droid.Fragments
 			return string.Format("{0} days, {1} hours left in phase",remainingTime.Days, remainingTime.Hours);
 		}
 
-		public async Task GenerateVideoThumbnail(ImageView imageView, string url, long usecond = 30000000L)
+		public async Task GenerateVideoThumbnail(ImageView imageView, string url, long timeUs = 30000000L)
 		{
 			// The frame is extracted on a pool thread and shown on the calling thread, and the
 			// default time of 30,000,000 microseconds is 30 seconds into the video.
-			var b = await Task.Run(() =>
+			var thumbnail = await Task.Run(() =>
 			{
 				var metaRetriever = new MediaMetadataRetriever();
 				metaRetriever.SetDataSource(url, new Dictionary<string, string>());
-				var frame = metaRetriever.GetFrameAtTime(usecond);
+				var frame = metaRetriever.GetFrameAtTime(timeUs);
 				metaRetriever.Release();
 				return frame;
 			});
-			imageView.SetImageBitmap(b);
+			imageView.SetImageBitmap(thumbnail);
 		}
 
 		public object GetProperty<T>(T item, string propertyName) where T : class, new()
