@@ -64,13 +64,13 @@ namespace TelriRel.Droid.Fragments
         {
             // Loading starts within three item heights of the bottom, measured from the second
             // child; with fewer than two children a fixed 500 pixels is used instead.
-            var scrollTreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 3 : 500;
+            var scrollThreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 3 : 500;
             var childView = (View)_scrollView.GetChildAt(_scrollView.ChildCount - 1);
             var diff = childView.Bottom - (_scrollView.Height + _scrollView.ScrollY);
 
             // Paging stops once _page reaches _pageCount, and the _isLoading check keeps several
             // scroll events from requesting the same page at once.
-            if (diff <= scrollTreshold && !_isLoading && _page + 1 <= _pageCount)
+            if (diff <= scrollThreshold && !_isLoading && _page + 1 <= _pageCount)
             {
                 _page++;
                 await (_loadTask = LoadNextPage());

@@ -60,7 +60,7 @@ namespace TelriRel.Droid.Fragments
         {
             // Prefetch threshold is twice the height of the second item, or 500 pixels while fewer
             // than two children exist; the first child may be the spinner.
-            var viewableHeight = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
+            var scrollThreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
 
             View view = _scrollView.GetChildAt(_scrollView.ChildCount - 1);
             // Distance in pixels between the bottom of the content and the bottom of the visible
@@ -69,7 +69,7 @@ namespace TelriRel.Droid.Fragments
                 _scrollView.ScrollY);
 
             // _isLoading keeps repeated scroll events from starting overlapping page loads.
-            if (diff <= viewableHeight && !_isLoading)
+            if (diff <= scrollThreshold && !_isLoading)
             {
                 // _page is only advanced while another page exists, so scrolling past the last
                 // page does nothing.

@@ -61,11 +61,11 @@ namespace TelriRel.Droid.Fragments
         /// </summary>
         public async void OnScrollChanged()
         {
-            var triggerHeigth = _itemLayout.Height - _view.RootView.Height;
-            var anchorPoint = _scrollView.ScrollY < triggerHeigth ? _scrollView.ScrollY : triggerHeigth;
+            var triggerHeight = _itemLayout.Height - _view.RootView.Height;
+            var anchorPoint = _scrollView.ScrollY < triggerHeight ? _scrollView.ScrollY : triggerHeight;
 
             // _isLoading is set while a page loads, here and in LoadData, and cleared when it ends.
-            if (anchorPoint == triggerHeigth && !_isLoading)
+            if (anchorPoint == triggerHeight && !_isLoading)
             {
                 // _page is raised only while another page exists, so it never goes past
                 // _pageCount.

@@ -55,7 +55,7 @@ namespace TelriRel.Droid.Fragments
         {
             // Prefetch threshold is twice the height of the second item, or 500 pixels while fewer
             // than two children exist.
-            var viewableHeight = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
+            var scrollThreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
 
             View view = _scrollView.GetChildAt(_scrollView.ChildCount - 1);
             int diff = view.Bottom - (_scrollView.Height +
@@ -63,7 +63,7 @@ namespace TelriRel.Droid.Fragments
 
             // _isLoading is set only inside LoadData, so a scroll event arriving before that point
             // may also advance _page.
-            if (diff <= viewableHeight && !_isLoading)
+            if (diff <= scrollThreshold && !_isLoading)
             {
                 if (_page + 1 <= _pageCount)
                 {

@@ -57,10 +57,10 @@ namespace TelriRel.Droid.Fragments
         public async void OnScrollChanged()
         {
             // The trigger is the list height minus the root view height.
-            var triggerHeigth = _itemLayout.Height - _view.RootView.Height;
-            var anchorPoint = _scrollView.ScrollY < triggerHeigth ? _scrollView.ScrollY : triggerHeigth;
+            var triggerHeight = _itemLayout.Height - _view.RootView.Height;
+            var anchorPoint = _scrollView.ScrollY < triggerHeight ? _scrollView.ScrollY : triggerHeight;
 
-            if (anchorPoint == triggerHeigth && !_isLoading)
+            if (anchorPoint == triggerHeight && !_isLoading)
             {
                 if (_page + 1 <= _pageCount)
                 {

@@ -52,13 +52,13 @@ namespace TelriRel.Droid.Fragments
         {
             // The buffer is twice the height of the second child, or 500 pixels when the list has
             // fewer than two children.
-            var indexedChildAtBackBuffer = _itemLayout.GetChildAt(1) != null ? (_itemLayout.GetChildAt(1).Height * 2) : 500;
+            var scrollThreshold = _itemLayout.GetChildAt(1) != null ? (_itemLayout.GetChildAt(1).Height * 2) : 500;
             var lastChild = _scrollView.GetChildAt(_scrollView.ChildCount - 1);
             // remainingScroll is the distance in pixels between the visible bottom and the end of
             // the content.
             int remainingScroll = lastChild.Bottom - (_scrollView.Height + _scrollView.ScrollY);
 
-            if (remainingScroll <= indexedChildAtBackBuffer &&
+            if (remainingScroll <= scrollThreshold &&
                 !_isLoading)
             {
                 if (_page + 1 <= _pageCount)

@@ -65,13 +65,13 @@ namespace TelriRel.Droid.Fragments
         public async void OnScrollChanged()
         {
             //if edge
-            int distance = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
+            int scrollThreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
 
             var view = _scrollView.GetChildAt(_scrollView.ChildCount - 1);
 
             int diff = view.Bottom - (_scrollView.Height + _scrollView.ScrollY);
 
-            if (diff <= distance && !_isLoading)
+            if (diff <= scrollThreshold && !_isLoading)
             {
                 if ((_page + 1) <= _pageCount)
                 {
