@@ -65,7 +65,7 @@ namespace TelriRel.Droid.Fragments
             // Loading starts within three item heights of the bottom, measured from the second
             // child; with fewer than two children a fixed 500 pixels is used instead.
             var scrollThreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 3 : 500;
-            var childView = (View)_scrollView.GetChildAt(_scrollView.ChildCount - 1);
+            var childView = _scrollView.GetChildAt(_scrollView.ChildCount - 1);
             var diff = childView.Bottom - (_scrollView.Height + _scrollView.ScrollY);
 
             // Paging stops once _page reaches _pageCount, and the _isLoading check keeps several
@@ -86,9 +86,8 @@ namespace TelriRel.Droid.Fragments
 
             if (result != null)
             {
-                // Integer division rounds down, so 25 items in pages of 10 gives 2; if either
-                // count is null the result falls back to 0.
-                _pageCount = result?.TotalCount / result?.RequestedCount ?? 0;
+                // Integer division rounds down, so 25 items in pages of 10 gives 2.
+                _pageCount = result.TotalCount / result.RequestedCount;
                 // A remainder adds the partial last page: 15 of 10 becomes 2 and 25 of 10 becomes 3.
                 _pageCount = result.TotalCount % result.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }

@@ -94,9 +94,9 @@ namespace TelriRel.Droid.Fragments
             {
                 // Integer division truncates: 25 total with 10 requested gives 2 pages, so a
                 // partial last page is not counted here.
-                _pageCount = pagingInfo != null ? pagingInfo.TotalCount / pagingInfo.RequestedCount : 0;
+                _pageCount = pagingInfo.TotalCount / pagingInfo.RequestedCount;
                 // A remainder adds the partial last page, e.g. 25 total with 10 requested gives 3.
-                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? ++_pageCount : _pageCount;
+                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }
             else
             {

@@ -90,7 +90,7 @@ namespace TelriRel.Droid.Fragments
             {
                 // The page count uses integer division, e.g. 45 total at 20 per page gives 2, and
                 // 10 total at 20 per page gives 0.
-                _pageCount = nutrients.PagingInfo != null ? (nutrients.PagingInfo.TotalCount / nutrients.PagingInfo.RequestedCount) : 0;
+                _pageCount = nutrients.PagingInfo.TotalCount / nutrients.PagingInfo.RequestedCount;
                 // A remainder adds the partial last page, e.g. 45 total at 20 per page gives 3.
                 _pageCount = nutrients.PagingInfo.TotalCount % nutrients.PagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }

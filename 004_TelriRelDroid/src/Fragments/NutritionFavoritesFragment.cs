@@ -84,9 +84,9 @@ namespace TelriRel.Droid.Fragments
             if (pagingInfo != null)
             {
                 // Integer division: 25 total with 10 requested gives 2 pages.
-                _pageCount = pagingInfo != null ? pagingInfo.TotalCount / pagingInfo.RequestedCount : 0;
+                _pageCount = pagingInfo.TotalCount / pagingInfo.RequestedCount;
                 // A remainder adds the partial last page, e.g. 25 total with 10 requested gives 3.
-                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? ++_pageCount : _pageCount;
+                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }
             else
             {
