@@ -65,26 +65,26 @@ namespace TelriRel.Droid.Fragments
         /// </summary>
         private async Task RemoveAllergensInputAsync(LinearLayout parentLayout, View allergiesLayout)
         {
-            var discardCardBtn = await _localSettingsService.CheckAlergensCardDiscardedAsync();
-            if (discardCardBtn)
+            var cardDiscarded = await _localSettingsService.CheckAlergensCardDiscardedAsync();
+            if (cardDiscarded)
             {
                 parentLayout.RemoveView(allergiesLayout);
             }
         }
         private void SetHeadingTypeFaces(View view)
         {
-            var ButtonTitlesHeaders = new List<TextView>()
+            var buttonTitles = new List<TextView>()
             {
                 view.FindViewById<Button>(Resource.Id.AllergiesBtn)
 
             };
-            var StatisticsTitles = new List<TextView>()
+            var mealHeadings = new List<TextView>()
             {
                 view.FindViewById<TextView>(Resource.Id.BreafastHeading),
                 view.FindViewById<TextView>(Resource.Id.LunchHeading),
                 view.FindViewById<TextView>(Resource.Id.DinnerHeading)
             };
-            SetHeadingTypeFace(StatisticsTitles, ButtonTitlesHeaders, null);
+            SetHeadingTypeFace(mealHeadings, buttonTitles, null);
         }
     }
 }

@@ -20,17 +20,17 @@ namespace TelriRel.Droid.Fragments
         private async void PopulateView(View view, LayoutInflater inflater)
         {
             var supplements = await _supplementService.GetAllAsync(await _userService.GetStoredUserIdAsync());
-            LinearLayout satisfaction_container = view.FindViewById<LinearLayout>(Resource.Id.products_container);
+            LinearLayout productsLayout = view.FindViewById<LinearLayout>(Resource.Id.products_container);
             if (supplements.Count == 0)
             {
-                var listEmptyLayout = inflater.Inflate(Resource.Layout.fragment_questionnaire_empty, satisfaction_container, false);
-                satisfaction_container.AddView(listEmptyLayout);
+                var listEmptyLayout = inflater.Inflate(Resource.Layout.fragment_questionnaire_empty, productsLayout, false);
+                productsLayout.AddView(listEmptyLayout);
                 return;
             }
 
             foreach (var item in supplements.OrderBy(x => x.OrderIndex))
             {
-                View layout = inflater.Inflate(Resource.Layout.item_todays_product, satisfaction_container, false);
+                View layout = inflater.Inflate(Resource.Layout.item_todays_product, productsLayout, false);
                 TextView title = layout.FindViewById<TextView>(Resource.Id.title);
                 TextView subTitle = layout.FindViewById<TextView>(Resource.Id.subtitle);
                 TextView note = layout.FindViewById<TextView>(Resource.Id.note);
@@ -43,7 +43,7 @@ namespace TelriRel.Droid.Fragments
                 subTitle.Text = $"{item.QuantityPerDay}X/DAY";
                 note.Text = item.Note;
 
-                satisfaction_container.AddView(layout);
+                productsLayout.AddView(layout);
             }
         }
     }

@@ -136,30 +136,30 @@ namespace TelriRel.Droid.Fragments
             var previousMonth = DateTime.UtcNow.AddMonths(-1).Month;
             var previousMonthYear = DateTime.UtcNow.AddMonths(-1).Year;
             
-            var currentMonthWokrout = view.FindViewById<TextView>(Resource.Id.CurrentMonthWokrout);
+            var currentMonthWorkout = view.FindViewById<TextView>(Resource.Id.CurrentMonthWokrout);
             var lastMonthWorkout = view.FindViewById<TextView>(Resource.Id.LastMonthWorkout);
             var totalWorkout = view.FindViewById<TextView>(Resource.Id.TotalWorkout);
             // The month and the year must both match, so entries from the same month of another
             // year are not counted.
-            currentMonthWokrout.Text = workoutHistory?.Where(x => x.Date.Month == currentMonth && x.Date.Year == thisYear).Where(x => x.WorkoutStarted == true).Count().ToString() ?? "0";
+            currentMonthWorkout.Text = workoutHistory?.Where(x => x.Date.Month == currentMonth && x.Date.Year == thisYear).Where(x => x.WorkoutStarted == true).Count().ToString() ?? "0";
             lastMonthWorkout.Text = workoutHistory?.Where(x => x.Date.Month == previousMonth && x.Date.Year == previousMonthYear).Where(x => x.WorkoutStarted == true).Count().ToString() ?? "0";
             totalWorkout.Text = workoutHistory?.Where(x => x.WorkoutStarted == true).Count().ToString() ?? "0";
         }
         private void SetHeadingTypeFaces(View view)
         {
-            var ButtonTitlesHeaders = new List<TextView>()
+            var buttonTitles = new List<TextView>()
             {
                 view.FindViewById<Button>(Resource.Id.TrainingButton)
 
             };
-            var StatisticsTitles = new List<TextView>()
+            var statisticsTitles = new List<TextView>()
             {
                 view.FindViewById<TextView>(Resource.Id.StatisticsTitle),
                 view.FindViewById<TextView>(Resource.Id.CurrentMonthWokrout),
                 view.FindViewById<TextView>(Resource.Id.LastMonthWorkout),
                 view.FindViewById<TextView>(Resource.Id.TotalWorkout)
             };
-            SetHeadingTypeFace(StatisticsTitles, ButtonTitlesHeaders, null);
+            SetHeadingTypeFace(statisticsTitles, buttonTitles, null);
         }
     }
 }
