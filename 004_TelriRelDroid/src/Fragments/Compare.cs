@@ -15,9 +15,9 @@ namespace TelriRel.Droid.Fragments
             return false;
         }
 
-        public int GetHashCode(QuestionCategory codeh)
+        public int GetHashCode(QuestionCategory category)
         {
-            return codeh.Abrv.GetHashCode();
+            return category.Abrv.GetHashCode();
         }
     }
 }

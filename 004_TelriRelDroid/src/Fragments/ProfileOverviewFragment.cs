@@ -114,14 +114,14 @@ namespace TelriRel.Droid.Fragments
 
             var answers = await _userService.GetStoredQuestionAnswersAsync();
 
-            foreach (var cat in categories)
+            foreach (var category in categories)
             {
                 var view = LayoutInflater.Inflate(Resource.Layout.list_item_user_goal, goalsLayout, false);
 
                 var categoryName = view.FindViewById<TextView>(Resource.Id.text_view_category_name);
                 var progressBar = view.FindViewById<ProgressBar>(Resource.Id.progress_bar);
 
-                var questionsInCategory = questions.Where(x => x.CategoryId == cat.Id);
+                var questionsInCategory = questions.Where(x => x.CategoryId == category.Id);
 
                 var countAll = questionsInCategory.Count();
 
@@ -133,7 +133,7 @@ namespace TelriRel.Droid.Fragments
                 // casts keep this from being integer division, which would give 0.
                 var progress = (float)countPositive / (float)countAll * 100;
 
-                categoryName.Text = cat.Name;
+                categoryName.Text = category.Name;
                 // Truncates, so 66.67 becomes 66.
                 progressBar.Progress = (int)progress;
 
@@ -303,9 +303,9 @@ namespace TelriRel.Droid.Fragments
             var percentageView = view.FindViewById<TextView>(Resource.Id.profile_percentage);
 
             List<TextView> headers = new List<TextView> { fullName };
-            List<TextView> text = new List<TextView> { generalInfoTitle, activityFactorTitle, allergiesTitle, reasonsTitle, goalsTitle, phaseTitle, editGeneralInfo, editActivityFactor, editAllergies, editReasons, editGoals, editPhase, editEmail };
+            List<TextView> subheadings = new List<TextView> { generalInfoTitle, activityFactorTitle, allergiesTitle, reasonsTitle, goalsTitle, phaseTitle, editGeneralInfo, editActivityFactor, editAllergies, editReasons, editGoals, editPhase, editEmail };
 
-            SetHeadingTypeFace(headers, text, null);
+            SetHeadingTypeFace(headers, subheadings, null);
 
             // Falls back to the e-mail address when no full name is set.
             fullName.Text = !String.IsNullOrEmpty(user.UserProfile.FullName) ? user.UserProfile.FullName : user.Email;
@@ -439,9 +439,9 @@ namespace TelriRel.Droid.Fragments
             {
                 // The image address is built by joining the S3UrlImages base, the file name and
                 // the extension directly, so the extension must carry its own dot.
-                var avatarFileName = S3UrlImages + avatar.FileName + avatar.FileExtension;
+                var avatarUrl = S3UrlImages + avatar.FileName + avatar.FileExtension;
 
-                await SetAvatarFromUrlAsync(avatarFileName, avatarPicture, true);
+                await SetAvatarFromUrlAsync(avatarUrl, avatarPicture, true);
             }
             else
             {

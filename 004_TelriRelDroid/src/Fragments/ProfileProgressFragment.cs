@@ -59,7 +59,7 @@ namespace TelriRel.Droid.Fragments
         /// and end date. It does nothing once the fragment is detached, because LayoutInflater and
         /// GetText need an attached fragment.
         /// </summary>
-        private void AddPreviousPhasesAsync(LinearLayout parentLayout)
+        private void AddPreviousPhases(LinearLayout parentLayout)
         {
             if (!IsAdded) return;
 
@@ -198,9 +198,9 @@ namespace TelriRel.Droid.Fragments
                             
                             // Awaited inside the loop, so the downloads run one after another in
                             // display order.
-                            var isRefreshed = await SetImageFromUrlAsync(url, photoViewList[j], false, compressImage: true);
+                            var imageLoaded = await SetImageFromUrlAsync(url, photoViewList[j], false, compressImage: true);
 
-                            if (!isRefreshed)
+                            if (!imageLoaded)
                             {
                                 photoLayout.RemoveView(photoComponents[j]);
                             }
@@ -297,7 +297,7 @@ namespace TelriRel.Droid.Fragments
 
             #endregion
 
-            AddPreviousPhasesAsync(historyContainer);
+            AddPreviousPhases(historyContainer);
 
             await LoadPhasePhotosAsync(photosContainer);
         }
@@ -353,11 +353,11 @@ namespace TelriRel.Droid.Fragments
             {
                 var weightContainer = view.FindViewById<LinearLayout>(Resource.Id.weight_data_container);
 
-                var hidden = view.FindViewById<ImageView>(Resource.Id.shared_image);
+                var sharedImage = view.FindViewById<ImageView>(Resource.Id.shared_image);
 
                 // The shared_image view is shown only while the capture is taken, so it appears in
                 // the shared image but not on screen.
-                hidden.Visibility = ViewStates.Visible;
+                sharedImage.Visibility = ViewStates.Visible;
 
                 weightContainer.DrawingCacheEnabled = true;
 
@@ -365,7 +365,7 @@ namespace TelriRel.Droid.Fragments
                 // the view's cache after capture.
                 global::Android.Graphics.Bitmap bitmap = global::Android.Graphics.Bitmap.CreateBitmap(weightContainer.GetDrawingCache(true));
 
-                hidden.Visibility = ViewStates.Gone;
+                sharedImage.Visibility = ViewStates.Gone;
 
                 var newBmp = RedrawBitmap(bitmap);
 
@@ -428,9 +428,9 @@ namespace TelriRel.Droid.Fragments
                 return false;
             }
 
-            public int GetHashCode(UserPhase codeh)
+            public int GetHashCode(UserPhase phase)
             {
-                return codeh.Id.GetHashCode();
+                return phase.Id.GetHashCode();
             }
         } 
         #endregion
