@@ -7,12 +7,7 @@ namespace TelriRel.Droid.Fragments
     {
         public bool Equals(QuestionCategory x, QuestionCategory y)
         {
-            if (x.Abrv == y.Abrv)
-            {
-                return true;
-            }
-
-            return false;
+            return x.Abrv == y.Abrv;
         }
 
         public int GetHashCode(QuestionCategory category)

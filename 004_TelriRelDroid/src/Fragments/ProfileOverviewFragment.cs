@@ -130,8 +130,8 @@ namespace TelriRel.Droid.Fragments
                 var countPositive = answers.Where(x => questionsInCategory.Select(y => y.Id).Contains(x.QuestionId)).Where(x => x.Answer).Count();
 
                 // Example: 3 yes answers out of 4 questions gives 3 / 4 * 100 = 75. The float
-                // casts keep this from being integer division, which would give 0.
-                var progress = (float)countPositive / (float)countAll * 100;
+                // cast keeps this from being integer division, which would give 0.
+                var progress = (float)countPositive / countAll * 100;
 
                 categoryName.Text = category.Name;
                 // Truncates, so 66.67 becomes 66.

@@ -278,8 +278,7 @@ namespace TelriRel.Droid.Fragments
 
             if (phase.Phase.Abrv != "LH")
             {
-                int progress = GetPhaseProgress(phase);
-                phaseProgressBar.Progress = progress;
+                phaseProgressBar.Progress = GetPhaseProgress(phase);
             }
 
             startWeightDataTextView.Text = String.Format("{0} kg", user.UserProfile.Weight.GetValueOrDefault());
@@ -423,9 +422,7 @@ namespace TelriRel.Droid.Fragments
 
             public bool Equals(UserPhase x, UserPhase y)
             {
-                if (x.Id == y.Id) return true;
-
-                return false;
+                return x.Id == y.Id;
             }
 
             public int GetHashCode(UserPhase phase)

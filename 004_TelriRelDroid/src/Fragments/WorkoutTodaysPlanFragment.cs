@@ -54,8 +54,7 @@ namespace TelriRel.Droid.Fragments
             // opens only after that call returns.
             trainingButton.Click += async (a, c) =>
             {
-                var isStarted =
-                    await _exerciseService.StartUserWorkoutAsync(todaysWorkout.Id);
+                await _exerciseService.StartUserWorkoutAsync(todaysWorkout.Id);
                 var intent = new Intent(Application.Context,
                     typeof(WorkoutPlayerActivity));
                 StartActivity(intent);
@@ -141,9 +140,9 @@ namespace TelriRel.Droid.Fragments
             var totalWorkout = view.FindViewById<TextView>(Resource.Id.TotalWorkout);
             // The month and the year must both match, so entries from the same month of another
             // year are not counted.
-            currentMonthWorkout.Text = workoutHistory?.Where(x => x.Date.Month == currentMonth && x.Date.Year == thisYear).Where(x => x.WorkoutStarted == true).Count().ToString() ?? "0";
-            lastMonthWorkout.Text = workoutHistory?.Where(x => x.Date.Month == previousMonth && x.Date.Year == previousMonthYear).Where(x => x.WorkoutStarted == true).Count().ToString() ?? "0";
-            totalWorkout.Text = workoutHistory?.Where(x => x.WorkoutStarted == true).Count().ToString() ?? "0";
+            currentMonthWorkout.Text = workoutHistory?.Where(x => x.Date.Month == currentMonth && x.Date.Year == thisYear).Where(x => x.WorkoutStarted).Count().ToString() ?? "0";
+            lastMonthWorkout.Text = workoutHistory?.Where(x => x.Date.Month == previousMonth && x.Date.Year == previousMonthYear).Where(x => x.WorkoutStarted).Count().ToString() ?? "0";
+            totalWorkout.Text = workoutHistory?.Where(x => x.WorkoutStarted).Count().ToString() ?? "0";
         }
         private void SetHeadingTypeFaces(View view)
         {
