@@ -116,7 +116,7 @@ namespace TelriRel.Droid.Fragments
             _searchField = view.FindViewById<EditText>(Resource.Id.NutritionFilter);
             var button = view.FindViewById<ImageView>(Resource.Id.SearchButton);
 
-            button.Click += async (a, c) =>
+            button.Click += async (sender, e) =>
             {
                 // A page load still running is let finish first, so its items are cleared with
                 // the old list and not mixed into the new search's results.

@@ -34,7 +34,7 @@ namespace TelriRel.Droid.Fragments
 
             // Opening the allergies screen also marks the card as dismissed, so it is not shown
             // again.
-            allergiesBtn.Click += (a, c) =>
+            allergiesBtn.Click += (sender, e) =>
             {
                  // The call is not awaited, so the activity starts without waiting for the setting
                  // to be saved.
@@ -42,7 +42,7 @@ namespace TelriRel.Droid.Fragments
                 StartActivity(new Intent(Application.Context, typeof(AllergiesActivity)));
             };
 
-            discardCardBtn.Click += (a, c) =>
+            discardCardBtn.Click += (sender, e) =>
             {
                 // The card is removed from view at once, and the saved flag hides it on later
                 // visits.

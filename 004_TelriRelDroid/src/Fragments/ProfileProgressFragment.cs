@@ -170,7 +170,7 @@ namespace TelriRel.Droid.Fragments
                             photoViewList.Add(photo);
                             loadingBarList.Add(loadingBar);
 
-                            photo.Click += (a, c) =>
+                            photo.Click += (sender, e) =>
                             {
                                 var currentPhoto = phasePhotos[localIndex];
                                 var localPhoto = userPhasePhotos.FirstOrDefault(x => x == currentPhoto);
@@ -348,7 +348,7 @@ namespace TelriRel.Droid.Fragments
         {
             Button shareButton = view.FindViewById<Button>(Resource.Id.weightShareButton);
 
-            shareButton.Click += async (a, c) =>
+            shareButton.Click += async (sender, e) =>
             {
                 var weightContainer = view.FindViewById<LinearLayout>(Resource.Id.weight_data_container);
 
@@ -397,7 +397,7 @@ namespace TelriRel.Droid.Fragments
 
             ImageButton changeWeightButton = view.FindViewById<ImageButton>(Resource.Id.changeWeightHistoryButton);
 
-            changeWeightButton.Click += async (a, c) =>
+            changeWeightButton.Click += async (sender, e) =>
             {
                 Intent nextScreen = new Intent(Android.App.Application.Context,
                                 typeof(Activities.ChangeWeightActivity));

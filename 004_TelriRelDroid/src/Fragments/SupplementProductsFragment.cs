@@ -52,7 +52,7 @@ namespace TelriRel.Droid.Fragments
                     bindingViews.Add(dto);
                 }
 
-                itemLayout.Click += (a, c) => 
+                itemLayout.Click += (sender, e) => 
                 {
                     Android.Content.Intent intent = new Android.Content.Intent(Android.App.Application.Context, typeof(SupplementDetailsActivity));
                     intent.PutExtra("Id", item.Id.ToString());

@@ -52,7 +52,7 @@ namespace TelriRel.Droid.Fragments
 
             // The handler calls StartUserWorkoutAsync before opening the player, so the player
             // opens only after that call returns.
-            trainingButton.Click += async (a, c) =>
+            trainingButton.Click += async (sender, e) =>
             {
                 await _exerciseService.StartUserWorkoutAsync(todaysWorkout.Id);
                 var intent = new Intent(Application.Context,
@@ -100,7 +100,7 @@ namespace TelriRel.Droid.Fragments
 
                 // Every tile opens the details of the whole workout, passing the workout id as a
                 // string extra named "Id".
-                workoutTile.Click += (a, c) =>
+                workoutTile.Click += (sender, e) =>
                 {
                     var intent = new Intent(Application.Context,
                         typeof(WorkoutDetailsActivity));
