@@ -336,16 +336,16 @@ namespace TelriRel.Droid.Fragments
 		public async Task AddItemsToGallery(LinearLayout galleryLayout, LayoutInflater inflater,
 			List<ProcessAttachment> attachments, int stepNumber)
 		{
-			foreach (var mediaFile in attachments)
+			foreach (var attachment in attachments)
 			{
-				var isImage = mediaFile.MediaFile.Type == MediaType.Image;
+				var isImage = attachment.MediaFile.Type == MediaType.Image;
 				View view = inflater.Inflate(Resource.Layout.video_thumbnail, galleryLayout, false);
 				var button = view.FindViewById<LinearLayout>(Resource.Id.content_card_button);
 				var mediaThumbnail = view.FindViewById<ImageView>(Resource.Id.video_thumbnail);
 
 				// Images and videos come from different base URLs. Both are set in OnCreate from
 				// the stored application settings and stay null if those settings are missing.
-				var mediaUrl = isImage ? S3UrlImages + mediaFile.MediaFile.FileName + mediaFile.MediaFile.FileExtension : S3UrlVideos + mediaFile.MediaFile.FileName + mediaFile.MediaFile.FileExtension;
+				var mediaUrl = isImage ? S3UrlImages + attachment.MediaFile.FileName + attachment.MediaFile.FileExtension : S3UrlVideos + attachment.MediaFile.FileName + attachment.MediaFile.FileExtension;
 
 				Type type;
 				if (isImage)
@@ -799,7 +799,7 @@ namespace TelriRel.Droid.Fragments
 				workoutDuration.Text = item.Cycles * 5 + " min";
 				// The thumbnail comes from the exercise image with the lowest Id, among the
 				// exercises that have a featured image.
-				var exerciseWithImage = item.WorkoutExercise
+				var exerciseImage = item.WorkoutExercise
 					.Where(x => x.Exercise.FeaturedImage != null)
 					.Select(x => x.Exercise.FeaturedImage)
 					.OrderBy(x => x.Id)
@@ -811,9 +811,9 @@ namespace TelriRel.Droid.Fragments
 					StartActivity(intent);
 				};
 
-				if (exerciseWithImage != null)
+				if (exerciseImage != null)
 				{
-					var imageUrl = S3UrlImages + exerciseWithImage.FileName + exerciseWithImage.FileExtension;
+					var imageUrl = S3UrlImages + exerciseImage.FileName + exerciseImage.FileExtension;
 					await SetImageFromUrlAsync(imageUrl, workoutThumb, false, false);
 				}
 
@@ -843,9 +843,9 @@ namespace TelriRel.Droid.Fragments
 			var ratingStar3 = parentLayout.FindViewById<ImageView>(Resource.Id.rating_star_3);
 			var ratingStar4 = parentLayout.FindViewById<ImageView>(Resource.Id.rating_star_4);
 			var ratingStar5 = parentLayout.FindViewById<ImageView>(Resource.Id.rating_star_5);
-			var ratingStarsLayout = parentLayout.FindViewById<ImageView>(Resource.Id.details_top_rate_button);
+			var ratingIcon = parentLayout.FindViewById<ImageView>(Resource.Id.details_top_rate_button);
 			var resource = 0;
-			// This ratingStarsLayout icon reflects the rating passed in. A value outside 1 to 5
+			// The ratingIcon reflects the rating passed in. A value outside 1 to 5
 			// leaves the resource at 0.
 			switch (rating)
 			{
@@ -866,7 +866,7 @@ namespace TelriRel.Droid.Fragments
 					break;
 			}
 
-			ratingStarsLayout.SetImageResource(resource);
+			ratingIcon.SetImageResource(resource);
 			if (personalRating == null)
 			{
 				feedback = await _userService.CheckIfFeedbackExistsAsync(await _userService.GetStoredUserIdAsync(), id);
