@@ -96,8 +96,8 @@ namespace TelriRel.Droid.Fragments
 		public async Task AddDailyProductPlanSectionAsync(LinearLayout parentLayout, LayoutInflater inflater)
 		{
 			var dailyProductPlanLayout = parentLayout.FindViewById<LinearLayout>(Resource.Id.daily_product_plan_layout);
-			var supplements = await _supplementService.GetAllAsync(await _userService.GetStoredUserIdAsync()) as IList<Supplement>;
-			if (supplements == null || supplements?.Count == 0)
+			var supplements = await _supplementService.GetAllAsync(await _userService.GetStoredUserIdAsync());
+			if (supplements == null || supplements.Count == 0)
 			{
 				View emptySectionView = inflater.Inflate(Resource.Layout.empty_item, dailyProductPlanLayout, false);
 				dailyProductPlanLayout.AddView(emptySectionView);
@@ -107,7 +107,7 @@ namespace TelriRel.Droid.Fragments
 			// Sorting by OrderIndex decides both the button order and which item is picked on
 			// setup.
 			supplements = supplements.OrderBy(x => x.OrderIndex).ToList();
-			var firstItem = supplements?.FirstOrDefault();
+			var firstItem = supplements.FirstOrDefault();
 			var productName = parentLayout.FindViewById<TextView>(Resource.Id.product_name);
 			var dailyUsage = parentLayout.FindViewById<TextView>(Resource.Id.daily_usage);
 			var usageNotes = parentLayout.FindViewById<TextView>(Resource.Id.usage_notes);
@@ -118,7 +118,7 @@ namespace TelriRel.Droid.Fragments
 			var subheadings = new List<TextView> { productName, dailyUsage };
 			SetHeadingTypeFace(null, subheadings);
 			var buttonLayoutList = new List<LinearLayout>();
-			var supplementButtonDTO = new List<DailyProductPlanButtonDTO>();
+			var supplementButtons = new List<DailyProductPlanButtonDTO>();
 
 			foreach (var item in supplements)
 			{
@@ -168,7 +168,7 @@ namespace TelriRel.Droid.Fragments
 				supplementDto.ActiveResource = activeResource;
 				supplementDto.DefaultResource = defaultResource;
 				supplementDto.ImageView = buttonImage;
-				supplementButtonDTO.Add(supplementDto);
+				supplementButtons.Add(supplementDto);
 				buttonLayoutList.Add(buttonLayout);
 				// Each supplement button shows its own item's details and turns itself active. It
 				// also resets the background and icon of every other button, so exactly one is
@@ -182,7 +182,7 @@ namespace TelriRel.Droid.Fragments
 					buttonLayout.SetBackgroundResource(layoutActiveResource);
 					foreach (var layout in buttonLayoutList.Where(x => x != buttonLayout))
 						layout.SetBackgroundResource(layoutDefaultResource);
-					foreach (var dto in supplementButtonDTO.Where(x => x.ImageView != buttonImage))
+					foreach (var dto in supplementButtons.Where(x => x.ImageView != buttonImage))
 						dto.ImageView.SetImageResource(dto.DefaultResource);
 				};
 				// The first supplement by OrderIndex is clicked on setup. The detail fields are
@@ -247,8 +247,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<Exercise> items = await _exerciseService.FilterByNameAsync(pagingDto);
-			var exercises = items;
-			await AddExerciseItems(parentLayout, inflater, exercises);
+			await AddExerciseItems(parentLayout, inflater, items);
 			return items?.PagingInfo;
 		}
 
@@ -337,17 +336,16 @@ namespace TelriRel.Droid.Fragments
 		public async Task AddItemsToGallery(LinearLayout galleryLayout, LayoutInflater inflater,
 			List<ProcessAttachment> attachments, int stepNumber)
 		{
-			foreach (var mediaFile in attachments)
+			foreach (var attachment in attachments)
 			{
-				var isImage = mediaFile.MediaFile.Type == MediaType.Image;
-				View view;
-				view = inflater.Inflate(Resource.Layout.video_thumbnail, galleryLayout, false);
+				var isImage = attachment.MediaFile.Type == MediaType.Image;
+				View view = inflater.Inflate(Resource.Layout.video_thumbnail, galleryLayout, false);
 				var button = view.FindViewById<LinearLayout>(Resource.Id.content_card_button);
 				var mediaThumbnail = view.FindViewById<ImageView>(Resource.Id.video_thumbnail);
 
 				// Images and videos come from different base URLs. Both are set in OnCreate from
 				// the stored application settings and stay null if those settings are missing.
-				var mediaUrl = isImage ? S3UrlImages + mediaFile.MediaFile.FileName + mediaFile.MediaFile.FileExtension : S3UrlVideos + mediaFile.MediaFile.FileName + mediaFile.MediaFile.FileExtension;
+				var mediaUrl = isImage ? S3UrlImages + attachment.MediaFile.FileName + attachment.MediaFile.FileExtension : S3UrlVideos + attachment.MediaFile.FileName + attachment.MediaFile.FileExtension;
 
 				Type type;
 				if (isImage)
@@ -382,8 +380,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<Recipe> items = await _recipeService.GetRecipeFavoritesAsync(await _userService.GetStoredUserIdAsync(), pagingDto);
-			var recipes = items;
-			await AddMealItems(parentLayout, inflater, recipes, null, null, true, noImage);
+			await AddMealItems(parentLayout, inflater, items, null, null, true, noImage);
 			return items?.PagingInfo;
 		}
 
@@ -416,8 +413,7 @@ namespace TelriRel.Droid.Fragments
 					}
 				}
 			}
-			var items = await _recipeService.GetRecipeIdeasAsync(await _userService.GetStoredUserIdAsync(), currentHour);
-			var recipes = items;
+			var recipes = await _recipeService.GetRecipeIdeasAsync(await _userService.GetStoredUserIdAsync(), currentHour);
 			await AddMealItems(parentLayout, inflater, null, recipes, currentHour, false, false, fromActivity);
 		}
 
@@ -511,8 +507,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<Recipe> items = await _recipeService.FilterByNameAsync(pagingDto);
-			var recipes = items;
-			await AddMealItems(parentLayout, inflater, recipes, null, null, false, noImage);
+			await AddMealItems(parentLayout, inflater, items, null, null, false, noImage);
 			return items?.PagingInfo;
 		}
 
@@ -525,16 +520,14 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			var items = await _motivationService.GetMotivationFavoritesAsync(await _userService.GetStoredUserIdAsync(), pagingDto);
-			var motivations = items;
-			await AddMotivationItems(parentLayout, inflater, motivations, null, true);
+			await AddMotivationItems(parentLayout, inflater, items, null, true);
 			return items?.PagingInfo;
 		}
 
 		public async Task AddMotivationIdea(LinearLayout parentLayout, LayoutInflater inflater,
 			PagingParamsDTO pagingDto = null, bool fromActivity = false)
 		{
-			var items = await _motivationService.GetMotivationIdeasAsync(await _userService.GetStoredUserIdAsync());
-			var motivations = items;
+			var motivations = await _motivationService.GetMotivationIdeasAsync(await _userService.GetStoredUserIdAsync());
 			await AddMotivationItems(parentLayout, inflater, null, motivations, false, fromActivity);
 		}
 
@@ -639,8 +632,7 @@ namespace TelriRel.Droid.Fragments
 			}
 
 			PagingDTO<MotivationalMessageDTO> items = await _motivationService.FilterByNameAsync(pagingDto);
-			var motivations = items;
-			await AddMotivationItems(parentLayout, inflater, motivations, null, false, false, noImage);
+			await AddMotivationItems(parentLayout, inflater, items, null, false, false, noImage);
 			return items?.PagingInfo;
 		}
 
@@ -689,7 +681,7 @@ namespace TelriRel.Droid.Fragments
 
 				// The day counter is 1-based. A phase that started 36 hours ago has Days = 1, so
 				// the text reads day 2.
-				var currentTotalDays = ((DateTimeOffset)DateTime.UtcNow - phase.StartDate).Days + 1;
+				var currentTotalDays = (DateTime.UtcNow - phase.StartDate).Days + 1;
 				var daysText = phase.Phase.Abrv == "LH"
 					? string.Format("{0} {1}", GetText(Resource.String.day_counter), currentTotalDays.ToString())
 					: GetText(Resource.String.day_counter) + " " + currentTotalDays + "/" + phase.Phase.DurationInDays.ToString();
@@ -782,8 +774,7 @@ namespace TelriRel.Droid.Fragments
 
 		public async Task AddWorkoutIdea(LinearLayout parentLayout, LayoutInflater inflater, Type activityType = null)
 		{
-			var items = await _exerciseService.GetWorkoutIdeaAsync(await _userService.GetStoredUserIdAsync(), false);
-			var workout = items;
+			var workout = await _exerciseService.GetWorkoutIdeaAsync(await _userService.GetStoredUserIdAsync(), false);
 			await AddWorkoutItem(parentLayout, inflater, workout, activityType);
 		}
 
@@ -808,7 +799,7 @@ namespace TelriRel.Droid.Fragments
 				workoutDuration.Text = item.Cycles * 5 + " min";
 				// The thumbnail comes from the exercise image with the lowest Id, among the
 				// exercises that have a featured image.
-				var exerciseWithImage = item.WorkoutExercise
+				var exerciseImage = item.WorkoutExercise
 					.Where(x => x.Exercise.FeaturedImage != null)
 					.Select(x => x.Exercise.FeaturedImage)
 					.OrderBy(x => x.Id)
@@ -820,9 +811,9 @@ namespace TelriRel.Droid.Fragments
 					StartActivity(intent);
 				};
 
-				if (exerciseWithImage != null)
+				if (exerciseImage != null)
 				{
-					var imageUrl = S3UrlImages + exerciseWithImage.FileName + exerciseWithImage.FileExtension;
+					var imageUrl = S3UrlImages + exerciseImage.FileName + exerciseImage.FileExtension;
 					await SetImageFromUrlAsync(imageUrl, workoutThumb, false, false);
 				}
 
@@ -852,9 +843,9 @@ namespace TelriRel.Droid.Fragments
 			var ratingStar3 = parentLayout.FindViewById<ImageView>(Resource.Id.rating_star_3);
 			var ratingStar4 = parentLayout.FindViewById<ImageView>(Resource.Id.rating_star_4);
 			var ratingStar5 = parentLayout.FindViewById<ImageView>(Resource.Id.rating_star_5);
-			var ratingStarsLayout = parentLayout.FindViewById<ImageView>(Resource.Id.details_top_rate_button);
+			var ratingIcon = parentLayout.FindViewById<ImageView>(Resource.Id.details_top_rate_button);
 			var resource = 0;
-			// This ratingStarsLayout icon reflects the rating passed in. A value outside 1 to 5
+			// The ratingIcon reflects the rating passed in. A value outside 1 to 5
 			// leaves the resource at 0.
 			switch (rating)
 			{
@@ -875,7 +866,7 @@ namespace TelriRel.Droid.Fragments
 					break;
 			}
 
-			ratingStarsLayout.SetImageResource(resource);
+			ratingIcon.SetImageResource(resource);
 			if (personalRating == null)
 			{
 				feedback = await _userService.CheckIfFeedbackExistsAsync(await _userService.GetStoredUserIdAsync(), id);
@@ -907,12 +898,11 @@ namespace TelriRel.Droid.Fragments
 		public int GetPhaseProgress(UserPhase phase)
 		{
 			var totalPhaseDays = (phase.EndDate - phase.StartDate).TotalDays;
-			var daysLeft = ((DateTimeOffset)DateTime.UtcNow - phase.StartDate).TotalDays;
+			var daysElapsed = (DateTime.UtcNow - phase.StartDate).TotalDays;
 			// This gives the share of elapsed time, as a percentage truncated toward zero. For
 			// example, 3.5 days into a 14-day phase gives (3.5 / 14) * 100 = 25. The value goes
 			// past 100 once the end date has passed and is negative before the start date.
-			var progress = (int)((daysLeft / totalPhaseDays) * 100);
-			return progress;
+			return (int)((daysElapsed / totalPhaseDays) * 100);
 		}
 		public string GetPhaseRemainingDays(UserPhase phase)
 		{
@@ -920,19 +910,19 @@ namespace TelriRel.Droid.Fragments
 			return string.Format("{0} days, {1} hours left in phase",remainingTime.Days, remainingTime.Hours);
 		}
 
-		public async Task GenerateVideoThumbnail(ImageView imageView, string url, long usecond = 30000000L)
+		public async Task GenerateVideoThumbnail(ImageView imageView, string url, long timeUs = 30000000L)
 		{
 			// The frame is extracted on a pool thread and shown on the calling thread, and the
 			// default time of 30,000,000 microseconds is 30 seconds into the video.
-			var b = await Task.Run(() =>
+			var thumbnail = await Task.Run(() =>
 			{
 				var metaRetriever = new MediaMetadataRetriever();
 				metaRetriever.SetDataSource(url, new Dictionary<string, string>());
-				var frame = metaRetriever.GetFrameAtTime(usecond);
+				var frame = metaRetriever.GetFrameAtTime(timeUs);
 				metaRetriever.Release();
 				return frame;
 			});
-			imageView.SetImageBitmap(b);
+			imageView.SetImageBitmap(thumbnail);
 		}
 
 		public object GetProperty<T>(T item, string propertyName) where T : class, new()
@@ -1027,8 +1017,7 @@ namespace TelriRel.Droid.Fragments
 			try
 			{
 				Bitmap bitmap = BitmapFactory.DecodeFile(path, options);
-				var logo = LoadDrawableFromBitmap(bitmap);
-				return logo;
+				return LoadDrawableFromBitmap(bitmap);
 			}
 			catch (Exception e)
 			{
@@ -1088,8 +1077,7 @@ namespace TelriRel.Droid.Fragments
 			{
 				// Scaling to the same width and height produces a new bitmap copy of the same
 				// size. No rotation happens here.
-				var rotatedPicture = Bitmap.CreateScaledBitmap(bitmap, bitmap.Width, bitmap.Height, true);
-				return rotatedPicture;
+				return Bitmap.CreateScaledBitmap(bitmap, bitmap.Width, bitmap.Height, true);
 			}
 			catch (Exception e)
 			{
@@ -1354,7 +1342,7 @@ namespace TelriRel.Droid.Fragments
 			var activeConnection = connectivityManager.ActiveNetworkInfo;
 			// With no active network, the app opens the connection check screen and closes the
 			// host activity before returning false.
-			var isOnline = activeConnection != null ? activeConnection.IsConnected : false;
+			var isOnline = activeConnection != null && activeConnection.IsConnected;
 			if (!isOnline)
 			{
 				var intent = new Intent(Application.Context, typeof(CheckConnectionActivity));

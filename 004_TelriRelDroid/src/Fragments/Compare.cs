@@ -7,17 +7,12 @@ namespace TelriRel.Droid.Fragments
     {
         public bool Equals(QuestionCategory x, QuestionCategory y)
         {
-            if (x.Abrv == y.Abrv)
-            {
-                return true;
-            }
-
-            return false;
+            return x.Abrv == y.Abrv;
         }
 
-        public int GetHashCode(QuestionCategory codeh)
+        public int GetHashCode(QuestionCategory category)
         {
-            return codeh.Abrv.GetHashCode();
+            return category.Abrv.GetHashCode();
         }
     }
 }

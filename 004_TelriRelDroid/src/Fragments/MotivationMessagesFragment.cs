@@ -60,7 +60,7 @@ namespace TelriRel.Droid.Fragments
         {
             // Prefetch threshold is twice the height of the second item, or 500 pixels while fewer
             // than two children exist; the first child may be the spinner.
-            var viewableHeight = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
+            var scrollThreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
 
             View view = _scrollView.GetChildAt(_scrollView.ChildCount - 1);
             // Distance in pixels between the bottom of the content and the bottom of the visible
@@ -69,7 +69,7 @@ namespace TelriRel.Droid.Fragments
                 _scrollView.ScrollY);
 
             // _isLoading keeps repeated scroll events from starting overlapping page loads.
-            if (diff <= viewableHeight && !_isLoading)
+            if (diff <= scrollThreshold && !_isLoading)
             {
                 // _page is only advanced while another page exists, so scrolling past the last
                 // page does nothing.
@@ -94,9 +94,9 @@ namespace TelriRel.Droid.Fragments
             {
                 // Integer division truncates: 25 total with 10 requested gives 2 pages, so a
                 // partial last page is not counted here.
-                _pageCount = pagingInfo != null ? pagingInfo.TotalCount / pagingInfo.RequestedCount : 0;
+                _pageCount = pagingInfo.TotalCount / pagingInfo.RequestedCount;
                 // A remainder adds the partial last page, e.g. 25 total with 10 requested gives 3.
-                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? ++_pageCount : _pageCount;
+                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }
             else
             {

@@ -55,7 +55,7 @@ namespace TelriRel.Droid.Fragments
         {
             // Prefetch threshold is twice the height of the second item, or 500 pixels while fewer
             // than two children exist.
-            var viewableHeight = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
+            var scrollThreshold = _itemLayout.GetChildAt(1) != null ? _itemLayout.GetChildAt(1).Height * 2 : 500;
 
             View view = _scrollView.GetChildAt(_scrollView.ChildCount - 1);
             int diff = view.Bottom - (_scrollView.Height +
@@ -63,7 +63,7 @@ namespace TelriRel.Droid.Fragments
 
             // _isLoading is set only inside LoadData, so a scroll event arriving before that point
             // may also advance _page.
-            if (diff <= viewableHeight && !_isLoading)
+            if (diff <= scrollThreshold && !_isLoading)
             {
                 if (_page + 1 <= _pageCount)
                 {
@@ -84,9 +84,9 @@ namespace TelriRel.Droid.Fragments
             if (pagingInfo != null)
             {
                 // Integer division: 25 total with 10 requested gives 2 pages.
-                _pageCount = pagingInfo != null ? pagingInfo.TotalCount / pagingInfo.RequestedCount : 0;
+                _pageCount = pagingInfo.TotalCount / pagingInfo.RequestedCount;
                 // A remainder adds the partial last page, e.g. 25 total with 10 requested gives 3.
-                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? ++_pageCount : _pageCount;
+                _pageCount = pagingInfo.TotalCount % pagingInfo.RequestedCount > 0 ? _pageCount + 1 : _pageCount;
             }
             else
             {

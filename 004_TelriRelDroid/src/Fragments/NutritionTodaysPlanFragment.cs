@@ -34,7 +34,7 @@ namespace TelriRel.Droid.Fragments
 
             // Opening the allergies screen also marks the card as dismissed, so it is not shown
             // again.
-            allergiesBtn.Click += (a, c) =>
+            allergiesBtn.Click += (sender, e) =>
             {
                  // The call is not awaited, so the activity starts without waiting for the setting
                  // to be saved.
@@ -42,7 +42,7 @@ namespace TelriRel.Droid.Fragments
                 StartActivity(new Intent(Application.Context, typeof(AllergiesActivity)));
             };
 
-            discardCardBtn.Click += (a, c) =>
+            discardCardBtn.Click += (sender, e) =>
             {
                 // The card is removed from view at once, and the saved flag hides it on later
                 // visits.
@@ -65,26 +65,26 @@ namespace TelriRel.Droid.Fragments
         /// </summary>
         private async Task RemoveAllergensInputAsync(LinearLayout parentLayout, View allergiesLayout)
         {
-            var discardCardBtn = await _localSettingsService.CheckAlergensCardDiscardedAsync();
-            if (discardCardBtn)
+            var cardDiscarded = await _localSettingsService.CheckAlergensCardDiscardedAsync();
+            if (cardDiscarded)
             {
                 parentLayout.RemoveView(allergiesLayout);
             }
         }
         private void SetHeadingTypeFaces(View view)
         {
-            var ButtonTitlesHeaders = new List<TextView>()
+            var buttonTitles = new List<TextView>()
             {
                 view.FindViewById<Button>(Resource.Id.AllergiesBtn)
 
             };
-            var StatisticsTitles = new List<TextView>()
+            var mealHeadings = new List<TextView>()
             {
                 view.FindViewById<TextView>(Resource.Id.BreafastHeading),
                 view.FindViewById<TextView>(Resource.Id.LunchHeading),
                 view.FindViewById<TextView>(Resource.Id.DinnerHeading)
             };
-            SetHeadingTypeFace(StatisticsTitles, ButtonTitlesHeaders, null);
+            SetHeadingTypeFace(mealHeadings, buttonTitles, null);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace TelriRel.Droid.Fragments
         /// and end date. It does nothing once the fragment is detached, because LayoutInflater and
         /// GetText need an attached fragment.
         /// </summary>
-        private void AddPreviousPhasesAsync(LinearLayout parentLayout)
+        private void AddPreviousPhases(LinearLayout parentLayout)
         {
             if (!IsAdded) return;
 
@@ -170,7 +170,7 @@ namespace TelriRel.Droid.Fragments
                             photoViewList.Add(photo);
                             loadingBarList.Add(loadingBar);
 
-                            photo.Click += (a, c) =>
+                            photo.Click += (sender, e) =>
                             {
                                 var currentPhoto = phasePhotos[localIndex];
                                 var localPhoto = userPhasePhotos.FirstOrDefault(x => x == currentPhoto);
@@ -198,9 +198,9 @@ namespace TelriRel.Droid.Fragments
                             
                             // Awaited inside the loop, so the downloads run one after another in
                             // display order.
-                            var isRefreshed = await SetImageFromUrlAsync(url, photoViewList[j], false, compressImage: true);
+                            var imageLoaded = await SetImageFromUrlAsync(url, photoViewList[j], false, compressImage: true);
 
-                            if (!isRefreshed)
+                            if (!imageLoaded)
                             {
                                 photoLayout.RemoveView(photoComponents[j]);
                             }
@@ -278,8 +278,7 @@ namespace TelriRel.Droid.Fragments
 
             if (phase.Phase.Abrv != "LH")
             {
-                int progress = GetPhaseProgress(phase);
-                phaseProgressBar.Progress = progress;
+                phaseProgressBar.Progress = GetPhaseProgress(phase);
             }
 
             startWeightDataTextView.Text = String.Format("{0} kg", user.UserProfile.Weight.GetValueOrDefault());
@@ -297,7 +296,7 @@ namespace TelriRel.Droid.Fragments
 
             #endregion
 
-            AddPreviousPhasesAsync(historyContainer);
+            AddPreviousPhases(historyContainer);
 
             await LoadPhasePhotosAsync(photosContainer);
         }
@@ -349,15 +348,15 @@ namespace TelriRel.Droid.Fragments
         {
             Button shareButton = view.FindViewById<Button>(Resource.Id.weightShareButton);
 
-            shareButton.Click += async (a, c) =>
+            shareButton.Click += async (sender, e) =>
             {
                 var weightContainer = view.FindViewById<LinearLayout>(Resource.Id.weight_data_container);
 
-                var hidden = view.FindViewById<ImageView>(Resource.Id.shared_image);
+                var sharedImage = view.FindViewById<ImageView>(Resource.Id.shared_image);
 
                 // The shared_image view is shown only while the capture is taken, so it appears in
                 // the shared image but not on screen.
-                hidden.Visibility = ViewStates.Visible;
+                sharedImage.Visibility = ViewStates.Visible;
 
                 weightContainer.DrawingCacheEnabled = true;
 
@@ -365,7 +364,7 @@ namespace TelriRel.Droid.Fragments
                 // the view's cache after capture.
                 global::Android.Graphics.Bitmap bitmap = global::Android.Graphics.Bitmap.CreateBitmap(weightContainer.GetDrawingCache(true));
 
-                hidden.Visibility = ViewStates.Gone;
+                sharedImage.Visibility = ViewStates.Gone;
 
                 var newBmp = RedrawBitmap(bitmap);
 
@@ -398,7 +397,7 @@ namespace TelriRel.Droid.Fragments
 
             ImageButton changeWeightButton = view.FindViewById<ImageButton>(Resource.Id.changeWeightHistoryButton);
 
-            changeWeightButton.Click += async (a, c) =>
+            changeWeightButton.Click += async (sender, e) =>
             {
                 Intent nextScreen = new Intent(Android.App.Application.Context,
                                 typeof(Activities.ChangeWeightActivity));
@@ -423,14 +422,12 @@ namespace TelriRel.Droid.Fragments
 
             public bool Equals(UserPhase x, UserPhase y)
             {
-                if (x.Id == y.Id) return true;
-
-                return false;
+                return x.Id == y.Id;
             }
 
-            public int GetHashCode(UserPhase codeh)
+            public int GetHashCode(UserPhase phase)
             {
-                return codeh.Id.GetHashCode();
+                return phase.Id.GetHashCode();
             }
         } 
         #endregion
