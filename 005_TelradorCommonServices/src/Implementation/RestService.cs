@@ -49,7 +49,7 @@ namespace Telrador.Common.Services.Implementation
         protected static int _customHttpRequestExceptionCounter = 0;
 
         protected ApplicationDbContext _applicationDbContext;
-        protected IApplicationDatabase<OAuthToken> _ouathRepo;
+        protected IApplicationDatabase<OAuthToken> _oauthRepo;
         protected IApplicationDatabase<User> _userRepo;
 
         private readonly string _apiEndpoint;
@@ -71,7 +71,7 @@ namespace Telrador.Common.Services.Implementation
             _clientTokenHeaderName = RestConfig.ClientTokenHeaderName;
             _applicationDbContext = dbContext;
 
-            _ouathRepo = dbContext.GetDb<OAuthToken>();
+            _oauthRepo = dbContext.GetDb<OAuthToken>();
             _userRepo = dbContext.GetDb<User>();
 
             // Replaces the process-wide JsonConvert.DefaultSettings each time any service is
@@ -201,7 +201,7 @@ namespace Telrador.Common.Services.Implementation
                     bearerToken.DateReceived = DateTimeOffset.Now;
                     // Only one token is kept: the old one is deleted before the new one is stored.
                     await DestroyBearerTokenAsync();
-                    await _ouathRepo.AddAsync(bearerToken);
+                    await _oauthRepo.AddAsync(bearerToken);
                 }
 
                 return bearerToken;
@@ -232,7 +232,7 @@ namespace Telrador.Common.Services.Implementation
 
         public Task DestroyBearerTokenAsync()
         {
-            return _ouathRepo.DeleteAllAsync();
+            return _oauthRepo.DeleteAllAsync();
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace Telrador.Common.Services.Implementation
 
         public Task<OAuthToken> GetBearerTokenAsync()
         {
-            return _ouathRepo?.GetFirstAsync();
+            return _oauthRepo?.GetFirstAsync();
         }
 
         public async Task<bool> IsBearerTokenExpiredAsync(OAuthToken bearerToken = null)
@@ -350,11 +350,11 @@ namespace Telrador.Common.Services.Implementation
         {
             var json = JsonConvert.SerializeObject(postObject);
 
-            // Despite the name the body is plain UTF-8 JSON; no compression is applied.
-            var gzippedContent = new StringContent(json, Encoding.UTF8, RestConfig.RestContentType);
+            // The body is plain UTF-8 JSON; no compression is applied.
+            var jsonContent = new StringContent(json, Encoding.UTF8, RestConfig.RestContentType);
             var response = await Request(async (client) =>
             {
-                return await client.PostAsync(_apiEndpoint, gzippedContent);
+                return await client.PostAsync(_apiEndpoint, jsonContent);
             }, withAuth);
 
             try
@@ -395,7 +395,7 @@ namespace Telrador.Common.Services.Implementation
         {
             var json = JsonConvert.SerializeObject(postObject);
 
-            var gzippedContent = new StringContent(json, Encoding.UTF8, RestConfig.RestContentType);
+            var jsonContent = new StringContent(json, Encoding.UTF8, RestConfig.RestContentType);
 
             // Builds {api}/{routeValue}/{custom}; a null route value skips that segment, e.g.
             // coupons/redeem.
@@ -410,7 +410,7 @@ namespace Telrador.Common.Services.Implementation
 
             var response = await Request(async (client) =>
             {
-                return await client.PostAsync(endpoint, gzippedContent);
+                return await client.PostAsync(endpoint, jsonContent);
             }, withAuth);
 
             try
@@ -579,14 +579,14 @@ namespace Telrador.Common.Services.Implementation
 
         private void SetupJsonDeserializer()
         {
-            var _jsonDeserializeSettings = new JsonSerializerSettings();
+            var jsonSettings = new JsonSerializerSettings();
 
             // Property names are mapped with the PascalCase resolver and nulls are omitted when
             // serialising.
-            _jsonDeserializeSettings.ContractResolver = new PascalCasePropertyNamesContractResolver();
-            _jsonDeserializeSettings.NullValueHandling = NullValueHandling.Ignore;
+            jsonSettings.ContractResolver = new PascalCasePropertyNamesContractResolver();
+            jsonSettings.NullValueHandling = NullValueHandling.Ignore;
 
-            JsonConvert.DefaultSettings = () => _jsonDeserializeSettings;
+            JsonConvert.DefaultSettings = () => jsonSettings;
         }
 
 
