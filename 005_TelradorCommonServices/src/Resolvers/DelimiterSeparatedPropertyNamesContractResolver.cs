@@ -7,11 +7,11 @@ namespace Telrador.Common.Services.Resolvers
     /// Maps property names to lower-separated form using the given character. The constructor is
     /// protected, so only subclasses supply the separator.
     /// </summary>
-    public class DeliminatorSeparatedPropertyNamesContractResolver : DefaultContractResolver
+    public class DelimiterSeparatedPropertyNamesContractResolver : DefaultContractResolver
     {
         readonly string _separator;
 
-        protected DeliminatorSeparatedPropertyNamesContractResolver(char separator)
+        protected DelimiterSeparatedPropertyNamesContractResolver(char separator)
         {
             _separator = separator.ToString();
         }
@@ -34,7 +34,7 @@ namespace Telrador.Common.Services.Resolvers
         }
     }
 
-    public class SnakeCasePropertyNamesContractResolver : DeliminatorSeparatedPropertyNamesContractResolver
+    public class SnakeCasePropertyNamesContractResolver : DelimiterSeparatedPropertyNamesContractResolver
     {
         public SnakeCasePropertyNamesContractResolver() : base('_')
         {
