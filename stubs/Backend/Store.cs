@@ -82,7 +82,7 @@ namespace Telrador.Backend
     {
         public static readonly JsonSerializerSettings Json = new JsonSerializerSettings
         {
-            ContractResolver = new PascalCasePropertyNamesContractResolver(),
+            ContractResolver = new SnakeCasePropertyNamesContractResolver(),
             NullValueHandling = NullValueHandling.Ignore
         };
 

@@ -581,9 +581,9 @@ namespace Telrador.Common.Services.Implementation
         {
             var jsonSettings = new JsonSerializerSettings();
 
-            // Property names are mapped with the PascalCase resolver and nulls are omitted when
+            // Property names are mapped with the snake-case resolver and nulls are omitted when
             // serialising.
-            jsonSettings.ContractResolver = new PascalCasePropertyNamesContractResolver();
+            jsonSettings.ContractResolver = new SnakeCasePropertyNamesContractResolver();
             jsonSettings.NullValueHandling = NullValueHandling.Ignore;
 
             JsonConvert.DefaultSettings = () => jsonSettings;

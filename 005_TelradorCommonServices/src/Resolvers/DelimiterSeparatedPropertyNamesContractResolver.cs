@@ -22,18 +22,6 @@ namespace Telrador.Common.Services.Resolvers
         }
     }
 
-    /// <summary>
-    /// Despite its name, this produces the same underscore-separated names as
-    /// SnakeCasePropertyNamesContractResolver.
-    /// </summary>
-    public class PascalCasePropertyNamesContractResolver : DefaultContractResolver
-    {
-        protected override string ResolvePropertyName(string propertyName)
-        {
-            return propertyName.ToSnakeCase("_");
-        }
-    }
-
     public class SnakeCasePropertyNamesContractResolver : DelimiterSeparatedPropertyNamesContractResolver
     {
         public SnakeCasePropertyNamesContractResolver() : base('_')
