@@ -102,8 +102,8 @@ namespace Telrador.Common.Services.UiComponents
 
             // The hidden linear axis measures days from the first point in the window, matching
             // the x values used for the series points.
-            var minDays = userWeightOnLastDayOfChart.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date;
-            plotModel.Axes.Add(new LinearAxis { Position = AxisPosition.Bottom, Minimum = -chartOffset, Maximum = minDays.TotalDays + chartOffset, IsAxisVisible = false });
+            var daysInChart = userWeightOnLastDayOfChart.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date;
+            plotModel.Axes.Add(new LinearAxis { Position = AxisPosition.Bottom, Minimum = -chartOffset, Maximum = daysInChart.TotalDays + chartOffset, IsAxisVisible = false });
 
             var dateTimeAxisMin = DateTimeAxis.ToDouble(firstUserWeightInTimeSpan.DateMeasured.Date);
             var dateTimeAxisMax = DateTimeAxis.ToDouble(userWeightOnLastDayOfChart.DateMeasured.Date);
@@ -140,7 +140,7 @@ namespace Telrador.Common.Services.UiComponents
                 AxisDistance = 8
             });
 
-            var series0 = new AreaSeries
+            var weightSeries = new AreaSeries
             {
                 MarkerType = MarkerType.Circle,
                 MarkerSize = 3,
@@ -150,8 +150,8 @@ namespace Telrador.Common.Services.UiComponents
             };
 
             // X is whole days since the first point in the window; the time of day is dropped.
-            series0.Points.AddRange(weightsInTimeSpan.Select(m => new DataPoint((m.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date).TotalDays, (double)m.Weight)));
-            plotModel.Series.Add(series0);
+            weightSeries.Points.AddRange(weightsInTimeSpan.Select(m => new DataPoint((m.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date).TotalDays, (double)m.Weight)));
+            plotModel.Series.Add(weightSeries);
 
             return plotModel;
         }
@@ -165,25 +165,25 @@ namespace Telrador.Common.Services.UiComponents
             var backgroundColorDark = OxyColor.FromAColor(10, OxyColors.Gray);
             var backgroundColorLight = OxyColors.Transparent;
 
-            OxyColor BackgroundColor = backgroundColorDark;
+            OxyColor backgroundColor = backgroundColorDark;
 
             for (var i = minChartValue; i <= maxChartValue; i = i + gridStep)
             {
                 // Snaps each band to a multiple of 4, e.g. i = 69 gives a band from 68 to 72.
-                var reminder = i % numberOfValuesYAxis;
+                var remainder = i % numberOfValuesYAxis;
 
                 var rectAnnotation = new RectangleAnnotation
                 {
-                    Fill = BackgroundColor,
+                    Fill = backgroundColor,
                     Stroke = OxyColors.Transparent,
                     MinimumX = -chartOffset,
-                    MinimumY = i - reminder,
-                    MaximumY = i + gridStep - reminder,
+                    MinimumY = i - remainder,
+                    MaximumY = i + gridStep - remainder,
                 };
                 plotModel.Annotations.Add(rectAnnotation);
 
                 // alter background color
-                BackgroundColor = BackgroundColor == backgroundColorDark ? backgroundColorLight : backgroundColorDark;
+                backgroundColor = backgroundColor == backgroundColorDark ? backgroundColorLight : backgroundColorDark;
             }
         }
 
