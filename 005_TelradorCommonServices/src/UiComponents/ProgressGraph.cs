@@ -72,15 +72,15 @@ namespace Telrador.Common.Services.UiComponents
             }
 
             // Truncates toward zero, e.g. 81.6 becomes 81 and 69.4 becomes 69.
-            maxChartValue = (float)(int)maxChartValue;
-            minChartValue = (float)(int)minChartValue;
+            maxChartValue = (int)maxChartValue;
+            minChartValue = (int)minChartValue;
             // calculate grid step for y axis
             var difference = maxChartValue - minChartValue;
             // Pads the top so the range splits into whole grid steps. With min 69 and max 81 the
             // difference is 12, the remainder 0, so 4 is still added, giving max 85 and a step of
             // 4.
             var numberOfUnevenValuesOnYAxis = difference % numberOfValuesYAxis;
-            var multiple = (float)numberOfValuesYAxis - numberOfUnevenValuesOnYAxis;
+            var multiple = numberOfValuesYAxis - numberOfUnevenValuesOnYAxis;
             maxChartValue = maxChartValue + multiple;
 
             difference = maxChartValue - minChartValue;
@@ -150,7 +150,7 @@ namespace Telrador.Common.Services.UiComponents
             };
 
             // X is whole days since the first point in the window; the time of day is dropped.
-            weightSeries.Points.AddRange(weightsInTimeSpan.Select(m => new DataPoint((m.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date).TotalDays, (double)m.Weight)));
+            weightSeries.Points.AddRange(weightsInTimeSpan.Select(m => new DataPoint((m.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date).TotalDays, m.Weight)));
             plotModel.Series.Add(weightSeries);
 
             return plotModel;
