@@ -120,7 +120,7 @@ namespace Telrador.Common.Services.UiComponents
                 MinorIntervalType = DateTimeIntervalType.Weeks,
                 StringFormat = "MMM dd",
                 FontSize = valueFontSize,
-                FontWeight = 700,
+                FontWeight = FontWeights.Bold,
                 TextColor = axisColor,
                 AxisDistance = 8
             });
@@ -135,7 +135,7 @@ namespace Telrador.Common.Services.UiComponents
                 IsPanEnabled = false,
                 IsZoomEnabled = false,
                 FontSize = valueFontSize,
-                FontWeight = 700,
+                FontWeight = FontWeights.Bold,
                 TextColor = axisColor,
                 AxisDistance = 8
             });
