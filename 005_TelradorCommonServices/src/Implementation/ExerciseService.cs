@@ -39,8 +39,7 @@ namespace Telrador.Common.Services.Implementation
         public async Task<PagingDTO<Exercise>> FilterByNameAsync(PagingParamsDTO dto)
         {
             // "name" fills the route id slot, so the backend route reads as filter/name.
-            var response = await CustomPostAsync<PagingDTO<Exercise>, PagingParamsDTO, string>(dto, "name", "filter", true);
-            return response;
+            return await CustomPostAsync<PagingDTO<Exercise>, PagingParamsDTO, string>(dto, "name", "filter", true);
         }
 
         /// <summary>

@@ -22,8 +22,7 @@ namespace Telrador.Common.Services.Implementation
         public async Task<PagingDTO<MotivationalMessageDTO>> FilterByNameAsync(PagingParamsDTO dto)
         {
             // As with exercises, "name" fills the id slot of the filter route.
-            var response = await CustomPostAsync<PagingDTO<MotivationalMessageDTO>, PagingParamsDTO, string>(dto, "name", "filter", true);
-            return response;
+            return await CustomPostAsync<PagingDTO<MotivationalMessageDTO>, PagingParamsDTO, string>(dto, "name", "filter", true);
         }
 
         /// <summary>

@@ -59,8 +59,7 @@ namespace Telrador.Common.Services.Implementation
                 FirebaseTopic = topicName
             };
 
-            var result = await AddNotificationSettingsAsync(pushSettings, user.Id);
-            return result;
+            return await AddNotificationSettingsAsync(pushSettings, user.Id);
         }
 
         /// <summary>
@@ -102,8 +101,7 @@ namespace Telrador.Common.Services.Implementation
                 FirebaseTopic = topicName
             };
 
-            var result = await AddNotificationSettingsAsync(pushSettings, user.Id);
-            return result;
+            return await AddNotificationSettingsAsync(pushSettings, user.Id);
         }
 
         public async Task<bool> DeleteNotificationSettingsAsync(NotificationSettings notificationSettings)
@@ -126,8 +124,7 @@ namespace Telrador.Common.Services.Implementation
             var settings = await GetCurrentSettingsAsync(reminderType);
             if (settings != null)
             {
-                var result = await DeleteNotificationSettingsAsync(settings);
-                return result;
+                return await DeleteNotificationSettingsAsync(settings);
             }
 
             return false;
@@ -169,8 +166,7 @@ namespace Telrador.Common.Services.Implementation
             // Refreshes the cache from the server before reading it; if that call returns null the
             // old cached data is read instead.
             await GetUserNotificationSettingsAsync(userId);
-            var notificationEntity = (await _notificationRepo.GetAllAsync()).FirstOrDefault(settings => settings.ReminderType == reminderType);
-            return notificationEntity;
+            return (await _notificationRepo.GetAllAsync()).FirstOrDefault(settings => settings.ReminderType == reminderType);
         }
 
         public async Task<List<NotificationSettings>> GetUserNotificationSettingsAsync(Guid userId)

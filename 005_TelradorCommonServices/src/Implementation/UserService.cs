@@ -137,8 +137,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<UserPhase> ChangeUserPhaseAsync(Guid id, DietPhase phase)
 		{
-			var result = await CustomPostAsync<UserPhase, DietPhase, ShortGuid>(phase, id.ToShortGuid(), "changephase");
-			return result;
+			return await CustomPostAsync<UserPhase, DietPhase, ShortGuid>(phase, id.ToShortGuid(), "changephase");
 		}
 
 		public async Task<bool> CheckIfFavoriteAsync(ShortGuid userId, ShortGuid itemId)
@@ -149,8 +148,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<Feedback> CheckIfFeedbackExistsAsync(ShortGuid userId, ShortGuid itemId)
 		{
-			var result = await CustomPostAsync<Feedback, string, ShortGuid>(itemId.ToString(), userId, "checkFeedback");
-			return result;
+			return await CustomPostAsync<Feedback, string, ShortGuid>(itemId.ToString(), userId, "checkFeedback");
 		}
 
 		public async Task<bool> CheckIfPrepPhaseAsync()
@@ -272,8 +270,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<List<Allergen>> GetAllAllergensAsync()
 		{
-			var list = await _allergenRepo.GetAllAsync();
-			return list;
+			return await _allergenRepo.GetAllAsync();
 		}
 
 		public async Task<List<DietPhase>> GetAllDietPhasesAsync()
@@ -290,8 +287,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<List<Question>> GetAllQuestionsAsync()
 		{
-			var result = await RequestCustomEndpoint<List<Question>>(Guid.Empty, "getQuestions", withAuth: false);
-			return result;
+			return await RequestCustomEndpoint<List<Question>>(Guid.Empty, "getQuestions", withAuth: false);
 		}
 
 		public async Task<Avatar> GetAvatarAsync()
@@ -368,8 +364,7 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<DietPhase> GetNextPhaseAsync()
 		{
 			var userId = await GetStoredUserIdAsync();
-			var result = await RequestCustomEndpoint<DietPhase>(userId, "nextphase");
-			return result;
+			return await RequestCustomEndpoint<DietPhase>(userId, "nextphase");
 		}
 
 		public async Task<string> GetPasswordResetCodeAsync(string email)
@@ -492,8 +487,7 @@ namespace Telrador.Common.Services.Implementation
 		{
 			try
 			{
-				var result = await RequestCustomEndpoint<User>(email, "email");
-				return result;
+				return await RequestCustomEndpoint<User>(email, "email");
 			}
 			catch (CustomHttpRequestException)
 			{
@@ -503,14 +497,12 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<UserIntakeHistoryResultDTO> GetUserIntakeHistoryAsync(ShortGuid userId)
 		{
-			var result = await RequestCustomEndpoint<UserIntakeHistoryResultDTO>(userId, "foodTrackerHistory");
-			return result;
+			return await RequestCustomEndpoint<UserIntakeHistoryResultDTO>(userId, "foodTrackerHistory");
 		}
 
 		public async Task<List<UserIntakeHistory>> GetUserIntakeTodayAsync(ShortGuid userId)
 		{
-			var result = await RequestCustomEndpoint<List<UserIntakeHistory>>(userId, "foodTrackerToday");
-			return result;
+			return await RequestCustomEndpoint<List<UserIntakeHistory>>(userId, "foodTrackerToday");
 		}
 
 		public async Task<List<UserWeight>> GetUserWeightHistoryAsync()
@@ -662,9 +654,7 @@ namespace Telrador.Common.Services.Implementation
 				await _dietPhaseRepo.AddAsync(phase);
 			}
 
-			var result = await _userPhaseRepo.AddAsync(userPhase);
-
-			return result;
+			return await _userPhaseRepo.AddAsync(userPhase);
 		}
 
 		public async Task<bool> StoreExerciseFiltersAsync(ExerciseFiltersDTO dto)
