@@ -188,7 +188,7 @@ namespace Telrador.Common.Services.Implementation
                 {
                     OnResponseError?.Invoke(e);
 
-                    var responseMessage = await response?.Content?.ReadAsStringAsync();
+                    await response?.Content?.ReadAsStringAsync();
                     return null;
                 }
 

@@ -77,7 +77,7 @@ namespace Telrador.Common.Services.Implementation
 		public async Task AddToFavoritesAsync(ShortGuid userId, ShortGuid itemId, ReferenceType type)
 		{
 			var model = new UserFavorite { Id = Guid.NewGuid(), ReferenceId = itemId, UserId = userId, Type = type };
-			var result = await CustomPostAsync<UserFavorite>(model, userId, "addFavorite");
+			await CustomPostAsync<UserFavorite>(model, userId, "addFavorite");
 		}
 
 		public async Task<bool> AddUserIntakeHistoryAsync(ShortGuid userId, UserIntakeBindingDTO intakeHistory)
@@ -527,7 +527,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task RemoveFromFavoritesAsync(ShortGuid userId, ShortGuid itemId)
 		{
-			var result = await CustomPostAsync<string>(itemId.ToString(), userId, "removeFavorite");
+			await CustomPostAsync<string>(itemId.ToString(), userId, "removeFavorite");
 		}
 
 		public async Task RemoveUserAllergyAsync(Guid allergenId)
@@ -875,7 +875,7 @@ namespace Telrador.Common.Services.Implementation
 
 			// All user phases are replaced, while diet phases are only added when not already
 			// cached, so phase definitions accumulate.
-			var clear = await _userPhaseRepo.DeleteAllAsync(null);
+			await _userPhaseRepo.DeleteAllAsync(null);
 
 			result = await _userPhaseRepo.AddMultipleAsync(userPhaseList);
 
@@ -894,7 +894,7 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<bool> StoreUserProfileAsync(UserProfile profile)
 		{
 			// The profile table is cleared first so only one profile row exists.
-			var result = await _profileRepo.DeleteAllAsync();
+			await _profileRepo.DeleteAllAsync();
 			return await _profileRepo.AddAsync(profile);
 		}
 
@@ -920,8 +920,8 @@ namespace Telrador.Common.Services.Implementation
 
 			// The locally cached list is the one built here, not the server response. Local data
 			// is replaced even if the post returns nothing.
-			var resultList = await CustomPostAsync<List<UserReason>, ShortGuid>(userReasonList, userId, "addUserReason");
-			var clear = await _userReasonsRepo.DeleteAllAsync(null);
+			await CustomPostAsync<List<UserReason>, ShortGuid>(userReasonList, userId, "addUserReason");
+			await _userReasonsRepo.DeleteAllAsync(null);
 			return await _userReasonsRepo.AddMultipleAsync(userReasonList);
 		}
 
@@ -992,25 +992,25 @@ namespace Telrador.Common.Services.Implementation
 		private async Task<bool> StoreUserAllergiesAsync(List<UserAllergy> list)
 		{
 			// Replace-all: the local allergy list always mirrors the given list.
-			var clear = await _userAllergiesRepo.DeleteAllAsync(null);
+			await _userAllergiesRepo.DeleteAllAsync(null);
 			return await _userAllergiesRepo.AddMultipleAsync(list);
 		}
 
 		private async Task<bool> StoreUserQuestionAnswersAsync(List<UserQuestionAnswer> list)
 		{
-			var delete = await _questionAnswersRepo.DeleteAllAsync(null);
+			await _questionAnswersRepo.DeleteAllAsync(null);
 			return await _questionAnswersRepo.AddMultipleAsync(list);
 		}
 
 		private async Task<bool> StoreUserReasonsAsync(List<UserReason> list)
 		{
-			var clear = await _userReasonsRepo.DeleteAllAsync(null);
+			await _userReasonsRepo.DeleteAllAsync(null);
 			return await _userReasonsRepo.AddMultipleAsync(list);
 		}
 
 		private async Task<bool> StoreUserWeightHistoryAsync(List<UserWeight> list)
 		{
-			var clear = await _userWeightRepo.DeleteAllAsync(null);
+			await _userWeightRepo.DeleteAllAsync(null);
 			return await _userWeightRepo.AddMultipleAsync(list);
 		}
 	}
