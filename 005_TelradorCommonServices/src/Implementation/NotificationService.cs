@@ -39,12 +39,11 @@ namespace Telrador.Common.Services.Implementation
             var user = await _userService.GetStoredUserAsync();
             var language = user.Locale;
 
-            var tempReasons = user.UserReasons;
             // Only reasons the user answered true count, sorted by abbreviation so the same
             // answers give the same topic on every device.
-            var userTelradorReasons = tempReasons.Where(m => m.Answer).Select(m => m.Reason).OrderBy(m => m.Abrv).ToList();
-            var tempQuestionAnswers = await _userService.GetStoredQuestionAnswersAsync();
-            var userTelradorQuestions = tempQuestionAnswers.Where(m => m.Answer).Select(m => m.Question).OrderBy(m => m.Abrv).ToList();
+            var userTelradorReasons = user.UserReasons.Where(m => m.Answer).Select(m => m.Reason).OrderBy(m => m.Abrv).ToList();
+            var questionAnswers = await _userService.GetStoredQuestionAnswersAsync();
+            var userTelradorQuestions = questionAnswers.Where(m => m.Answer).Select(m => m.Question).OrderBy(m => m.Abrv).ToList();
             // The topic carries locale, UTC time and answer codes, so users with matching choices
             // share one topic.
             var topicName = GenerateTopicName(ReminderType.Inspiration, time, language, userTelradorReasons, userTelradorQuestions);

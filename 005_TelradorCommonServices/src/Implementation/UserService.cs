@@ -98,9 +98,9 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<bool> ChangeApplicationLanguageAsync(string locale, string email = null)
 		{
 			var result = false;
-			var exists = await _userRepo.GetFirstAsync();
+			var existingUser = await _userRepo.GetFirstAsync();
 			// Nothing is sent when no user is stored locally, and the method returns false.
-			if (exists != null)
+			if (existingUser != null)
 			{
 				var storedUser = await GetStoredUserAsync();
 				storedUser.Locale = locale;
@@ -334,17 +334,17 @@ namespace Telrador.Common.Services.Implementation
 		{
 			// The result is 0 when the server gives no phase. A null DailyCalorieIntake in a
 			// response would make Value throw.
-			float? dci = 0;
+			float? dailyCalorieIntake = 0;
 
 			var result = await RequestCustomEndpoint<UserPhase>(userId, "getDCI");
 			if (result != null)
 			{
 				// A successful lookup also replaces the active local phase.
 				await StoreCurrentPhaseAsync(result.Phase, result);
-				dci = result.DailyCalorieIntake;
+				dailyCalorieIntake = result.DailyCalorieIntake;
 			}
 
-			return dci.Value;
+			return dailyCalorieIntake.Value;
 		}
 
 		public async Task<List<Filter>> GetExerciseFiltersAsync()
@@ -788,10 +788,10 @@ namespace Telrador.Common.Services.Implementation
 			{
 				return false;
 			}
-			var existing = await _telradorReasonsRepo.DeleteAllAsync(null);
+			var clear = await _telradorReasonsRepo.DeleteAllAsync(null);
 			var store = await _telradorReasonsRepo.AddMultipleAsync(result);
 			// Both the clear and the store must succeed for the method to return true.
-			return existing && store;
+			return clear && store;
 		}
 
 		public async Task<bool> StoreUserAsync(User user)
@@ -881,11 +881,11 @@ namespace Telrador.Common.Services.Implementation
 
 			var dietPhases = await _dietPhaseRepo.GetAllAsync();
 			// This uses DietPhase equality, the same as StoreCurrentPhaseAsync.
-			var list = dietPhaseList.Where(x => !dietPhases.Contains(x)).ToList();
+			var newDietPhases = dietPhaseList.Where(x => !dietPhases.Contains(x)).ToList();
 
-			if (list != null && list.Count() > 0)
+			if (newDietPhases != null && newDietPhases.Count() > 0)
 			{
-				result = await _dietPhaseRepo.AddMultipleAsync(list);
+				result = await _dietPhaseRepo.AddMultipleAsync(newDietPhases);
 			}
 
 			return result;
