@@ -39,21 +39,21 @@ namespace Telrador.Common.Services.Implementation
 
         public async Task<string> UploadFileAsync(string filePath, string fileName, string fileExtension, MediaType type)
         {
-            return await UploadTransferUtilityAsync(fileName, fileExtension, type, obj =>
+            return await UploadTransferUtilityAsync(fileName, fileExtension, type, request =>
             {
-                obj.FilePath = filePath;
+                request.FilePath = filePath;
             });
         }
 
         public async Task<string> UploadStreamAsync(Stream stream, string fileName, string fileExtension, MediaType type)
         {
-            return await UploadTransferUtilityAsync(fileName, fileExtension, type, obj =>
+            return await UploadTransferUtilityAsync(fileName, fileExtension, type, request =>
             {
-                obj.InputStream = stream;
+                request.InputStream = stream;
             });
         }
 
-        private async Task<string> UploadTransferUtilityAsync(string fileName, string fileExtension, MediaType type, System.Action<TransferUtilityUploadRequest> uploadChange)
+        private async Task<string> UploadTransferUtilityAsync(string fileName, string fileExtension, MediaType type, System.Action<TransferUtilityUploadRequest> setUploadSource)
         {
             // Uses the stored settings if any exist, otherwise falls back to the built-in bucket
             // and folder names.
@@ -65,10 +65,10 @@ namespace Telrador.Common.Services.Implementation
             };
 
 
-            var arr = _applicationSettings.S3BucketUrl.Split('/');
-            if(arr.Length > 3)
+            var bucketUrlParts = _applicationSettings.S3BucketUrl.Split('/');
+            if(bucketUrlParts.Length > 3)
             {
-                _applicationSettings.S3BucketUrl = arr[3];
+                _applicationSettings.S3BucketUrl = bucketUrlParts[3];
             }
 
             AWSConfigs.RegionEndpoint = RegionEndpoint.EUCentral1;
@@ -97,7 +97,7 @@ namespace Telrador.Common.Services.Implementation
                 };
 
                 // The caller's delegate sets the upload source, either a file path or a stream.
-                uploadChange(uploadRequest);
+                setUploadSource(uploadRequest);
 
                 await fileTransferUtility.UploadAsync(uploadRequest);
                 // Returns the file name without the extension, not the stored key.
