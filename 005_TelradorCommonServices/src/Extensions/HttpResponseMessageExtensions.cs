@@ -29,8 +29,7 @@ namespace Telrador.Common.Services.Extensions
             // reaching the caller.
             try
             {
-                var serialized = JsonConvert.DeserializeObject<T>(messageAsString);
-                return serialized;
+                return JsonConvert.DeserializeObject<T>(messageAsString);
             }
             catch (Exception)
             {
