@@ -22,9 +22,9 @@ namespace Telrador.Common.Services.Implementation
 
         public async Task<bool> CheckAlergensCardDiscardedAsync()
         {
-            var item = await _localSettingsRepo.GetFirstAsync();
+            var localSettings = await _localSettingsRepo.GetFirstAsync();
             // A missing record counts as not discarded.
-            return item?.AllergensDiscarded ?? false;
+            return localSettings?.AllergensDiscarded ?? false;
         }
 
         public Task<bool> DeleteLocalSettingsAsync() => _localSettingsRepo.DeleteAllAsync();
