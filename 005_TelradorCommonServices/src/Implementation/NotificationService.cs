@@ -39,12 +39,11 @@ namespace Telrador.Common.Services.Implementation
             var user = await _userService.GetStoredUserAsync();
             var language = user.Locale;
 
-            var tempReasons = user.UserReasons;
             // Only reasons the user answered true count, sorted by abbreviation so the same
             // answers give the same topic on every device.
-            var userTelradorReasons = tempReasons.Where(m => m.Answer).Select(m => m.Reason).OrderBy(m => m.Abrv).ToList();
-            var tempQuestionAnswers = await _userService.GetStoredQuestionAnswersAsync();
-            var userTelradorQuestions = tempQuestionAnswers.Where(m => m.Answer).Select(m => m.Question).OrderBy(m => m.Abrv).ToList();
+            var userTelradorReasons = user.UserReasons.Where(m => m.Answer).Select(m => m.Reason).OrderBy(m => m.Abrv).ToList();
+            var questionAnswers = await _userService.GetStoredQuestionAnswersAsync();
+            var userTelradorQuestions = questionAnswers.Where(m => m.Answer).Select(m => m.Question).OrderBy(m => m.Abrv).ToList();
             // The topic carries locale, UTC time and answer codes, so users with matching choices
             // share one topic.
             var topicName = GenerateTopicName(ReminderType.Inspiration, time, language, userTelradorReasons, userTelradorQuestions);
@@ -59,8 +58,7 @@ namespace Telrador.Common.Services.Implementation
                 FirebaseTopic = topicName
             };
 
-            var result = await AddNotificationSettingsAsync(pushSettings, user.Id);
-            return result;
+            return await AddNotificationSettingsAsync(pushSettings, user.Id);
         }
 
         /// <summary>
@@ -102,8 +100,7 @@ namespace Telrador.Common.Services.Implementation
                 FirebaseTopic = topicName
             };
 
-            var result = await AddNotificationSettingsAsync(pushSettings, user.Id);
-            return result;
+            return await AddNotificationSettingsAsync(pushSettings, user.Id);
         }
 
         public async Task<bool> DeleteNotificationSettingsAsync(NotificationSettings notificationSettings)
@@ -126,8 +123,7 @@ namespace Telrador.Common.Services.Implementation
             var settings = await GetCurrentSettingsAsync(reminderType);
             if (settings != null)
             {
-                var result = await DeleteNotificationSettingsAsync(settings);
-                return result;
+                return await DeleteNotificationSettingsAsync(settings);
             }
 
             return false;
@@ -169,8 +165,7 @@ namespace Telrador.Common.Services.Implementation
             // Refreshes the cache from the server before reading it; if that call returns null the
             // old cached data is read instead.
             await GetUserNotificationSettingsAsync(userId);
-            var notificationEntity = (await _notificationRepo.GetAllAsync()).FirstOrDefault(settings => settings.ReminderType == reminderType);
-            return notificationEntity;
+            return (await _notificationRepo.GetAllAsync()).FirstOrDefault(settings => settings.ReminderType == reminderType);
         }
 
         public async Task<List<NotificationSettings>> GetUserNotificationSettingsAsync(Guid userId)

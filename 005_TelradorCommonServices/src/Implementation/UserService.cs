@@ -77,7 +77,7 @@ namespace Telrador.Common.Services.Implementation
 		public async Task AddToFavoritesAsync(ShortGuid userId, ShortGuid itemId, ReferenceType type)
 		{
 			var model = new UserFavorite { Id = Guid.NewGuid(), ReferenceId = itemId, UserId = userId, Type = type };
-			var result = await CustomPostAsync<UserFavorite>(model, userId, "addFavorite");
+			await CustomPostAsync<UserFavorite>(model, userId, "addFavorite");
 		}
 
 		public async Task<bool> AddUserIntakeHistoryAsync(ShortGuid userId, UserIntakeBindingDTO intakeHistory)
@@ -98,9 +98,9 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<bool> ChangeApplicationLanguageAsync(string locale, string email = null)
 		{
 			var result = false;
-			var exists = await _userRepo.GetFirstAsync();
+			var existingUser = await _userRepo.GetFirstAsync();
 			// Nothing is sent when no user is stored locally, and the method returns false.
-			if (exists != null)
+			if (existingUser != null)
 			{
 				var storedUser = await GetStoredUserAsync();
 				storedUser.Locale = locale;
@@ -137,8 +137,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<UserPhase> ChangeUserPhaseAsync(Guid id, DietPhase phase)
 		{
-			var result = await CustomPostAsync<UserPhase, DietPhase, ShortGuid>(phase, id.ToShortGuid(), "changephase");
-			return result;
+			return await CustomPostAsync<UserPhase, DietPhase, ShortGuid>(phase, id.ToShortGuid(), "changephase");
 		}
 
 		public async Task<bool> CheckIfFavoriteAsync(ShortGuid userId, ShortGuid itemId)
@@ -149,8 +148,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<Feedback> CheckIfFeedbackExistsAsync(ShortGuid userId, ShortGuid itemId)
 		{
-			var result = await CustomPostAsync<Feedback, string, ShortGuid>(itemId.ToString(), userId, "checkFeedback");
-			return result;
+			return await CustomPostAsync<Feedback, string, ShortGuid>(itemId.ToString(), userId, "checkFeedback");
 		}
 
 		public async Task<bool> CheckIfPrepPhaseAsync()
@@ -272,8 +270,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<List<Allergen>> GetAllAllergensAsync()
 		{
-			var list = await _allergenRepo.GetAllAsync();
-			return list;
+			return await _allergenRepo.GetAllAsync();
 		}
 
 		public async Task<List<DietPhase>> GetAllDietPhasesAsync()
@@ -290,8 +287,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<List<Question>> GetAllQuestionsAsync()
 		{
-			var result = await RequestCustomEndpoint<List<Question>>(Guid.Empty, "getQuestions", withAuth: false);
-			return result;
+			return await RequestCustomEndpoint<List<Question>>(Guid.Empty, "getQuestions", withAuth: false);
 		}
 
 		public async Task<Avatar> GetAvatarAsync()
@@ -338,17 +334,17 @@ namespace Telrador.Common.Services.Implementation
 		{
 			// The result is 0 when the server gives no phase. A null DailyCalorieIntake in a
 			// response would make Value throw.
-			float? dci = 0;
+			float? dailyCalorieIntake = 0;
 
 			var result = await RequestCustomEndpoint<UserPhase>(userId, "getDCI");
 			if (result != null)
 			{
 				// A successful lookup also replaces the active local phase.
 				await StoreCurrentPhaseAsync(result.Phase, result);
-				dci = result.DailyCalorieIntake;
+				dailyCalorieIntake = result.DailyCalorieIntake;
 			}
 
-			return dci.Value;
+			return dailyCalorieIntake.Value;
 		}
 
 		public async Task<List<Filter>> GetExerciseFiltersAsync()
@@ -368,8 +364,7 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<DietPhase> GetNextPhaseAsync()
 		{
 			var userId = await GetStoredUserIdAsync();
-			var result = await RequestCustomEndpoint<DietPhase>(userId, "nextphase");
-			return result;
+			return await RequestCustomEndpoint<DietPhase>(userId, "nextphase");
 		}
 
 		public async Task<string> GetPasswordResetCodeAsync(string email)
@@ -492,8 +487,7 @@ namespace Telrador.Common.Services.Implementation
 		{
 			try
 			{
-				var result = await RequestCustomEndpoint<User>(email, "email");
-				return result;
+				return await RequestCustomEndpoint<User>(email, "email");
 			}
 			catch (CustomHttpRequestException)
 			{
@@ -503,14 +497,12 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task<UserIntakeHistoryResultDTO> GetUserIntakeHistoryAsync(ShortGuid userId)
 		{
-			var result = await RequestCustomEndpoint<UserIntakeHistoryResultDTO>(userId, "foodTrackerHistory");
-			return result;
+			return await RequestCustomEndpoint<UserIntakeHistoryResultDTO>(userId, "foodTrackerHistory");
 		}
 
 		public async Task<List<UserIntakeHistory>> GetUserIntakeTodayAsync(ShortGuid userId)
 		{
-			var result = await RequestCustomEndpoint<List<UserIntakeHistory>>(userId, "foodTrackerToday");
-			return result;
+			return await RequestCustomEndpoint<List<UserIntakeHistory>>(userId, "foodTrackerToday");
 		}
 
 		public async Task<List<UserWeight>> GetUserWeightHistoryAsync()
@@ -535,7 +527,7 @@ namespace Telrador.Common.Services.Implementation
 
 		public async Task RemoveFromFavoritesAsync(ShortGuid userId, ShortGuid itemId)
 		{
-			var result = await CustomPostAsync<string>(itemId.ToString(), userId, "removeFavorite");
+			await CustomPostAsync<string>(itemId.ToString(), userId, "removeFavorite");
 		}
 
 		public async Task RemoveUserAllergyAsync(Guid allergenId)
@@ -662,9 +654,7 @@ namespace Telrador.Common.Services.Implementation
 				await _dietPhaseRepo.AddAsync(phase);
 			}
 
-			var result = await _userPhaseRepo.AddAsync(userPhase);
-
-			return result;
+			return await _userPhaseRepo.AddAsync(userPhase);
 		}
 
 		public async Task<bool> StoreExerciseFiltersAsync(ExerciseFiltersDTO dto)
@@ -798,10 +788,10 @@ namespace Telrador.Common.Services.Implementation
 			{
 				return false;
 			}
-			var existing = await _telradorReasonsRepo.DeleteAllAsync(null);
+			var clear = await _telradorReasonsRepo.DeleteAllAsync(null);
 			var store = await _telradorReasonsRepo.AddMultipleAsync(result);
 			// Both the clear and the store must succeed for the method to return true.
-			return existing && store;
+			return clear && store;
 		}
 
 		public async Task<bool> StoreUserAsync(User user)
@@ -885,17 +875,17 @@ namespace Telrador.Common.Services.Implementation
 
 			// All user phases are replaced, while diet phases are only added when not already
 			// cached, so phase definitions accumulate.
-			var clear = await _userPhaseRepo.DeleteAllAsync(null);
+			await _userPhaseRepo.DeleteAllAsync(null);
 
 			result = await _userPhaseRepo.AddMultipleAsync(userPhaseList);
 
 			var dietPhases = await _dietPhaseRepo.GetAllAsync();
 			// This uses DietPhase equality, the same as StoreCurrentPhaseAsync.
-			var list = dietPhaseList.Where(x => !dietPhases.Contains(x)).ToList();
+			var newDietPhases = dietPhaseList.Where(x => !dietPhases.Contains(x)).ToList();
 
-			if (list != null && list.Count() > 0)
+			if (newDietPhases != null && newDietPhases.Count() > 0)
 			{
-				result = await _dietPhaseRepo.AddMultipleAsync(list);
+				result = await _dietPhaseRepo.AddMultipleAsync(newDietPhases);
 			}
 
 			return result;
@@ -904,7 +894,7 @@ namespace Telrador.Common.Services.Implementation
 		public async Task<bool> StoreUserProfileAsync(UserProfile profile)
 		{
 			// The profile table is cleared first so only one profile row exists.
-			var result = await _profileRepo.DeleteAllAsync();
+			await _profileRepo.DeleteAllAsync();
 			return await _profileRepo.AddAsync(profile);
 		}
 
@@ -930,8 +920,8 @@ namespace Telrador.Common.Services.Implementation
 
 			// The locally cached list is the one built here, not the server response. Local data
 			// is replaced even if the post returns nothing.
-			var resultList = await CustomPostAsync<List<UserReason>, ShortGuid>(userReasonList, userId, "addUserReason");
-			var clear = await _userReasonsRepo.DeleteAllAsync(null);
+			await CustomPostAsync<List<UserReason>, ShortGuid>(userReasonList, userId, "addUserReason");
+			await _userReasonsRepo.DeleteAllAsync(null);
 			return await _userReasonsRepo.AddMultipleAsync(userReasonList);
 		}
 
@@ -1002,25 +992,25 @@ namespace Telrador.Common.Services.Implementation
 		private async Task<bool> StoreUserAllergiesAsync(List<UserAllergy> list)
 		{
 			// Replace-all: the local allergy list always mirrors the given list.
-			var clear = await _userAllergiesRepo.DeleteAllAsync(null);
+			await _userAllergiesRepo.DeleteAllAsync(null);
 			return await _userAllergiesRepo.AddMultipleAsync(list);
 		}
 
 		private async Task<bool> StoreUserQuestionAnswersAsync(List<UserQuestionAnswer> list)
 		{
-			var delete = await _questionAnswersRepo.DeleteAllAsync(null);
+			await _questionAnswersRepo.DeleteAllAsync(null);
 			return await _questionAnswersRepo.AddMultipleAsync(list);
 		}
 
 		private async Task<bool> StoreUserReasonsAsync(List<UserReason> list)
 		{
-			var clear = await _userReasonsRepo.DeleteAllAsync(null);
+			await _userReasonsRepo.DeleteAllAsync(null);
 			return await _userReasonsRepo.AddMultipleAsync(list);
 		}
 
 		private async Task<bool> StoreUserWeightHistoryAsync(List<UserWeight> list)
 		{
-			var clear = await _userWeightRepo.DeleteAllAsync(null);
+			await _userWeightRepo.DeleteAllAsync(null);
 			return await _userWeightRepo.AddMultipleAsync(list);
 		}
 	}

@@ -72,15 +72,15 @@ namespace Telrador.Common.Services.UiComponents
             }
 
             // Truncates toward zero, e.g. 81.6 becomes 81 and 69.4 becomes 69.
-            maxChartValue = (float)(int)maxChartValue;
-            minChartValue = (float)(int)minChartValue;
+            maxChartValue = (int)maxChartValue;
+            minChartValue = (int)minChartValue;
             // calculate grid step for y axis
             var difference = maxChartValue - minChartValue;
             // Pads the top so the range splits into whole grid steps. With min 69 and max 81 the
             // difference is 12, the remainder 0, so 4 is still added, giving max 85 and a step of
             // 4.
             var numberOfUnevenValuesOnYAxis = difference % numberOfValuesYAxis;
-            var multiple = (float)numberOfValuesYAxis - numberOfUnevenValuesOnYAxis;
+            var multiple = numberOfValuesYAxis - numberOfUnevenValuesOnYAxis;
             maxChartValue = maxChartValue + multiple;
 
             difference = maxChartValue - minChartValue;
@@ -102,8 +102,8 @@ namespace Telrador.Common.Services.UiComponents
 
             // The hidden linear axis measures days from the first point in the window, matching
             // the x values used for the series points.
-            var minDays = userWeightOnLastDayOfChart.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date;
-            plotModel.Axes.Add(new LinearAxis { Position = AxisPosition.Bottom, Minimum = -chartOffset, Maximum = minDays.TotalDays + chartOffset, IsAxisVisible = false });
+            var daysInChart = userWeightOnLastDayOfChart.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date;
+            plotModel.Axes.Add(new LinearAxis { Position = AxisPosition.Bottom, Minimum = -chartOffset, Maximum = daysInChart.TotalDays + chartOffset, IsAxisVisible = false });
 
             var dateTimeAxisMin = DateTimeAxis.ToDouble(firstUserWeightInTimeSpan.DateMeasured.Date);
             var dateTimeAxisMax = DateTimeAxis.ToDouble(userWeightOnLastDayOfChart.DateMeasured.Date);
@@ -120,7 +120,7 @@ namespace Telrador.Common.Services.UiComponents
                 MinorIntervalType = DateTimeIntervalType.Weeks,
                 StringFormat = "MMM dd",
                 FontSize = valueFontSize,
-                FontWeight = 700,
+                FontWeight = FontWeights.Bold,
                 TextColor = axisColor,
                 AxisDistance = 8
             });
@@ -135,12 +135,12 @@ namespace Telrador.Common.Services.UiComponents
                 IsPanEnabled = false,
                 IsZoomEnabled = false,
                 FontSize = valueFontSize,
-                FontWeight = 700,
+                FontWeight = FontWeights.Bold,
                 TextColor = axisColor,
                 AxisDistance = 8
             });
 
-            var series0 = new AreaSeries
+            var weightSeries = new AreaSeries
             {
                 MarkerType = MarkerType.Circle,
                 MarkerSize = 3,
@@ -150,8 +150,8 @@ namespace Telrador.Common.Services.UiComponents
             };
 
             // X is whole days since the first point in the window; the time of day is dropped.
-            series0.Points.AddRange(weightsInTimeSpan.Select(m => new DataPoint((m.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date).TotalDays, (double)m.Weight)));
-            plotModel.Series.Add(series0);
+            weightSeries.Points.AddRange(weightsInTimeSpan.Select(m => new DataPoint((m.DateMeasured.Date - firstUserWeightInTimeSpan.DateMeasured.Date).TotalDays, m.Weight)));
+            plotModel.Series.Add(weightSeries);
 
             return plotModel;
         }
@@ -165,25 +165,25 @@ namespace Telrador.Common.Services.UiComponents
             var backgroundColorDark = OxyColor.FromAColor(10, OxyColors.Gray);
             var backgroundColorLight = OxyColors.Transparent;
 
-            OxyColor BackgroundColor = backgroundColorDark;
+            OxyColor backgroundColor = backgroundColorDark;
 
             for (var i = minChartValue; i <= maxChartValue; i = i + gridStep)
             {
                 // Snaps each band to a multiple of 4, e.g. i = 69 gives a band from 68 to 72.
-                var reminder = i % numberOfValuesYAxis;
+                var remainder = i % numberOfValuesYAxis;
 
                 var rectAnnotation = new RectangleAnnotation
                 {
-                    Fill = BackgroundColor,
+                    Fill = backgroundColor,
                     Stroke = OxyColors.Transparent,
                     MinimumX = -chartOffset,
-                    MinimumY = i - reminder,
-                    MaximumY = i + gridStep - reminder,
+                    MinimumY = i - remainder,
+                    MaximumY = i + gridStep - remainder,
                 };
                 plotModel.Annotations.Add(rectAnnotation);
 
                 // alter background color
-                BackgroundColor = BackgroundColor == backgroundColorDark ? backgroundColorLight : backgroundColorDark;
+                backgroundColor = backgroundColor == backgroundColorDark ? backgroundColorLight : backgroundColorDark;
             }
         }
 

@@ -7,11 +7,11 @@ namespace Telrador.Common.Services.Resolvers
     /// Maps property names to lower-separated form using the given character. The constructor is
     /// protected, so only subclasses supply the separator.
     /// </summary>
-    public class DeliminatorSeparatedPropertyNamesContractResolver : DefaultContractResolver
+    public class DelimiterSeparatedPropertyNamesContractResolver : DefaultContractResolver
     {
         readonly string _separator;
 
-        protected DeliminatorSeparatedPropertyNamesContractResolver(char separator)
+        protected DelimiterSeparatedPropertyNamesContractResolver(char separator)
         {
             _separator = separator.ToString();
         }
@@ -22,19 +22,7 @@ namespace Telrador.Common.Services.Resolvers
         }
     }
 
-    /// <summary>
-    /// Despite its name, this produces the same underscore-separated names as
-    /// SnakeCasePropertyNamesContractResolver.
-    /// </summary>
-    public class PascalCasePropertyNamesContractResolver : DefaultContractResolver
-    {
-        protected override string ResolvePropertyName(string propertyName)
-        {
-            return propertyName.ToSnakeCase("_");
-        }
-    }
-
-    public class SnakeCasePropertyNamesContractResolver : DeliminatorSeparatedPropertyNamesContractResolver
+    public class SnakeCasePropertyNamesContractResolver : DelimiterSeparatedPropertyNamesContractResolver
     {
         public SnakeCasePropertyNamesContractResolver() : base('_')
         {
