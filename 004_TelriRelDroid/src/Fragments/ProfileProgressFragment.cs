@@ -65,7 +65,7 @@ namespace TelriRel.Droid.Fragments
 
             var inflater = LayoutInflater;
 
-            var nonActivePhases = user.UserPhase.Where(x => x.IsActive == false).OrderByDescending(x => x.StartDate).ToList();
+            var nonActivePhases = user.UserPhase.Where(x => !x.IsActive).OrderByDescending(x => x.StartDate).ToList();
 
             foreach (var phase in nonActivePhases)
             {
